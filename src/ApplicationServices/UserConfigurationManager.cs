@@ -1,0 +1,77 @@
+using System;
+
+using LanlaZa.ApplicationServices.Core;
+
+namespace LanlaZa.ApplicationServices
+{
+	/// <summary>
+	/// Gives access to the registry sections holding the user's configuration.
+	/// </summary>
+	public sealed unsafe class UserConfigurationManager : MarshalByRefObject
+	{
+		/// <summary>
+		/// The predefined HKEY_CURRENT_USER handle value, so every section opened here lives under
+		/// the current Windows user.
+		/// </summary>
+		private const int HKEY_CURRENT_USER = unchecked((int)0x80000001);
+
+		// Prevent multiple instances of this class, all supported methods are static
+		private UserConfigurationManager()
+		{
+		}
+
+		/// <summary>
+		/// Only this factory builds instances, so the Application property can hand out a single
+		/// cached manager.
+		/// </summary>
+		internal static UserConfigurationManager Create()
+		{
+			return new UserConfigurationManager();
+		}
+
+		public IConfigurationSection OpenCurrentProfile()
+		{
+			string path;
+			// Get registry location of current profile from CPROFILE system variable
+			string profileLoc = "\\Profiles\\";
+			path = new string(UnmanagedMethods.getRegistryICADRootL()) + profileLoc;
+			// The profile key is named after the CPROFILE system variable, so switching profiles
+			// changes where settings are read and written.
+			profileLoc = path + Application.GetSystemVariable("CPROFILE");
+			path = profileLoc;
+			// Return profile folder as section object
+			return new ConfigurationSectionOnRegistry(HKEY_CURRENT_USER, path, false);
+		}
+
+		public IConfigurationSection OpenDialogSection(object dialog)
+		{
+			string path, dialogClass;
+			// Each dialog type gets its own key, named by its full type name; two instances of the
+			// same dialog class share one section.
+			dialogClass = dialog.GetType().FullName;
+			// Get registry location of current profile from CPROFILE system variable
+			string profileLoc = "\\Profiles\\";
+			string path2 = new string(UnmanagedMethods.getRegistryICADRootL()) + profileLoc;
+			profileLoc = path2 + Application.GetSystemVariable("CPROFILE");
+			string dialogLoc = "\\Dialogs\\";
+			path2 = profileLoc + dialogLoc;
+			dialogLoc = path2 + dialogClass;
+			path2 = dialogLoc;
+			path = path2;
+			// Return dialog folder as section object
+			return new ConfigurationSectionOnRegistry(HKEY_CURRENT_USER, path, false);
+		}
+
+		/// <summary>
+		/// The application root key, shared by all profiles.
+		/// </summary>
+		public IConfigurationSection OpenGlobalSection()
+		{
+			// Get registry root location of the application
+			string path2 = new string(UnmanagedMethods.getRegistryICADRootL());
+			string path = path2;
+			// Return root folder as section object
+			return new ConfigurationSectionOnRegistry(HKEY_CURRENT_USER, path, false);
+		}
+	}
+}

@@ -1,0 +1,210 @@
+namespace LanlaZa.EditorInput {
+    using System.Threading;
+
+    /// <summary>
+    /// Keeps the input-restriction switches as bits in one int. Bits 0–3 are stored inverted: a set
+    /// bit means the input is not allowed. Bit 4 is not used here.
+    /// </summary>
+    public abstract class PromptEditorOptions : PromptOptions {
+        private int m_initGetFlags;
+
+        private void CommonInit() {
+            try {
+                Monitor.Enter(this);
+                // The initial value 1 sets only bit 0. So AllowNone starts false, AllowZero,
+                // AllowNegative and LimitsChecked start true, and the other switches start false.
+                this.m_initGetFlags = 1;
+            } finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        private void FreeDisposableResources() {
+        }
+
+        private bool GetBitValue(int intPosition) {
+            bool flag;
+            try {
+                Monitor.Enter(this);
+                flag = ((this.m_initGetFlags >> intPosition) & 1) == 1;
+            } finally {
+                Monitor.Exit(this);
+            }
+            return flag;
+        }
+
+        private void SetBitValue(bool blnValue, int intPosition) {
+            try {
+                Monitor.Enter(this);
+                this.throwIfReadOnly();
+                int num = 1 << intPosition;
+                // A bit is subtracted only when it is already set. Clearing a clear bit would
+                // otherwise borrow from the higher bits and corrupt them.
+                bool flag = 0 < (this.m_initGetFlags & num);
+                if (blnValue) {
+                    this.m_initGetFlags |= num;
+                } else if (flag) {
+                    this.m_initGetFlags -= num;
+                }
+            } finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// If CommonInit throws, the base part is disposed before the exception leaves the
+        /// constructor.
+        /// </summary>
+        protected internal PromptEditorOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
+            bool flag = false;
+            try {
+                this.CommonInit();
+                flag = true;
+            } finally {
+                if (!flag) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        protected internal PromptEditorOptions(string message) : base(message) {
+            bool flag = false;
+            try {
+                this.CommonInit();
+                flag = true;
+            } finally {
+                if (!flag) {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        protected internal int ProcessForNoneOrEmptySel(int retcode) {
+            return retcode;
+        }
+
+        private int InitGetFlags {
+            get {
+                int initGetFlags;
+                try {
+                    Monitor.Enter(this);
+                    initGetFlags = this.m_initGetFlags;
+                } finally {
+                    Monitor.Exit(this);
+                }
+                return initGetFlags;
+            }
+            set {
+                try {
+                    Monitor.Enter(this);
+                    this.throwIfReadOnly();
+                    this.m_initGetFlags = value;
+                } finally {
+                    Monitor.Exit(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Bit 7, stored non-inverted.
+        /// </summary>
+        private protected bool AllowArbitraryInput {
+            get {
+                return this.GetBitValue(7);
+            }
+            set {
+                this.SetBitValue(value, 7);
+            }
+        }
+
+        /// <summary>
+        /// Bit 2, inverted: a set bit means negative values are rejected.
+        /// </summary>
+        private protected bool AllowNegative {
+            get {
+                return !this.GetBitValue(2);
+            }
+            set {
+                bool blnValue = !value;
+                this.SetBitValue(blnValue, 2);
+            }
+        }
+
+        /// <summary>
+        /// Bit 0, inverted. It starts set, so empty input is rejected by default.
+        /// </summary>
+        private protected bool AllowNone {
+            get {
+                return !this.GetBitValue(0);
+            }
+            set {
+                bool blnValue = !value;
+                this.SetBitValue(blnValue, 0);
+            }
+        }
+
+        /// <summary>
+        /// Bit 1, inverted: a set bit means zero is rejected.
+        /// </summary>
+        private protected bool AllowZero {
+            get {
+                return !this.GetBitValue(1);
+            }
+            set {
+                bool blnValue = !value;
+                this.SetBitValue(blnValue, 1);
+            }
+        }
+
+        /// <summary>
+        /// Bit 3, inverted.
+        /// </summary>
+        private protected bool LimitsChecked {
+            get {
+                return !this.GetBitValue(3);
+            }
+            set {
+                bool blnValue = !value;
+                this.SetBitValue(blnValue, 3);
+            }
+        }
+
+        /// <summary>
+        /// Bit 6, stored non-inverted.
+        /// </summary>
+        private protected bool Only2d {
+            get {
+                return this.GetBitValue(6);
+            }
+            set {
+                this.SetBitValue(value, 6);
+            }
+        }
+
+        /// <summary>
+        /// Bit 5, stored non-inverted.
+        /// </summary>
+        private protected bool UseDashedLine {
+            get {
+                return this.GetBitValue(5);
+            }
+            set {
+                this.SetBitValue(value, 5);
+            }
+        }
+
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                try {
+                    FreeDisposableResources();
+                }
+                finally {
+                    base.Dispose(true);
+                }
+            }
+            else {
+                base.Dispose(false);
+            }
+        }
+    }
+}

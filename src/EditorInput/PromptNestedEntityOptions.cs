@@ -1,0 +1,166 @@
+using System;
+namespace LanlaZa.EditorInput {
+    /// <summary>
+    /// Reperesents a PromptNestedEntityOptions object used to query user for a nested entity.
+    /// </summary>
+    public sealed class PromptNestedEntityOptions :PromptEditorOptions
+    {
+    
+      #region Constructors (2) 
+
+      /// <summary>
+      /// Initializes a new instance of the PromptNestedEntityOptions class,
+      /// with the specified prompt string.
+      /// </summary>
+      /// <param name="message">Prompt string.</param>
+      public PromptNestedEntityOptions(string message) : base(message) {
+          // These constructors take no lock, unlike the property accessors of this class, and the
+          // finally block is empty.
+          try {
+              m_useNonInteractivePickPoint = false;
+          }
+          finally {
+          }
+      }
+
+        /// <summary>
+        /// Initializes a new instance of the PromptNestedEntityOptions class,
+        /// with the specified prompt string and the specified global keyword list.
+        /// </summary>
+        /// <param name="messageAndKeywords">Prompt string and Special keyword list.</param>
+        /// <param name="globalKeywords">Global Keyword list.</param>
+        /// <remarks>
+        /// messageAndKeywords string contains the prompt string separated by [] with
+        /// all the special keyword values that go with the prompt.
+        /// Keywords should be separated by "/". If a keyword supports an abbreviated value,
+        /// use the abbreviated character/s inside same [] box as the keyword.
+        /// Use abbreviations first and followed by keyword.
+        /// ex. "Choose color[ByLayer/ByBlock]" --will not have abbreviations.
+        /// "Choose color[Color/L/B]" --will have abbreviations for ByLayer and ByBlock
+        ///
+        /// globalKeywords string contains the keyword values separated by "/". These
+        /// keywords should match the ones in the messageAndKeywords.
+        /// </remarks>
+        public PromptNestedEntityOptions(string messageAndKeywords,string globalKeywords)
+        : base(
+        messageAndKeywords,
+        globalKeywords) {
+            // Same default as the single-string constructor: the pick point is ignored until
+            // UseNonInteractivePickPoint is set.
+            try {
+              m_useNonInteractivePickPoint = false;
+          }
+          finally {
+          }
+        }
+
+        #endregion Constructors 
+
+      #region Fields (2) 
+
+        private Boolean m_useNonInteractivePickPoint;
+      /// <summary>
+      /// Starts as a default Point3d, which is the origin, until NonInteractivePickPoint is set.
+      /// </summary>
+      private Teigha.Geometry.Point3d m_nonInteractivePickPoint;
+
+        #endregion Fields 
+
+        #region Properties (3) 
+
+        /// <summary>
+        /// Gets or sets a value indicating whether queries of this type may return
+        /// an empty selection.
+        /// </summary>
+        public Boolean AllowNone
+        {
+            // The byte step changes nothing; the result equals base.AllowNone.
+            [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
+            try {
+               System.Threading.Monitor.Enter(this);
+               byte val = (byte) (base.AllowNone ? 1: 0); //bool to byte
+               return val !=0;
+            }
+            finally {System.Threading.Monitor.Exit(this);}
+            }
+
+            [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+            set {
+            try {
+               System.Threading.Monitor.Enter(this);
+               base.AllowNone = value;
+            }
+            finally {System.Threading.Monitor.Exit(this);}
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the non-interactive pick point to be used to select the nested object
+        /// when the <see cref="UseNonInteractivePickPoint" /> property is set to true.
+        /// </summary>
+        /// <remarks>This point is in WCS coordinate space.</remarks>
+        public Teigha.Geometry.Point3d NonInteractivePickPoint
+        {
+            [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
+               try {
+                  System.Threading.Monitor.Enter(this);
+                  return m_nonInteractivePickPoint;
+               }
+               finally {
+                  System.Threading.Monitor.Exit(this);
+               }
+            }
+
+            // Stored in WCS coordinates. This setter does not call throwIfReadOnly.
+            [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]set {
+               try {
+                  System.Threading.Monitor.Enter(this);
+                  m_nonInteractivePickPoint = value;
+               }
+               finally {
+                  System.Threading.Monitor.Exit(this);
+               }
+            }
+
+         }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether a non-interactive pick point should be used.
+        /// </summary>
+        /// <remarks>
+        /// If this property is set to true and the value of the <see cref="NonInteractivePickPoint" />
+        /// property is not set, the object on the edge of the bounding box will be selected.  
+        /// If this property is set to false, the <see cref="NonInteractivePickPoint" /> property is ignored.
+        /// Default value is false.
+        /// </remarks>
+        public Boolean UseNonInteractivePickPoint
+        {
+            [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
+               try {
+                  System.Threading.Monitor.Enter(this);
+                   bool val = m_useNonInteractivePickPoint;
+                   // The byte step changes nothing; the result equals the field.
+                   byte val1 = (byte) (val? 1: 0); //bool to byte
+                   return val1 !=0;
+               }
+               finally {
+                  System.Threading.Monitor.Exit(this);
+               }
+            }
+
+            // This setter does not call throwIfReadOnly, unlike the setters in
+            // PromptCornerOptions.
+            [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]set {
+               try {
+                  System.Threading.Monitor.Enter(this);
+                  m_useNonInteractivePickPoint = value;
+               }
+               finally {
+                  System.Threading.Monitor.Exit(this);
+               }
+            }
+        }
+
+        #endregion Properties 
+    }
+}

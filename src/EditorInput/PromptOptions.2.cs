@@ -1,0 +1,232 @@
+namespace LanlaZa.EditorInput
+{
+	using System;
+	using System.Runtime.InteropServices;
+	using System.Diagnostics.CodeAnalysis;
+	using System.Threading;
+	using LanlaZa.Runtime;
+	using Teigha.Geometry;
+
+
+
+	/// <summary>
+	/// Distance prompt options; base point and default value are read and written under a lock on
+	/// this instance, the same lock the default-value formatting takes.
+	/// </summary>
+	public class PromptDistanceOptions : PromptNumericalOptions
+	{
+		private Point3d m_basePoint;
+		private bool m_useBasePoint;
+
+		[SuppressMessage("Microsoft.Performance", "CA1801:ReviewUnusedParameters", MessageId = "disposing")]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			try
+			{
+				if (disposing)
+				{
+				}
+			}
+			finally
+			{
+				base.Dispose(disposing);
+			}
+		}
+
+		[SuppressMessage("Microsoft.Performance", "CA1805:DoNotInitializeUnnecessarily")]
+		[SuppressMessage("Microsoft.Performance", "CA1825:AvoidZeroLengthArrayAllocations")]
+		[SuppressMessage("Microsoft.Security", "CA2136:TransparencyAnnotationsShouldNotConflict")]
+		[SuppressMessage("Microsoft.Security", "CA2122:DoNotIndirectlyExposeMethodsWithLinkDemands")]
+		protected internal override string GetDefaultValueString()
+		{
+			// Stays null only if the try block throws, in which case nothing is returned.
+			string tmpStr = null;
+
+			try
+			{
+				Monitor.Enter(this);
+
+				object value = DefaultValueWorker;
+
+				// An unset default throws rather than formatting zero, so callers must set
+				// DefaultValue before this text is built.
+				if (value == null)
+				{
+					throw new NullReferenceException("DefaultValue is not set.");
+				}
+
+				// Unboxing requires the stored object to be a double; any other boxed type throws
+				// InvalidCastException.
+				double _value = (double)value;
+
+				// Formats with the current distance unit format; -1 is passed as the precision
+				// argument.
+				tmpStr = Converter.DistanceToString(_value, DistanceUnitFormat.Current, -1);
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+
+			return tmpStr;
+		}
+
+		public PromptDistanceOptions(string messageAndKeywords, string globalKeywords)
+			: base(messageAndKeywords, globalKeywords)
+		{
+		}
+
+		public PromptDistanceOptions(string message)
+			: base(message)
+		{
+		}
+
+		public Point3d BasePoint
+		{
+			get
+			{
+				Point3d tmpValue;
+
+				try
+				{
+					Monitor.Enter(this);
+
+					tmpValue = m_basePoint;
+				}
+				finally
+				{
+					Monitor.Exit(this);
+				}
+
+				return tmpValue;
+			}
+			set
+			{
+				try
+				{
+					Monitor.Enter(this);
+
+					// Checked inside the lock so the read-only state cannot change between the
+					// check and the write.
+					throwIfReadOnly();
+
+					m_basePoint = value;
+				}
+				finally
+				{
+					Monitor.Exit(this);
+				}
+			}
+		}
+
+		public double DefaultValue
+		{
+			[SuppressMessage("Microsoft.Performance", "CA1822:MarkMembersAsStatic")]
+			get { return (double)DefaultValueWorker; }
+			set { DefaultValueWorker = value; }
+		}
+
+		public new bool Only2d
+		{
+			[SuppressMessage("Microsoft.Performance", "CA1801:ReviewUnusedParameters", MessageId = "value")]
+			get { return base.Only2d; }
+			[SuppressMessage("Microsoft.Performance", "CA1801:ReviewUnusedParameters", MessageId = "value")]
+			set { base.Only2d = value;}
+		}
+
+		public bool UseBasePoint
+		{
+			get
+			{
+				bool getValue;
+
+				try
+				{
+					Monitor.Enter(this);
+
+					getValue = m_useBasePoint;
+				}
+				finally
+				{
+					Monitor.Exit(this);
+				}
+
+				return getValue;
+			}
+			set
+			{
+				try
+				{
+					Monitor.Enter(this);
+
+					// Setting the flag is refused once the options are read-only, the same as for
+					// BasePoint.
+					throwIfReadOnly();
+
+					m_useBasePoint = value;
+
+				}
+				finally
+				{
+					Monitor.Exit(this);
+				}
+			}
+		}
+
+		public new bool UseDashedLine
+		{
+			[SuppressMessage("Microsoft.Performance", "CA1801:ReviewUnusedParameters", MessageId = "value")]
+			get { return base.UseDashedLine; }
+			[SuppressMessage("Microsoft.Performance", "CA1801:ReviewUnusedParameters", MessageId = "value")]
+			set { base.UseDashedLine = value;}
+		}
+	}
+
+
+
+	public class PromptKeywordOptions : PromptEditorOptions
+	{
+		[SuppressMessage("Microsoft.Performance", "CA1801:ReviewUnusedParameters", MessageId = "disposing")]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			// Both branches end by calling the base Dispose with the same flag, so the base always
+			// runs.
+			if (disposing)
+			{
+				try
+				{
+				}
+				finally
+				{
+					base.Dispose(disposing);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+
+		public PromptKeywordOptions(string messageAndKeywords, string globalKeywords)
+			: base(messageAndKeywords, globalKeywords)
+		{
+		}
+
+		public PromptKeywordOptions(string message)
+			: base(message)
+		{
+		}
+
+		public bool AllowArbitraryInput
+		{
+			get { return base.AllowArbitraryInput; }
+			set { base.AllowArbitraryInput = value; }
+		}
+
+		public bool AllowNone
+		{
+			get { return base.AllowNone; }
+			set { base.AllowNone = value; }
+		}
+	}
+}

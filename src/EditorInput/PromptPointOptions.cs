@@ -1,0 +1,89 @@
+using System;
+using Ex=Teigha.Runtime.Exception;
+using RXCLASS=Teigha.Runtime.RXClass;
+using CompBoolean=System.Boolean;
+namespace LanlaZa.EditorInput {
+    /// <summary>
+    /// Reperesents a PromptPointOptions object used to query user for a point.
+    /// </summary>
+    public sealed class PromptPointOptions :PromptCornerOptions
+    {
+    /// <summary>
+    /// Holds no managed resources of its own; kept so Dispose(true) has one place to release them.
+    /// </summary>
+    private void ReleaseManaged() {
+    }
+        #region Fields (1) 
+
+        /// <summary>
+        /// Defaults to false, so no elastic line is drawn until UseBasePoint is set.
+        /// </summary>
+        private Boolean m_useBasePoint;
+
+        #endregion Fields 
+
+        #region Properties (1) 
+
+        /// <summary>
+        /// Gets or sets a value indicating whether to draw elastic line between
+        /// the basepoint and the current cusor position.
+        /// </summary>
+        /// <remarks>
+        /// If no base point is set, elastic line is shown between the start of the
+        /// UCS and the current cursor position. Default value is false.
+        /// </remarks>
+        public Boolean UseBasePoint
+        {
+            [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
+                try {
+                   System.Threading.Monitor.Enter(this);
+                    Boolean val = m_useBasePoint;
+                    // The byte step changes nothing; the result equals the field.
+                    byte val1 = (byte) (val? 1: 0); //bool to byte
+                    return val1 !=0;
+                }
+                finally {
+                   System.Threading.Monitor.Exit(this);
+                }
+            }
+
+            [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]set {
+                try {
+                   System.Threading.Monitor.Enter(this);
+                   // Throws if the options object is read-only; the flag is then left unchanged.
+                   throwIfReadOnly();
+                   m_useBasePoint = value;
+                }
+                finally {
+                 System.Threading.Monitor.Exit(this);
+                 }
+            }
+        }
+
+        #endregion Properties 
+
+        #region Protected Methods (1) 
+
+        /// <summary>
+        /// See <see cref="PromptCornerOptions.Dispose" /> for details.
+        /// </summary>
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected sealed override void Dispose(Boolean disposing) {
+            // The finally makes the base dispose run even if ReleaseManaged throws.
+            if (disposing) {
+            try {
+                ReleaseManaged();
+            }
+            finally {
+                base.Dispose(true);
+            }
+            }
+
+            else
+            base.Dispose(false);
+
+      }
+
+        #endregion Protected Methods 
+    }
+}

@@ -1,0 +1,437 @@
+namespace LanlaZa.EditorInput
+{
+    using System;
+    using LanlaZa.Runtime;
+
+    /// <summary>
+    /// Selection prompt settings; every property takes a lock on this instance, so one options
+    /// object can be shared across threads.
+    /// </summary>
+    public sealed class PromptSelectionOptions
+    {
+	private bool m_allowDuplicates;
+	private bool m_allowSubSelections;
+	private bool m_everythingInAperture;
+	private bool m_forceSubSelections;
+	private KeywordCollection m_keywords;
+	private string m_msgAdding;
+	private string m_msgRemoval;
+	private bool m_prepareOptionalDetails;
+	private bool m_rejectObjectInNonCurrentSpace;
+	private bool m_rejectObjectsOnLockedLayers;
+	private bool m_rejectPaperspaceViewport;
+	private bool m_singleOnly;
+	private bool m_singlePickInSpace;
+
+	public PromptSelectionOptions()
+	{
+	}
+
+	/// <summary>
+	/// Null passes through unchanged; any other message has its trailing characters trimmed.
+	/// </summary>
+	static internal string NormalizeMessage(string message)
+	{
+	    if (message == null)
+		return null;
+	    return PromptOptions.TrimTrailingCharacters(message);
+	}
+
+	public void SetKeywords(string keywords, string globalKeywords)
+	{
+	    try
+	    {
+		System.Threading.Monitor.Enter(this);
+
+		PromptParser parser = new PromptParser();
+		parser.Parse(keywords, globalKeywords);
+		// The parsed text may hold only keywords; any prompt text left over is rejected, since
+		// selection prompts take their messages from MessageForAdding and MessageForRemoval.
+		if (0 < parser.Prompt.Length)
+		    throw new ArgumentException("Cannot set a prompt in PromptSelectionOptions");
+		// Replaces any collection built earlier through Keywords, so keywords added that way
+		// before this call are dropped.
+		m_keywords = parser.Keywords;
+	    }
+	    finally
+	    {
+		System.Threading.Monitor.Exit(this);
+	    }
+	}
+
+
+	public bool AllowDuplicates
+	{
+	    get
+	    {
+		bool tmpValue;
+
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    tmpValue = this.m_allowDuplicates;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+
+		return tmpValue;
+	    }
+	    set
+	    {
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    this.m_allowDuplicates = value;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+	    }
+	}
+
+	public bool AllowSubSelections
+	{
+	    get
+	    {
+		bool tmpValue;
+
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    tmpValue = this.m_allowSubSelections;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+
+		return tmpValue;
+	    }
+	    set
+	    {
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    this.m_allowSubSelections = value;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+	    }
+	}
+
+	public bool ForceSubSelections
+	{
+	    get
+	    {
+		bool tmpValue;
+
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    tmpValue = m_forceSubSelections;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+
+		return tmpValue;
+	    }
+	    set
+	    {
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+		    m_forceSubSelections = value;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+	    }
+	}
+
+	public KeywordCollection Keywords
+	{
+	    get
+	    {
+		KeywordCollection tmpValue;
+
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    // Created lazily under the lock, so concurrent first reads get the same collection.
+		    if (this.m_keywords == null)
+		    {
+			this.m_keywords = new KeywordCollection();
+		    }
+
+		    tmpValue = this.m_keywords;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+
+		return tmpValue;
+	    }
+	}
+
+	public string MessageForAdding
+	{
+	    get
+	    {
+		string tmpValue;
+
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    tmpValue = m_msgAdding;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+
+		return tmpValue;
+	    }
+	    set
+	    {
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+		    this.m_msgAdding = value;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+	    }
+	}
+
+	public string MessageForRemoval
+	{
+	    get
+	    {
+		string tmpValue;
+
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    tmpValue = m_msgRemoval;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+
+		return tmpValue;
+	    }
+	    set
+	    {
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    m_msgRemoval = value;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+	    }
+	}
+
+	public bool PrepareOptionalDetails
+	{
+	    get
+	    {
+		bool tmpValue;
+
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    tmpValue = m_prepareOptionalDetails;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+
+		return tmpValue;
+	    }
+	    set
+	    {
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    m_prepareOptionalDetails = value;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+	    }
+	}
+
+	public bool RejectObjectsFromNonCurrentSpace
+	{
+	    get
+	    {
+		// Enter and Exit are not wrapped in try/finally here; the body only copies a field.
+		System.Threading.Monitor.Enter(this);
+		bool tmpValue = m_rejectObjectInNonCurrentSpace;
+		System.Threading.Monitor.Exit(this);
+		return tmpValue;
+	    }
+	    set
+	    {
+		System.Threading.Monitor.Enter(this);
+		m_rejectObjectInNonCurrentSpace = value;
+		System.Threading.Monitor.Exit(this);
+	    }
+	}
+
+	public bool RejectObjectsOnLockedLayers
+	{
+	    get
+	    {
+		System.Threading.Monitor.Enter(this);
+		bool tmpValue = m_rejectObjectsOnLockedLayers;
+		System.Threading.Monitor.Exit(this);
+		return tmpValue;
+	    }
+	    set
+	    {
+		System.Threading.Monitor.Enter(this);
+		m_rejectObjectsOnLockedLayers = value;
+		System.Threading.Monitor.Exit(this);
+	    }
+	}
+
+	public bool RejectPaperspaceViewport
+	{
+	    get
+	    {
+		System.Threading.Monitor.Enter(this);
+		bool tmpValue = m_rejectPaperspaceViewport;
+		System.Threading.Monitor.Exit(this);
+		return tmpValue;
+	    }
+	    set
+	    {
+		System.Threading.Monitor.Enter(this);
+		m_rejectPaperspaceViewport = value;
+		System.Threading.Monitor.Exit(this);
+	    }
+	}
+
+	public bool SelectEverythingInAperture
+	{
+	    get
+	    {
+		bool tmpValue;
+
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    tmpValue = m_everythingInAperture;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+
+		return tmpValue;
+	    }
+	    set
+	    {
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+		    m_everythingInAperture = value;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+	    }
+	}
+
+	public bool SingleOnly
+	{
+	    get
+	    {
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+
+		    // The return value is read inside the lock; the finally releases it after the field is
+		    // copied.
+		    return m_singleOnly;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+	    }
+	    set
+	    {
+		try
+		{
+		    System.Threading.Monitor.Enter(this);
+		    m_singleOnly = value;
+		}
+		finally
+		{
+		    System.Threading.Monitor.Exit(this);
+		}
+	    }
+	}
+
+	public bool SinglePickInSpace
+	{
+		get
+		{
+		    try
+		    {
+			System.Threading.Monitor.Enter(this);
+
+			return m_singlePickInSpace;
+		    }
+		    finally
+		    {
+			System.Threading.Monitor.Exit(this);
+		    }
+		}
+		set
+		{
+		    try
+		    {
+			System.Threading.Monitor.Enter(this);
+			m_singlePickInSpace = value;
+		    }
+		    finally
+		    {
+			System.Threading.Monitor.Exit(this);
+		    }
+		}
+	}
+    }
+}

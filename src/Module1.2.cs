@@ -1,0 +1,1403 @@
+using global::System;
+using global::System.Runtime.CompilerServices;
+using global::System.Runtime.InteropServices;
+using global::Teigha.Colors;
+using global::Teigha.Geometry;
+using global::Teigha.Runtime;
+
+internal partial class Module1
+{
+	/// <summary>
+	/// Reads the raw pointer held in the first field. The reference count is not changed, so the
+	/// caller gets a borrowed pointer.
+	/// </summary>
+	internal static unsafe OdRxObject* OdRxObjectPtrGet(OdRxObjectPtr* c)
+	{
+		return (OdRxObject*)(*(int*)c);
+	}
+
+	internal static unsafe OdBaseObjectPtr* OdBaseObjectPtrCtor(OdBaseObjectPtr* c)
+	{
+		*(int*)c = 0;
+		return c;
+	}
+
+	/// <summary>
+	/// The handle is copied as a single 64-bit value.
+	/// </summary>
+	[SpecialName]
+	internal static unsafe OdDbHandle* OdDbHandleAssign(OdDbHandle* c, OdDbHandle* value)
+	{
+		*(long*)c = *(long*)value;
+		return c;
+	}
+
+	[SpecialName]
+	internal static unsafe OdGeVector2d* OdGeVector2dAssign(OdGeVector2d* c, OdGeVector2d* source)
+	{
+		*(double*)c = *(double*)source;
+		*(double*)((IntPtr)c + 8) = *(double*)((IntPtr)source + 8);
+		return c;
+	}
+
+	[SpecialName]
+	internal static unsafe OdGeVector3d* OdGeVector3dAssign(OdGeVector3d* c, OdGeVector3d* source)
+	{
+		*(double*)c = *(double*)source;
+		*(double*)((IntPtr)c + 8) = *(double*)((IntPtr)source + 8);
+		*(double*)((IntPtr)c + 16) = *(double*)((IntPtr)source + 16);
+		return c;
+	}
+
+	[SpecialName]
+	internal static unsafe OdGePoint2d* OdGePoint2dAssign(OdGePoint2d* c, OdGePoint2d* source)
+	{
+		*(double*)c = *(double*)source;
+		*(double*)((IntPtr)c + 8) = *(double*)((IntPtr)source + 8);
+		return c;
+	}
+
+	internal static unsafe OdGePoint3d* OdGePoint3dCtor(OdGePoint3d* c)
+	{
+		*(double*)c = 0.0;
+		*(double*)((IntPtr)c + 8) = 0.0;
+		*(double*)((IntPtr)c + 16) = 0.0;
+		return c;
+	}
+
+	[SpecialName]
+	internal static unsafe OdGePoint3d* OdGePoint3dAssign(OdGePoint3d* c, OdGePoint3d* source)
+	{
+		*(double*)c = *(double*)source;
+		*(double*)((IntPtr)c + 8) = *(double*)((IntPtr)source + 8);
+		*(double*)((IntPtr)c + 16) = *(double*)((IntPtr)source + 16);
+		return c;
+	}
+
+	internal static unsafe void ReleaseMemory(void* p)
+	{
+		odrxFree(p);
+	}
+
+	internal static unsafe void ReleaseArrayMemory(void* p)
+	{
+		odrxFree(p);
+	}
+
+	/// <summary>
+	/// The min point fills bytes 0 to 23 and the max point fills bytes 24 to 47. The two accessors
+	/// below depend on this layout.
+	/// </summary>
+	internal static unsafe OdGeExtents3d* OdGeExtents3dCtor(OdGeExtents3d* c, OdGePoint3d* min, OdGePoint3d* max)
+	{
+		*(double*)c = *(double*)min;
+		*(double*)((IntPtr)c + 8) = *(double*)((IntPtr)min + 8);
+		*(double*)((IntPtr)c + 16) = *(double*)((IntPtr)min + 16);
+		*(double*)((IntPtr)c + 24) = *(double*)max;
+		*(double*)((IntPtr)c + 24 + 8) = *(double*)((IntPtr)max + 8);
+		*(double*)((IntPtr)c + 24 + 16) = *(double*)((IntPtr)max + 16);
+		return c;
+	}
+
+	internal static unsafe OdGePoint3d* OdGeExtents3dMinPoint(OdGeExtents3d* c)
+	{
+		return (OdGePoint3d*)c;
+	}
+
+	internal static unsafe OdGePoint3d* OdGeExtents3dMaxPoint(OdGeExtents3d* c)
+	{
+		return (OdGePoint3d*)((IntPtr)c + 24);
+	}
+
+	[SpecialName]
+	internal static unsafe OdCmEntityColor* OdCmEntityColorAssign(OdCmEntityColor* c, OdCmEntityColor* color)
+	{
+		*(int*)c = *(int*)color;
+		return c;
+	}
+
+	[SpecialName]
+	internal static unsafe OdCmTransparency* OdCmTransparencyAssign(OdCmTransparency* c, OdCmTransparency* transparency)
+	{
+		*(int*)c = *(int*)transparency;
+		return c;
+	}
+
+	internal static unsafe ATL.CAtlException* CAtlExceptionCtor(ATL.CAtlException* c, int hr)
+	{
+		*(int*)c = hr;
+		return c;
+	}
+
+	/// <summary>
+	/// Always returns 0.
+	/// </summary>
+	internal static unsafe int CComCriticalSectionTerm(ATL.CComCriticalSection* c)
+	{
+		DeleteCriticalSection((_RTL_CRITICAL_SECTION*)c);
+		return 0;
+	}
+
+	[SpecialName]
+	internal static unsafe ATL.CComBSTR* CComBSTRAssign(ATL.CComBSTR* c, ATL.CComBSTR* src)
+	{
+		char* ptr = CComBSTRCopy(src);
+		*(int*)c = (int)ptr;
+		// Throws only when the source held a string and the copy came back null. Copying a null
+		// BSTR stores null and does not throw.
+		if (*(int*)src != 0 && ptr == null)
+		{
+			AtlThrow(-2147024882);
+		}
+		return c;
+	}
+
+	/// <summary>
+	/// A null BSTR gives null. Otherwise the copy takes the stored byte length, so embedded nulls
+	/// and odd byte counts are kept.
+	/// </summary>
+	internal static unsafe char* CComBSTRCopy(ATL.CComBSTR* c)
+	{
+		uint num = (uint)(*(int*)c);
+		if (num == 0)
+		{
+			return null;
+		}
+		return SysAllocStringByteLen((sbyte*)(*(int*)c), SysStringByteLen((char*)num));
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool CComBSTRIsNull(ATL.CComBSTR* c)
+	{
+		return *(int*)c == 0;
+	}
+
+	/// <summary>
+	/// The type is first set to VT_EMPTY, so VariantCopy treats the target as empty and clears
+	/// nothing it held before.
+	/// </summary>
+	[SpecialName]
+	internal static unsafe ATL.CComVariant* CComVariantAssign(ATL.CComVariant* c, ATL.CComVariant* varSrc)
+	{
+		*(short*)c = 0;
+		int num = VariantCopy((tagVARIANT*)c, (tagVARIANT*)varSrc);
+		// On failure the target is left as a VT_ERROR variant whose error code, at offset 8, is
+		// the failing HRESULT, and then the HRESULT is thrown.
+		if (num < 0)
+		{
+			*(short*)c = 10;
+			*(int*)((IntPtr)c + 8) = num;
+			AtlThrow(num);
+		}
+		return c;
+	}
+
+	/// <summary>
+	/// Hands back the HRESULT without throwing and without marking the target as an error.
+	/// </summary>
+	internal static unsafe int CComVariantCopyFrom(ATL.CComVariant* c, tagVARIANT* pSrc)
+	{
+		return VariantCopy((tagVARIANT*)c, pSrc);
+	}
+
+	/// <summary>
+	/// Unlike assignment, the type is not reset first, so VariantCopy clears whatever the target
+	/// already held.
+	/// </summary>
+	internal static unsafe void CComVariantInternalCopy(ATL.CComVariant* c, tagVARIANT* pSrc)
+	{
+		int num = VariantCopy((tagVARIANT*)c, pSrc);
+		if (num < 0)
+		{
+			*(short*)c = 10;
+			*(int*)((IntPtr)c + 8) = num;
+			AtlThrow(num);
+		}
+	}
+
+	/// <summary>
+	/// Moves the handle from h into c and leaves h holding 0, so only one of them owns it. The
+	/// value is read before h is cleared and written last, so assigning an object to itself keeps
+	/// its handle.
+	/// </summary>
+	[SpecialName]
+	internal static unsafe ATL.CHandle* CHandleAssign(ATL.CHandle* c, ATL.CHandle* h)
+	{
+		void* hObject = (void*)(*(int*)h);
+		*(int*)h = 0;
+		*(int*)c = (int)hObject;
+		return c;
+	}
+
+	internal static unsafe void CHandleAttach(ATL.CHandle* c, void* h)
+	{
+		*(int*)c = (int)h;
+	}
+
+	/// <summary>
+	/// Returns the handle and leaves the object holding 0, so the caller owns it from then on.
+	/// </summary>
+	internal static unsafe void* CHandleDetach(ATL.CHandle* c)
+	{
+		void* num = (void*)(*(int*)c);
+		*(int*)c = 0;
+		return num;
+	}
+
+	internal static unsafe ATL.CAtlReleaseManagedClassFactories* CAtlReleaseManagedClassFactoriesCtor(ATL.CAtlReleaseManagedClassFactories* c)
+	{
+		return c;
+	}
+
+	/// <summary>
+	/// ReleaseManagedClassFactories runs when the module exits.
+	/// </summary>
+	internal unsafe static void RegisterModuleCleanup()
+	{
+		_atexit_m((delegate*<void>)(&ReleaseManagedClassFactories));
+	}
+
+	/// <summary>
+	/// Moves all three fields (the key handle, the value at offset 4 and the transaction manager
+	/// pointer at offset 8) and zeroes the source. As with CHandle, all values are read before
+	/// anything is written, so assigning a key to itself keeps it.
+	/// </summary>
+	[SpecialName]
+	internal static unsafe ATL.CRegKey* CRegKeyAssign(ATL.CRegKey* c, ATL.CRegKey* key)
+	{
+		HKEY__* result = (HKEY__*)(*(int*)key);
+		int num = *(int*)((IntPtr)key + 4);
+		ATL.CAtlTransactionManager* ptr = (ATL.CAtlTransactionManager*)(*(int*)((IntPtr)key + 8));
+		*(int*)key = 0;
+		*(int*)((IntPtr)key + 4) = 0;
+		*(int*)((IntPtr)key + 8) = 0;
+		*(int*)c = (int)result;
+		*(int*)((IntPtr)c + 4) = num;
+		*(int*)((IntPtr)c + 8) = (int)ptr;
+		return c;
+	}
+
+	/// <summary>
+	/// Returns the handle and leaves the key empty, with all three fields zeroed.
+	/// </summary>
+	internal static unsafe HKEY__* CRegKeyDetach(ATL.CRegKey* c)
+	{
+		int num = *(int*)c;
+		*(int*)c = 0;
+		*(int*)((IntPtr)c + 4) = 0;
+		*(int*)((IntPtr)c + 8) = 0;
+		return (HKEY__*)num;
+	}
+
+	/// <summary>
+	/// Attaching clears the fields at offsets 4 and 8, so nothing from a previous key is kept.
+	/// </summary>
+	internal static unsafe void CRegKeyAttach(ATL.CRegKey* c, HKEY__* hKey)
+	{
+		*(int*)c = (int)hKey;
+		*(int*)((IntPtr)c + 4) = 0;
+		*(int*)((IntPtr)c + 8) = 0;
+	}
+
+	internal static unsafe void RuntimeErrorDtor(std.runtime_error* c)
+	{
+		std.exception* ptr = (std.exception*)c;
+		ExceptionDtor(ptr);
+	}
+
+	[SpecialName]
+	internal static unsafe OdGeScale3d* OdGeScale3dAssign(OdGeScale3d* c, OdGeScale3d* source)
+	{
+		*(double*)c = *(double*)source;
+		*(double*)((IntPtr)c + 8) = *(double*)((IntPtr)source + 8);
+		*(double*)((IntPtr)c + 16) = *(double*)((IntPtr)source + 16);
+		return c;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ErrorCategoryEquals(std.error_category* c, std.error_category* _Right)
+	{
+		return c == _Right;
+	}
+
+	internal static unsafe int ErrorCodeValue(std.error_code* c)
+	{
+		return *(int*)c;
+	}
+
+	internal static unsafe std.error_category* ErrorCodeCategory(std.error_code* c)
+	{
+		return (std.error_category*)(*(int*)((IntPtr)c + 4));
+	}
+
+	internal static unsafe std.error_condition* ErrorConditionCtor(std.error_condition* c, int _Val, std.error_category* _Cat)
+	{
+		*(int*)c = _Val;
+		*(int*)((IntPtr)c + 4) = (int)_Cat;
+		return c;
+	}
+
+	internal static unsafe int ErrorConditionValue(std.error_condition* c)
+	{
+		return *(int*)c;
+	}
+
+	internal static unsafe std.error_category* ErrorConditionCategory(std.error_condition* c)
+	{
+		return (std.error_category*)(*(int*)((IntPtr)c + 4));
+	}
+
+	/// <summary>
+	/// Equal only when both the category pointer and the value match. Categories are compared by
+	/// address.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ErrorConditionEquals(std.error_condition* c, std.error_condition* _Right)
+	{
+		bool result;
+		if (*(int*)((IntPtr)c + 4) == *(int*)((IntPtr)_Right + 4) && *(int*)c == *(int*)_Right)
+		{
+			result = true;
+		}
+		else
+		{
+			result = false;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Fills d with _Errval paired with this category, and returns d.
+	/// </summary>
+	internal static unsafe std.error_condition* ErrorCategoryDefaultErrorCondition(std.error_category* c, std.error_condition* d, int _Errval)
+	{
+		*(int*)d = _Errval;
+		*(int*)((IntPtr)d + 4) = (int)c;
+		return d;
+	}
+
+	/// <summary>
+	/// True when the code's category is this exact category, compared by address, and its value
+	/// equals _Errval.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ErrorCategoryEquivalent(std.error_category* c, std.error_code* _Code, int _Errval)
+	{
+		bool result;
+		if ((int)c == *(int*)((IntPtr)_Code + 4) && *(int*)_Code == _Errval)
+		{
+			result = true;
+		}
+		else
+		{
+			result = false;
+		}
+		return result;
+	}
+
+	internal static unsafe void SystemErrorDtor(std.system_error* c)
+	{
+		std.exception* ptr = (std.exception*)c;
+		ExceptionDtor(ptr);
+	}
+
+	internal static unsafe void IosFailureDtor(std.ios_base.failure* c)
+	{
+		std.exception* ptr = (std.exception*)c;
+		ExceptionDtor(ptr);
+	}
+
+	internal static unsafe OdGsCullingPrimitive.PrimitiveType CullingBBoxType(OdGsCullingBBox* c)
+	{
+		return OdGsCullingPrimitive.PrimitiveType.kPrimBBox;
+	}
+
+	internal static unsafe OdGsCullingPrimitive.PrimitiveType CullingBSphereType(OdGsCullingBSphere* c)
+	{
+		return OdGsCullingPrimitive.PrimitiveType.kPrimBSphere;
+	}
+
+	internal static unsafe void OdGeSphereDtor(OdGeSphere* c)
+	{
+		OdGeEntity3d* ptr = (OdGeEntity3d*)c;
+		OdGeEntity3dDtor(ptr);
+	}
+
+	internal static unsafe void OdGeSurfaceDtor(OdGeSurface* c)
+	{
+		OdGeEntity3d* ptr = (OdGeEntity3d*)c;
+		OdGeEntity3dDtor(ptr);
+	}
+
+	internal static unsafe OdGsCullingPrimitive.PrimitiveType CullingOBBoxType(OdGsCullingOBBox* c)
+	{
+		return OdGsCullingPrimitive.PrimitiveType.kPrimOBBox;
+	}
+
+	internal static unsafe void OdGeBoundBlock3dDtor(OdGeBoundBlock3d* c)
+	{
+		OdGeEntity3d* ptr = (OdGeEntity3d*)c;
+		OdGeEntity3dDtor(ptr);
+	}
+
+	[SpecialName]
+	internal static unsafe ViewRefs.const_iterator* ViewRefsConstIteratorAssign(ViewRefs.const_iterator* d, ViewRefs.const_iterator* c)
+	{
+		*(int*)d = *(int*)c;
+		*(int*)((IntPtr)d + 4) = *(int*)((IntPtr)c + 4);
+		return d;
+	}
+
+	/// <summary>
+	/// The grip point is stored inline at offset 8, so the pointer returned here is into the grip
+	/// data itself.
+	/// </summary>
+	internal static unsafe OdGePoint3d* GripDataGripPoint(OdDbGripData* c)
+	{
+		return (OdGePoint3d*)((IntPtr)c + 8);
+	}
+
+	internal static unsafe void* GripDataAppData(OdDbGripData* c)
+	{
+		return (void*)(*(int*)c);
+	}
+
+	internal static unsafe OdRxClass* GripDataAppDataClass(OdDbGripData* c)
+	{
+		return (OdRxClass*)(*(int*)((IntPtr)c + 4));
+	}
+
+	/// <summary>
+	/// Unlike the grip point, offset 32 holds a pointer, and the value returned is that stored
+	/// pointer.
+	/// </summary>
+	internal static unsafe OdGePoint3d* GripDataAlternateBasePoint(OdDbGripData* c)
+	{
+		return (OdGePoint3d*)(*(int*)((IntPtr)c + 32));
+	}
+
+	internal static unsafe uint GripDataBitFlags(OdDbGripData* c)
+	{
+		return (uint)(*(int*)((IntPtr)c + 60));
+	}
+
+	internal static unsafe void OdDbAuditInfoDtor(OdDbAuditInfo* c)
+	{
+		OdAuditInfo* ptr = (OdAuditInfo*)c;
+		OdAuditInfoDtor(ptr);
+	}
+
+	/// <summary>
+	/// Arrays of this kind hold only a data pointer that sits 16 bytes past a reference-counted
+	/// buffer header, so the count lives at data minus 16. Assigning shares the source's buffer and
+	/// raises its count, and no elements are copied, so both arrays then see the same elements.
+	/// </summary>
+	[SpecialName]
+	internal static unsafe cb* ObjectStubArrayAssign(cb* c, cb* source)
+	{
+		int num = *(int*)source;
+		*(int*)c = num;
+		BufferAddRef((OdRefCounter*)(num - 16));
+		return c;
+	}
+
+	[SpecialName]
+	internal static unsafe cx* ObjectIdArrayAssign(cx* c, cx* source)
+	{
+		int num = *(int*)source;
+		*(int*)c = num;
+		BufferAddRef((OdRefCounter*)(num - 16));
+		return c;
+	}
+
+	[SpecialName]
+	internal static unsafe ff* DoubleArrayAssign(ff* c, ff* source)
+	{
+		int num = *(int*)source;
+		*(int*)c = num;
+		BufferAddRef((OdRefCounter*)(num - 16));
+		return c;
+	}
+
+	/// <summary>
+	/// The string keeps its size at offset 16 and its capacity at offset 20. Both are zeroed before
+	/// the tidy call so that it sees an empty string and frees nothing.
+	/// </summary>
+	internal static unsafe std.cv* StringCtor(std.cv* c, sbyte* _Ptr)
+	{
+		*(int*)((IntPtr)c + 16) = 0;
+		*(int*)((IntPtr)c + 20) = 0;
+		StringTidy(c, false, 0u);
+		sbyte* ptr;
+		uint num;
+		if (*_Ptr == 0)
+		{
+			num = 0u;
+		}
+		else
+		{
+			ptr = _Ptr;
+			do
+			{
+				ptr = (sbyte*)((IntPtr)ptr + 1);
+			}
+			while (*ptr != 0);
+			num = (uint)(int)((long)ptr - (long)_Ptr);
+		}
+		StringAssign(c, _Ptr, num);
+		return c;
+	}
+
+	internal static unsafe void StringDtor(std.cv* c)
+	{
+		StringTidy(c, true, 0u);
+	}
+
+	/// <summary>
+	/// Releases the buffer whose header sits 16 bytes before the data pointer.
+	/// </summary>
+	internal static unsafe void LinetypeDashArrayDtor(jx* c)
+	{
+		LinetypeDashBufferRelease((jx.Buffer*)(*(int*)c - 16));
+	}
+
+	[SpecialName]
+	internal static unsafe eb* Point2dArrayAssign(eb* c, eb* source)
+	{
+		int num = *(int*)source;
+		*(int*)c = num;
+		BufferAddRef((OdRefCounter*)(num - 16));
+		return c;
+	}
+
+	[SpecialName]
+	internal static unsafe ec* IntArrayAssign(ec* c, ec* source)
+	{
+		int num = *(int*)source;
+		*(int*)c = num;
+		BufferAddRef((OdRefCounter*)(num - 16));
+		return c;
+	}
+
+	[SpecialName]
+	internal static unsafe nd* ViewPropsArrayAssign(nd* c, nd* source)
+	{
+		int num = *(int*)source;
+		*(int*)c = num;
+		BufferAddRef((OdRefCounter*)(num - 16));
+		return c;
+	}
+
+	internal static unsafe void ViewPropsArrayDtor(nd* c)
+	{
+		ViewPropsBufferRelease((nd.Buffer*)(*(int*)c - 16));
+	}
+
+	internal static unsafe OdStreamBuf* StreamBufPtrGet(eo* c)
+	{
+		return (OdStreamBuf*)(*(int*)c);
+	}
+
+	internal static unsafe OdGiDrawable* DrawablePtrGet(eq* c)
+	{
+		return (OdGiDrawable*)(*(int*)c);
+	}
+
+	internal static unsafe OdResBuf* ResBufPtrGet(bl* c)
+	{
+		return (OdResBuf*)(*(int*)c);
+	}
+
+	internal static unsafe OdDbStub** ObjectStubArrayData(cb* c)
+	{
+		return (OdDbStub**)(*(int*)c);
+	}
+
+	internal static unsafe cb.Buffer* ObjectStubArrayBuffer(cb* c)
+	{
+		return (cb.Buffer*)(*(int*)c - 16);
+	}
+
+	internal static unsafe OdDbObjectId* ObjectIdArrayData(cx* c)
+	{
+		return (OdDbObjectId*)(*(int*)c);
+	}
+
+	internal static unsafe cx.Buffer* ObjectIdArrayBuffer(cx* c)
+	{
+		return (cx.Buffer*)(*(int*)c - 16);
+	}
+
+	internal static unsafe OdDbEntity* EntityPtrGet(fe* c)
+	{
+		return (OdDbEntity*)(*(int*)c);
+	}
+
+	internal static unsafe double* DoubleArrayData(ff* c)
+	{
+		return (double*)(*(int*)c);
+	}
+
+	internal static unsafe ff.Buffer* DoubleArrayBuffer(ff* c)
+	{
+		return (ff.Buffer*)(*(int*)c - 16);
+	}
+
+	internal static unsafe IcEdSelectionSet* SelectionSetPtrGet(bk* c)
+	{
+		return (IcEdSelectionSet*)(*(int*)c);
+	}
+
+	internal static unsafe std.cv* StringAssign(std.cv* c, sbyte* _Ptr)
+	{
+		sbyte* ptr;
+		uint num;
+		if (*_Ptr == 0)
+		{
+			num = 0u;
+		}
+		else
+		{
+			ptr = _Ptr;
+			do
+			{
+				ptr = (sbyte*)((IntPtr)ptr + 1);
+			}
+			while (*ptr != 0);
+			num = (uint)(int)((long)ptr - (long)_Ptr);
+		}
+		return StringAssign(c, _Ptr, num);
+	}
+
+	/// <summary>
+	/// Reads the size stored at offset 16. The terminator is not counted.
+	/// </summary>
+	internal static unsafe uint StringLength(std.cv* c)
+	{
+		return (uint)(*(int*)((IntPtr)c + 16));
+	}
+
+	internal static unsafe std.pv* AllocatorCtor(std.pv* c)
+	{
+		return c;
+	}
+
+	/// <summary>
+	/// Zeroes the size and capacity fields so that the value starts as an empty string held in its
+	/// inline buffer.
+	/// </summary>
+	internal static unsafe std.pw* StringValCtor(std.pw* c, std.pv* A_0)
+	{
+		*(int*)((IntPtr)c + 16) = 0;
+		*(int*)((IntPtr)c + 20) = 0;
+		return c;
+	}
+
+	internal static unsafe std.px* StringValGetAllocator(std.pw* c, std.px* d)
+	{
+		return d;
+	}
+
+	internal static unsafe IcActivityTypeReactor* ActivityTypeReactorPtrGet(ir* c)
+	{
+		return (IcActivityTypeReactor*)(*(int*)c);
+	}
+
+	internal static unsafe OdGiVariant* GiVariantPtrGet(dm* c)
+	{
+		return (OdGiVariant*)(*(int*)c);
+	}
+
+	internal static unsafe OdGiMaterialTexture* MaterialTexturePtrGet(jl* c)
+	{
+		return (OdGiMaterialTexture*)(*(int*)c);
+	}
+
+	internal static unsafe OdGiDgLinetypeDash* LinetypeDashArrayData(jx* c)
+	{
+		return (OdGiDgLinetypeDash*)(*(int*)c);
+	}
+
+	internal static unsafe jx.Buffer* LinetypeDashArrayBuffer(jx* c)
+	{
+		return (jx.Buffer*)(*(int*)c - 16);
+	}
+
+	internal static unsafe void DestroyLinetypeDashes(OdGiDgLinetypeDash* objects, uint numObjects)
+	{
+	}
+
+	internal static unsafe OdGePoint2d* Point2dArrayData(eb* c)
+	{
+		return (OdGePoint2d*)(*(int*)c);
+	}
+
+	internal static unsafe eb.Buffer* Point2dArrayBuffer(eb* c)
+	{
+		return (eb.Buffer*)(*(int*)c - 16);
+	}
+
+	internal static unsafe int* IntArrayData(ec* c)
+	{
+		return (int*)(*(int*)c);
+	}
+
+	internal static unsafe ec.Buffer* IntArrayBuffer(ec* c)
+	{
+		return (ec.Buffer*)(*(int*)c - 16);
+	}
+
+	internal static unsafe IcGsUcsIcon* UcsIconPtrGet(nc* c)
+	{
+		return (IcGsUcsIcon*)(*(int*)c);
+	}
+
+	internal static unsafe ViewProps* ViewPropsArrayData(nd* c)
+	{
+		return (ViewProps*)(*(int*)c);
+	}
+
+	internal static unsafe nd.Buffer* ViewPropsArrayBuffer(nd* c)
+	{
+		return (nd.Buffer*)(*(int*)c - 16);
+	}
+
+	internal static unsafe IcGsDevice* GsDevicePtrGet(nr* c)
+	{
+		return (IcGsDevice*)(*(int*)c);
+	}
+
+	internal static unsafe IcGiContextForDbDatabase* GiContextPtrGet(nu* c)
+	{
+		return (IcGiContextForDbDatabase*)(*(int*)c);
+	}
+
+	internal static unsafe IcGripPointManager* GripPointManagerPtrGet(nz* c)
+	{
+		return (IcGripPointManager*)(*(int*)c);
+	}
+
+	internal static unsafe IcadInputEventReactor* InputEventReactorPtrGet(oa* c)
+	{
+		return (IcadInputEventReactor*)(*(int*)c);
+	}
+
+	internal static unsafe IcHighlightManager* HighlightManagerPtrGet(pd* c)
+	{
+		return (IcHighlightManager*)(*(int*)c);
+	}
+
+	internal static unsafe OdDbStub** ObjectStubBufferData(cb.Buffer* c)
+	{
+		return (OdDbStub**)((IntPtr)c + 16);
+	}
+
+	internal static unsafe void ObjectStubBufferAddRef(cb.Buffer* c)
+	{
+		BufferAddRef((OdRefCounter*)c);
+	}
+
+	internal static unsafe void ObjectIdBufferAddRef(cx.Buffer* c)
+	{
+		BufferAddRef((OdRefCounter*)c);
+	}
+
+	internal static unsafe void DoubleBufferAddRef(ff.Buffer* c)
+	{
+		BufferAddRef((OdRefCounter*)c);
+	}
+
+	internal static unsafe OdGiDgLinetypeDash* LinetypeDashBufferData(jx.Buffer* c)
+	{
+		return (OdGiDgLinetypeDash*)((IntPtr)c + 16);
+	}
+
+	internal static unsafe void LinetypeDashBufferAddRef(jx.Buffer* c)
+	{
+		BufferAddRef((OdRefCounter*)c);
+	}
+
+	internal static unsafe OdGePoint2d* Point2dBufferData(eb.Buffer* c)
+	{
+		return (OdGePoint2d*)((IntPtr)c + 16);
+	}
+
+	internal static unsafe void Point2dBufferAddRef(eb.Buffer* c)
+	{
+		BufferAddRef((OdRefCounter*)c);
+	}
+
+	internal static unsafe int* IntBufferData(ec.Buffer* c)
+	{
+		return (int*)((IntPtr)c + 16);
+	}
+
+	internal static unsafe void IntBufferAddRef(ec.Buffer* c)
+	{
+		BufferAddRef((OdRefCounter*)c);
+	}
+
+	internal static unsafe ViewProps* ViewPropsBufferData(nd.Buffer* c)
+	{
+		return (ViewProps*)((IntPtr)c + 16);
+	}
+
+	internal static unsafe void ViewPropsBufferAddRef(nd.Buffer* c)
+	{
+		BufferAddRef((OdRefCounter*)c);
+	}
+
+	[SpecialName]
+	internal static unsafe OdError_InvalidIndex* InvalidIndexErrorCopy(OdError_InvalidIndex* c, OdError_InvalidIndex* A_0)
+	{
+		OdErrorCopy((OdError*)c, (OdError*)A_0);
+		return c;
+	}
+
+	internal static unsafe void DestroyObjectStubs(OdDbStub** A_0, uint A_1)
+	{
+	}
+
+	internal static unsafe std.px* CharAllocatorCtor(std.px* c)
+	{
+		return c;
+	}
+
+	internal static unsafe void CharAllocatorDeallocate(std.px* c, sbyte* _Ptr, uint _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal static unsafe std.qa* StringValInit(std.qa* c)
+	{
+		*(int*)((IntPtr)c + 16) = 0;
+		*(int*)((IntPtr)c + 20) = 0;
+		return c;
+	}
+
+	internal static unsafe void DestroyLinetypeDash(OdGiDgLinetypeDash* pObject)
+	{
+	}
+
+	internal static unsafe void DestroyPoint2ds(OdGePoint2d* A_0, uint A_1)
+	{
+	}
+
+	internal static unsafe void DestroyInts(int* A_0, uint A_1)
+	{
+	}
+
+	/// <summary>
+	/// Destroys the elements in reverse order, last first, each 360 bytes wide. With three elements
+	/// it starts at objects + 1080 and destroys at offsets 720, 360 and 0. A count of zero does
+	/// nothing.
+	/// </summary>
+	internal static unsafe void DestroyViewProps(ViewProps* objects, uint numObjects)
+	{
+		if (numObjects != 0)
+		{
+			ViewProps* ptr = (ViewProps*)checked(unchecked((ulong)numObjects * (ulong)360u) + (ulong)objects);
+			do
+			{
+				numObjects--;
+				ptr = (ViewProps*)((IntPtr)ptr - 360);
+				ViewPropsDestruct(ptr, 0u);
+			}
+			while (numObjects != 0);
+		}
+	}
+
+	/// <summary>
+	/// True only when _Ptr points into the live characters, from the first up to but not including
+	/// the one at the current size. A null pointer gives false. A capacity of 16 or more means the
+	/// characters are on the heap, with their pointer stored at offset 0. A smaller capacity means
+	/// they sit in the 16-byte buffer inside the object.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool StringInside(std.cv* c, sbyte* _Ptr)
+	{
+		if (_Ptr != null)
+		{
+			uint num = (uint)(*(int*)((IntPtr)c + 20));
+			sbyte* ptr;
+			if (num >= 16)
+			{
+				ptr = (sbyte*)(*(int*)c);
+			}
+			else
+			{
+				ptr = (sbyte*)c;
+			}
+			if ((ulong)(uint)_Ptr >= (ulong)(uint)ptr)
+			{
+				sbyte* ptr2;
+				if (num >= 16)
+				{
+					ptr2 = (sbyte*)(*(int*)c);
+				}
+				else
+				{
+					ptr2 = (sbyte*)c;
+				}
+				if ((ulong)(checked(unchecked((ulong)(*(int*)((IntPtr)c + 16)) + (ulong)(uint)ptr2))) > (ulong)(uint)_Ptr)
+				{
+					return true;
+				}
+			}
+		}
+		return false;
+	}
+
+	[SpecialName]
+	internal static unsafe std.pv* AllocatorCopy(std.pv* c, std.pv* A_0)
+	{
+		return c;
+	}
+
+	internal static unsafe void AllocatorDeallocate(std.pv* c, sbyte* _Ptr, uint __unnamed001)
+	{
+		delete(_Ptr);
+	}
+
+	internal static unsafe void DestroyViewProps(ViewProps* pObject)
+	{
+		ViewPropsDestruct(pObject, 0u);
+	}
+
+	[SpecialName]
+	internal static unsafe std.ro* ProxyAssign(std.ro* c, std.ro* A_0)
+	{
+		return c;
+	}
+
+	/// <summary>
+	/// Copies the fields one at a time, at offsets 0 to 32. The pointer at offset 40 is the data
+	/// pointer of a shared array, so its buffer header's count, 16 bytes before it, is raised.
+	/// </summary>
+	[SpecialName]
+	internal static unsafe OdGiDgLinetypeItem* LinetypeItemAssign(OdGiDgLinetypeItem* c, OdGiDgLinetypeItem* A_0)
+	{
+		*(int*)c = *(int*)A_0;
+		*(double*)((IntPtr)c + 8) = *(double*)((IntPtr)A_0 + 8);
+		*(double*)((IntPtr)c + 16) = *(double*)((IntPtr)A_0 + 16);
+		*(int*)((IntPtr)c + 24) = *(int*)((IntPtr)A_0 + 24);
+		*(double*)((IntPtr)c + 32) = *(double*)((IntPtr)A_0 + 32);
+		ulong num = checked((ulong)((IntPtr)c + 40));
+		int num2 = *(int*)((IntPtr)A_0 + 40);
+		*(int*)num = num2;
+		BufferAddRef((OdRefCounter*)checked(num2 - 16));
+		return c;
+	}
+
+	internal static unsafe uint StringMaxSize(std.cv* c)
+	{
+		return 4294967294u;
+	}
+
+	[SpecialName]
+	internal static unsafe jx* LinetypeDashArrayAssign(jx* c, jx* source)
+	{
+		int num = *(int*)source;
+		*(int*)c = num;
+		BufferAddRef((OdRefCounter*)(num - 16));
+		return c;
+	}
+
+	internal static unsafe sbyte* CharAllocatorAllocate(std.px* c, uint _Count)
+	{
+		void* ptr = null;
+		if (_Count != 0)
+		{
+			if (uint.MaxValue >= _Count)
+			{
+				ptr = @new(_Count);
+			}
+			if (ptr == null)
+			{
+				ThrowBadAlloc();
+				return null;
+			}
+		}
+		return (sbyte*)ptr;
+	}
+
+	internal static unsafe uint CharAllocatorMaxSize(std.px* c)
+	{
+		return uint.MaxValue;
+	}
+
+	/// <summary>
+	/// A count of zero returns null and allocates nothing. If the allocation returns null,
+	/// bad_alloc is thrown.
+	/// </summary>
+	internal static unsafe sbyte* AllocatorAllocate(std.pv* c, uint _Count)
+	{
+		void* ptr = null;
+		if (_Count != 0)
+		{
+			if (uint.MaxValue >= _Count)
+			{
+				ptr = @new(_Count);
+			}
+			if (ptr == null)
+			{
+				ThrowBadAlloc();
+				return null;
+			}
+		}
+		return (sbyte*)ptr;
+	}
+
+	internal static unsafe uint AllocatorTraitsMaxSize(std.pv* _Al)
+	{
+		return uint.MaxValue;
+	}
+
+	internal static unsafe uint AllocatorMaxSize(std.pv* c)
+	{
+		return uint.MaxValue;
+	}
+
+	internal static unsafe OdDbObjectReactor* ObjectReactorPtrGet(es* c)
+	{
+		return (OdDbObjectReactor*)(*(int*)c);
+	}
+
+	/// <summary>
+	/// Stores the pointer value through _Ptr. A null _Ptr is skipped.
+	/// </summary>
+	internal static unsafe void CharAllocatorConstruct(std.px* c, sbyte** _Ptr, sbyte** _V0)
+	{
+		sbyte** ptr = _Ptr;
+		bool result = false;
+		try
+		{
+			if (_Ptr != null)
+			{
+				*(int*)_Ptr = *(int*)_V0;
+			}
+			result = true;
+		}
+		finally
+		{
+			if (!result)
+			{
+				delete(ptr, _Ptr);
+			}
+		}
+	}
+
+	internal static unsafe void CharAllocatorDestroy(std.px* c, sbyte** _Ptr)
+	{
+	}
+
+	internal static unsafe sbyte* ForwardValue(sbyte* _Val)
+	{
+		return _Val;
+	}
+
+	internal static unsafe sbyte* Allocate(uint _Count, sbyte* __unnamed001)
+	{
+		void* ptr = null;
+		if (_Count != 0)
+		{
+			if (uint.MaxValue >= _Count)
+			{
+				ptr = @new(_Count);
+			}
+			if (ptr == null)
+			{
+				ThrowBadAlloc();
+				return null;
+			}
+		}
+		return (sbyte*)ptr;
+	}
+
+	internal static unsafe sbyte** ForwardPointer(sbyte** _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe void AllocatorTraitsConstruct(std.pv* _Al, sbyte** _Ptr, sbyte** _V0)
+	{
+		sbyte** ptr = _Ptr;
+		bool result = false;
+		try
+		{
+			if (_Ptr != null)
+			{
+				*(int*)_Ptr = *(int*)_V0;
+			}
+			result = true;
+		}
+		finally
+		{
+			if (!result)
+			{
+				delete(ptr, _Ptr);
+			}
+		}
+	}
+
+	internal static unsafe void AllocatorTraitsDestroy(std.pv* _Al, sbyte** _Ptr)
+	{
+	}
+
+	internal static unsafe void AllocatorConstruct(std.pv* c, sbyte** _Ptr, sbyte** _V0)
+	{
+		sbyte** ptr = _Ptr;
+		bool result = false;
+		try
+		{
+			if (_Ptr != null)
+			{
+				*(int*)_Ptr = *(int*)_V0;
+			}
+			result = true;
+		}
+		finally
+		{
+			if (!result)
+			{
+				delete(ptr, _Ptr);
+			}
+		}
+	}
+
+	internal static unsafe void AllocatorDestroy(std.pv* c, sbyte** _Ptr)
+	{
+	}
+
+	internal static unsafe void delete(void* A_0, void* A_1)
+	{
+	}
+
+	/// <summary>
+	/// Placement form that returns _Where unchanged and allocates nothing.
+	/// </summary>
+	internal static unsafe void* @new(uint __unnamed000, void* _Where)
+	{
+		return _Where;
+	}
+
+	internal static unsafe void CharAssign(sbyte* _Left, sbyte* _Right)
+	{
+		*_Left = *_Right;
+	}
+
+	/// <summary>
+	/// A count of zero returns the destination without calling memmove. memmove allows the source
+	/// and destination to overlap.
+	/// </summary>
+	internal static unsafe sbyte* CharMove(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		sbyte* result;
+		if (_Count == 0)
+		{
+			result = _First1;
+		}
+		else
+		{
+			result = (sbyte*)memmove(_First1, _First2, _Count);
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// The length excludes the terminator, so "abc" gives 3 and an empty string gives 0.
+	/// </summary>
+	internal static unsafe uint CharLength(sbyte* _First)
+	{
+		sbyte* ptr;
+		uint result;
+		if (*_First != 0)
+		{
+			ptr = _First;
+			do
+			{
+				ptr = (sbyte*)((IntPtr)ptr + 1);
+			}
+			while (*ptr != 0);
+			result = (uint)(int)((long)ptr - (long)_First);
+		}
+		else
+		{
+			result = 0u;
+		}
+		return result;
+	}
+
+	internal static unsafe OdDbHandle* OdDbHandleCtor(OdDbHandle* c, ulong value)
+	{
+		*(long*)c = (long)value;
+		return c;
+	}
+
+	/// <summary>
+	/// An id is null exactly when its stub pointer is 0.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ObjectIdIsNull(OdDbObjectId* c)
+	{
+		return *(int*)c == 0;
+	}
+
+	internal static unsafe OdDbStub* ObjectIdStub(OdDbObjectId* c)
+	{
+		return (OdDbStub*)(*(int*)c);
+	}
+
+	internal static unsafe OdGePoint3d* OdGePoint3dCtor(OdGePoint3d* c, double xx, double yy, double zz)
+	{
+		*(double*)c = xx;
+		*(double*)((IntPtr)c + 8) = yy;
+		*(double*)((IntPtr)c + 16) = zz;
+		return c;
+	}
+
+	internal unsafe static void RegisterStaticCleanup()
+	{
+		_atexit_m((delegate*<void>)(&StaticCleanup));
+	}
+
+	internal static unsafe void MgdStringToWstring(std.kr* outStr, string str)
+	{
+		ushort* ptr = (ushort*)Marshal.StringToHGlobalUni(str).ToPointer();
+		ushort* ptr2;
+		uint num;
+		if (*ptr == 0)
+		{
+			num = 0u;
+		}
+		else
+		{
+			ptr2 = ptr;
+			do
+			{
+				ptr2 = (ushort*)((IntPtr)ptr2 + 2);
+			}
+			while (*ptr2 != 0);
+			// The byte distance is halved to count UTF-16 units. "abc" spans 6 bytes, which gives
+			// 3. An embedded null character ends the copy at that point.
+			num = (uint)(int)((long)ptr2 - (long)ptr) >> 1;
+		}
+		WideStringAssign(outStr, (char*)ptr, num);
+		// The buffer from the marshaller is freed only after WideStringAssign has copied from it.
+		Marshal.FreeHGlobal((IntPtr)ptr);
+	}
+
+	/// <summary>
+	/// Uses the system ANSI code page, so the length is counted in bytes and not in managed
+	/// characters.
+	/// </summary>
+	internal static unsafe void MgdStringToString(std.cv* outStr, string str)
+	{
+		sbyte* ptr = (sbyte*)Marshal.StringToHGlobalAnsi(str).ToPointer();
+		sbyte* ptr2;
+		uint num;
+		if (*ptr == 0)
+		{
+			num = 0u;
+		}
+		else
+		{
+			ptr2 = ptr;
+			do
+			{
+				ptr2 = (sbyte*)((IntPtr)ptr2 + 1);
+			}
+			while (*ptr2 != 0);
+			num = (uint)(int)((long)ptr2 - (long)ptr);
+		}
+		StringAssign(outStr, ptr, num);
+		Marshal.FreeHGlobal((IntPtr)(void*)ptr);
+	}
+
+	internal static unsafe OdGePoint3d* Point3dToOdGePoint3d(OdGePoint3d* c, Point3d pnt)
+	{
+		OdGePoint3d* ptr = (OdGePoint3d*)@new(24u);
+		bool result = false;
+		OdGePoint3d* ptr2;
+		try
+		{
+			if (ptr != null)
+			{
+				double item = pnt.X;
+				double item2 = pnt.Y;
+				double item3 = pnt.Z;
+				*(double*)ptr = item;
+				*(double*)((IntPtr)ptr + 8) = item2;
+				*(double*)((IntPtr)ptr + 16) = item3;
+				ptr2 = ptr;
+			}
+			else
+			{
+				ptr2 = null;
+			}
+			result = true;
+		}
+		finally
+		{
+			if (!result)
+			{
+				delete(ptr);
+			}
+		}
+		*(double*)c = *(double*)ptr2;
+		*(double*)((IntPtr)c + 8) = *(double*)((IntPtr)ptr2 + 8);
+		*(double*)((IntPtr)c + 16) = *(double*)((IntPtr)ptr2 + 16);
+		return c;
+	}
+
+	/// <summary>
+	/// Returns the native object the wrapper already holds, without making a copy.
+	/// </summary>
+	internal static unsafe OdCmColor* ColorToOdCmColor(Color color)
+	{
+		IntPtr unmanagedObject = ((DisposableWrapper)color).UnmanagedObject;
+		return (OdCmColor*)unmanagedObject.ToPointer();
+	}
+
+	internal static unsafe std.cv* StringSet(std.cv* c, sbyte* _Ptr)
+	{
+		sbyte* ptr;
+		uint num;
+		if (*_Ptr == 0)
+		{
+			num = 0u;
+		}
+		else
+		{
+			ptr = _Ptr;
+			do
+			{
+				ptr = (sbyte*)((IntPtr)ptr + 1);
+			}
+			while (*ptr != 0);
+			num = (uint)(int)((long)ptr - (long)_Ptr);
+		}
+		return StringAssign(c, _Ptr, num);
+	}
+
+	internal static unsafe std.kr* WideStringAssign(std.kr* c, char* _Ptr)
+	{
+		char* ptr;
+		uint num;
+		if (*(ushort*)_Ptr == 0)
+		{
+			num = 0u;
+		}
+		else
+		{
+			ptr = _Ptr;
+			do
+			{
+				ptr = (char*)((IntPtr)ptr + 2);
+			}
+			while (*(ushort*)ptr != 0);
+			num = (uint)(int)((long)ptr - (long)_Ptr) >> 1;
+		}
+		return WideStringAssign(c, _Ptr, num);
+	}
+}
