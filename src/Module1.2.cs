@@ -258,6 +258,30 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// Runs the function when the AppDomain unloads or the process exits, after every function
+	/// registered later; the functions are managed, so the managed uninitializer runs them.
+	/// </summary>
+	internal unsafe static int _atexit_m(delegate*<void> function)
+	{
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(delegate { function(); });
+		return 0;
+	}
+
+	/// <summary>
+	/// The module registers no COM class factories, so there are none to release at exit.
+	/// </summary>
+	internal static void ReleaseManagedClassFactories()
+	{
+	}
+
+	/// <summary>
+	/// The module has no native static objects, so none are destroyed at exit.
+	/// </summary>
+	internal static void StaticCleanup()
+	{
+	}
+
+	/// <summary>
 	/// Moves all three fields (the key handle, the value at offset 4 and the transaction manager
 	/// pointer at offset 8) and zeroes the source. As with CHandle, all values are read before
 	/// anything is written, so assigning a key to itself keeps it.

@@ -618,6 +618,38 @@ internal partial class Module1
         return IcEdJig.DragStatus.kOther;
     }
 
+    [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    private unsafe delegate IcEdJig.DragStatus DrawJigSamplerCallback(IcMgDrawJig* jig);
+
+    [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    private unsafe delegate bool DrawJigWorldDrawCallback(IcMgDrawJig* jig, OdGiWorldDraw* pWd);
+
+    [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    private unsafe delegate void DrawJigViewportDrawCallback(IcMgDrawJig* jig, OdGiViewportDraw* pVd);
+
+    /// <summary>
+    /// What the host calls on an IcMgDrawJig during a drag, in the slot order the host declares.
+    /// </summary>
+    private static unsafe readonly void* DrawJigTable = CreateCallbackTable(
+        new DrawJigSamplerCallback(DrawJigSampler),
+        new DrawJigWorldDrawCallback(DrawJigWorldDraw),
+        new DrawJigViewportDrawCallback(DrawJigViewportDraw));
+
+    /// <summary>
+    /// The IcMgDrawJig constructor: callback table first, no objects list at 12, the DrawJig's
+    /// handle at 20 and the first-time flag at 24 set.
+    /// </summary>
+    internal static unsafe IcMgDrawJig* coi(IcMgDrawJig* jig, LanlaZa.EditorInput.DrawJig objDrawJig)
+    {
+        *(void**)jig = DrawJigTable;
+        *(int*)((nint)jig + 12) = 0;
+        DrawJigHandleCreate((afd*)((nint)jig + 20));
+        DrawJigHandleSet((afd*)((nint)jig + 20), objDrawJig);
+        *(byte*)((nint)jig + 24) = 1;
+        return jig;
+    }
+
     internal static unsafe IcEdObjectsListDrawable* DrawJigObjectsList(IcMgDrawJig* jig)
     {
         // Returns the 32-bit pointer stored at offset 12 of the jig.
@@ -763,6 +795,36 @@ internal partial class Module1
                 OperatorDelete((void*)memory);
             }
         }
+        return jig;
+    }
+
+    [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    private unsafe delegate IcEdJig.DragStatus EntityJigSamplerCallback(IcMgEntityJig* jig);
+
+    [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    private unsafe delegate bool EntityJigUpdateCallback(IcMgEntityJig* jig);
+
+    /// <summary>
+    /// What the host calls on an IcMgEntityJig during a drag, in the slot order the host
+    /// declares.
+    /// </summary>
+    private static unsafe readonly void* EntityJigTable = CreateCallbackTable(
+        new EntityJigSamplerCallback(EntityJigSampler),
+        new EntityJigUpdateCallback(EntityJigUpdate));
+
+    /// <summary>
+    /// The IcMgEntityJig constructor: callback table first, the entity at 12, the EntityJig's
+    /// handle at 56, no user control at 60 and the first-time flag at 64 set.
+    /// </summary>
+    internal static unsafe IcMgEntityJig* cqq(IcMgEntityJig* jig, OdDbEntity* objEntity, LanlaZa.EditorInput.EntityJig objEntityJig)
+    {
+        *(void**)jig = EntityJigTable;
+        *(nint*)((nint)jig + 12) = (nint)objEntity;
+        EntityJigHandleCreate((afw*)((nint)jig + 56));
+        EntityJigHandleSet((afw*)((nint)jig + 56), objEntityJig);
+        EntityJigSetUserControl(jig, 0);
+        *(byte*)((nint)jig + 64) = 1;
         return jig;
     }
 
@@ -1109,6 +1171,61 @@ internal partial class Module1
         }
         return (void*)holder;
     }
+
+    /// <summary>
+    /// The destructor of a document reactors holder: unregisters its DocumentReactors from the
+    /// document, frees their document handle and deletes them.
+    /// </summary>
+    internal static unsafe void ctx(LanlaZa.ApplicationServices.DocumentReactorsHolder* holder)
+    {
+        LanlaZa.ApplicationServices.DocumentReactors* reactors;
+
+        reactors = *(LanlaZa.ApplicationServices.DocumentReactors**)holder;
+        icApDocRemoveReactor(DocumentHandleGet((pp*)((nint)reactors + 8)).GetImpObj(), reactors);
+        DocumentHandleFree((pp*)((nint)reactors + 8));
+        delete((void*)reactors);
+    }
+
+    /// <summary>
+    /// The destructor of an editor reactors holder: unregisters its EditorReactors from the
+    /// editor, frees their document handle and deletes them.
+    /// </summary>
+    internal static unsafe void ctz(LanlaZa.ApplicationServices.EditorReactorsHolder* holder)
+    {
+        LanlaZa.ApplicationServices.EditorReactors* reactors;
+
+        reactors = *(LanlaZa.ApplicationServices.EditorReactors**)holder;
+        icEditorRemoveReactor((IcEditorReactor*)reactors);
+        DocumentHandleFree((pp*)((nint)reactors + 8));
+        delete((void*)reactors);
+    }
+
+    [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    private unsafe delegate void EditorCallback(LanlaZa.ApplicationServices.EditorReactors* notifier);
+
+    [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    private unsafe delegate void EditorNameCallback(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* name);
+
+    [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    private unsafe delegate void EditorTwoNamesCallback(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* oldName, OdString* newName);
+
+    /// <summary>
+    /// The notifications the host calls on an EditorReactors object, in the slot order the host
+    /// declares.
+    /// </summary>
+    internal static unsafe readonly void* EditorReactorsTable = CreateCallbackTable(
+        new EditorTwoNamesCallback(EditorLayoutSwitching),
+        new EditorNameCallback(EditorLayoutSwitched),
+        new EditorNameCallback(EditorCommandWillStart),
+        new EditorNameCallback(EditorCommandEnded),
+        new EditorNameCallback(EditorCommandCancelled),
+        new EditorNameCallback(EditorCommandFailed),
+        new EditorNameCallback(EditorUnknownCommand),
+        new EditorNameCallback(EditorLispWillStart),
+        new EditorCallback(EditorLispEnded),
+        new EditorCallback(EditorLispCancelled),
+        new EditorCallback(EditorViewChanged),
+        new EditorCallback(EditorImpliedSelectionChanged));
 
     /// <summary>
     /// Zeroes the size and capacity fields and runs cjs before the assignment, so StringAssign

@@ -144,4 +144,86 @@ internal partial class Module1
 	}
 
 	#endregion //Native reactor notifications
+
+	#region Reactor holder and callback table
+
+	/// <summary>Size of a DocManagerReactors object: the callback table, then the root.</summary>
+	private const uint DocManagerReactorsSize = 16u;
+
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	private unsafe delegate void DocumentCallback(DocManagerReactors* reactors, IcApDocument* document);
+
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	private unsafe delegate void LockModeCallback(DocManagerReactors* reactors, IcApDocument* pDocument, IcAp.DocLockMode mode1, IcAp.DocLockMode mode2, IcAp.DocLockMode currentMode, IcString* globalCmdName);
+
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	private unsafe delegate void VetoCallback(DocManagerReactors* reactors, IcApDocument* pDocument, IcString* globalCmdName);
+
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	private unsafe delegate void ActivationCallback(DocManagerReactors* reactors, [MarshalAs(UnmanagedType.U1)] bool bActivation);
+
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	private unsafe delegate void DestroyedCallback(DocManagerReactors* reactors, IcString* fileName);
+
+	/// <summary>
+	/// The notifications the host calls on a DocManagerReactors object, in the slot order the
+	/// host declares.
+	/// </summary>
+	private static unsafe readonly void* DocManagerReactorsTable = CreateCallbackTable(
+		new DocumentCallback(OnDocumentCreateStarted),
+		new DocumentCallback(OnDocumentCreated),
+		new DocumentCallback(OnDocumentCreationCanceled),
+		new DocumentCallback(OnDocumentToBeActivated),
+		new DocumentCallback(OnDocumentActivated),
+		new DocumentCallback(OnDocumentToBeDeactivated),
+		new DocumentCallback(OnDocumentBecameCurrent),
+		new ActivationCallback(OnDocumentActivationChanged),
+		new LockModeCallback(OnDocumentLockModeWillChange),
+		new LockModeCallback(OnDocumentLockModeChanged),
+		new VetoCallback(OnDocumentLockModeChangeVetoed),
+		new DocumentCallback(OnDocumentToBeDestroyed),
+		new DestroyedCallback(OnDocumentDestroyed));
+
+	/// <summary>
+	/// Builds a native table of the callbacks' function pointers, the way a C++ object's vtable
+	/// lists its methods. The table and the delegates live as long as the process.
+	/// </summary>
+	internal static unsafe void* CreateCallbackTable(params Delegate[] callbacks)
+	{
+		IntPtr* table = (IntPtr*)Marshal.AllocHGlobal(IntPtr.Size * callbacks.Length);
+		for (int i = 0; i < callbacks.Length; i++)
+		{
+			GCHandle.Alloc(callbacks[i]);
+			table[i] = Marshal.GetFunctionPointerForDelegate(callbacks[i]);
+		}
+		return table;
+	}
+
+	/// <summary>
+	/// Creates the DocManagerReactors object the holder owns, pointed at the document collection,
+	/// and registers it with the host's document manager.
+	/// </summary>
+	internal static unsafe DocManagerReactorsHolder* ConstructDocManagerReactorsHolder(DocManagerReactorsHolder* holder, DocumentCollection documents)
+	{
+		DocManagerReactors* reactors = (DocManagerReactors*)@new(DocManagerReactorsSize);
+		*(void**)reactors = DocManagerReactorsTable;
+		CreateDocumentsRoot((IntPtr*)((byte*)reactors + DocumentsRootOffset));
+		SetDocumentCollection(reactors, documents);
+		*(DocManagerReactors**)holder = reactors;
+		icDocManagerAddReactor(icDocManagerPtr(), (IcApDocManagerReactor*)reactors);
+		return holder;
+	}
+
+	/// <summary>
+	/// The holder's destructor: unregisters the reactors, frees their root and deletes them.
+	/// </summary>
+	internal static unsafe void DestroyDocManagerReactorsHolder(DocManagerReactorsHolder* holder)
+	{
+		DocManagerReactors* reactors = *(DocManagerReactors**)holder;
+		icDocManagerRemoveReactor(icDocManagerPtr(), (IcApDocManagerReactor*)reactors);
+		FreeDocumentsRoot((IntPtr*)((byte*)reactors + DocumentsRootOffset));
+		delete((void*)reactors);
+	}
+
+	#endregion //Reactor holder and callback table
 }

@@ -57,6 +57,12 @@ internal partial class Module1
 	[FixedAddressValueType]
 	internal static int bvn;
 
+	[FixedAddressValueType]
+	internal unsafe static OdRxModule* bgv;
+
+	[FixedAddressValueType]
+	internal unsafe static OdRxClass* bgu;
+
 	/// <summary>
 	/// Win32 EnableWindow and IsWindowEnabled return BOOL, a four-byte integer, which is what the
 	/// default marshaling of bool expects. That is why these two need no MarshalAs, unlike the
@@ -93,17 +99,17 @@ internal partial class Module1
 	/// thread's Win32 error right after the call. Marshal.GetLastWin32Error then reports that value
 	/// rather than one left by a later runtime call.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fvz();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fwa(sbyte* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fwb(sbyte* p0);
@@ -113,7 +119,7 @@ internal partial class Module1
 	/// from p1 and written to p0, and p0 is returned. p2 counts bytes, not elements, and as a uint
 	/// it caps a single move just below 4 GiB.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* memmove(void* p0, void* p1, uint p2);
@@ -123,32 +129,32 @@ internal partial class Module1
 	/// declared type. Nothing checks it; any other pointer is used as that object anyway. The same
 	/// holds for every ThisCall entry below.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fwc(OdAuditInfo* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdAuditInfo* fwd(OdAuditInfo* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int fwe(OdAuditInfo* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int fwf(OdAuditInfo* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int fwg(OdAuditInfo* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fwh(OdDbDatabase* p0, OdDbAuditInfo* p1);
@@ -157,7 +163,7 @@ internal partial class Module1
 	/// MarshalAs(U1) on a bool parameter passes one byte, matching C++ bool. Without it the
 	/// marshaler sends a four-byte Win32 BOOL.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fwi(OdAuditInfo* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
@@ -175,37 +181,37 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int fwk(OdRefCounter* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdGeBoundBlock3d* fwl(OdGeBoundBlock3d* p0, OdGeBoundBlock3d* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fwm(OdGeEntity3d* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdGeSphere* fwn(OdGeSphere* p0, OdGeSphere* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sbyte* fwo(int p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sbyte* fwp(int p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* @new(uint p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fwq(void* p0);
@@ -216,32 +222,32 @@ internal partial class Module1
 	/// garbage. Strings and interfaces in p1 are duplicated rather than shared. The int is an
 	/// HRESULT, and a negative value means failure.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __CxxQueryExceptionSize();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __CxxDetectRethrow(void* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
@@ -252,17 +258,17 @@ internal partial class Module1
 	/// release. SysStringByteLen reports length in bytes, so a BSTR holding three UTF-16 characters
 	/// gives 6.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* SysAllocStringByteLen(sbyte* p0, uint p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint SysStringByteLen(char* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* gga(void* p0);
@@ -271,7 +277,7 @@ internal partial class Module1
 	/// DeleteCriticalSection may only run once no thread owns or is waiting on the section. After
 	/// it, the section cannot be entered until it is initialized again.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
@@ -281,37 +287,37 @@ internal partial class Module1
 	/// carry 16-bit code units. The sbyte* form carries 8-bit units read in the code page given by
 	/// p2. Casting a pointer therefore changes which native entry runs and how its text is read.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* dtr(OdString* p0, OdString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fwr(OdString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdError* fws(OdError* p0, OdError* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void odrxFree(void* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern std.exception* fwt(std.exception* p0, std.exception* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fwu(std.exception* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void delete(void* p0);
@@ -321,12 +327,12 @@ internal partial class Module1
 	/// thrown object and p1 describes its type, so both must stay valid until the exception is
 	/// caught.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern std.locale.id* fwv(std.locale.id* p0, uint p1);
@@ -337,12 +343,12 @@ internal partial class Module1
 	/// to outlive every read through the returned pointer. Other entries below that pair a pointer
 	/// parameter with the same return type follow the same rule.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fww(OdDbDatabase* p0, OdDbObjectId* p1, OdDbHandle* p2, [MarshalAs(UnmanagedType.U1)] bool p3, uint p4);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdGeMatrix3d* fwx(OdGeMatrix3d* p0);
@@ -356,7 +362,7 @@ internal partial class Module1
 	/// bytes. A null p0 asks for the path of the executable that started the process. With a
 	/// 260-character buffer, a return of 260 means the path was cut short, and 0 means failure.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint GetModuleFileNameW(HINSTANCE__* p0, char* p1, uint p2);
@@ -365,62 +371,62 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int fwz(OdRefCounter* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* dtr(OdString* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxDynamicLinker* odrxDynamicLinker();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void deleteOdRxClass(OdRxClass* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* dtr(OdString* p0, ushort* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdError* fws(OdError* p0, OdResult p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxa(OdRxObject* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fxb();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxObject* fxc(OdRxObject* p0, OdRxClass* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern std.exception* fwt(std.exception* p0, sbyte** p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* odrxAlloc(uint p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint fxd(afc* p0, eq* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdError_NotThatKindOfClass* fxe(OdError_NotThatKindOfClass* p0, OdRxClass* p1, OdRxClass* p2);
@@ -429,97 +435,97 @@ internal partial class Module1
 	/// A failed cast through __RTDynamicCast in pointer form yields null, so the result must be
 	/// checked before use.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedInitGet(int p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxf(IcEdJig* p0, IcEdJig.CursorType p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxg(IcEdJig* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxh(IcEdJig* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxi(IcEdJig* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEdJig* fxj(IcEdJig* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxk(IcEdObjectsListDrawable* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEdObjectsListDrawable* fxl(IcEdObjectsListDrawable* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fxm();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fxn();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void __ExceptionPtrCopy(void* p0, void* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern std._Lockit* fxo(std._Lockit* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxp(std._Lockit* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* fxq(IcString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcApDocManagerReactor* fxr(IcApDocManagerReactor* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxs(IcApDocManagerReactor* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEditorReactor* fxt(IcEditorReactor* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxu(IcEditorReactor* p0);
@@ -532,62 +538,62 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRefCounter* fwy(OdRefCounter* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcString* fxw(IcString* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ahi* icEditor(ahi* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcApDocManager* icDocManagerPtr();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxx(IcString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fxy(OdString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* fxz(IcString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IIcadInterfaces* getIcadInterfaces();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IIcadDocMgmtService* getIcadDocMgmtServiceInterface(IIcadInterfaces* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* getRegistryICADRootL();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icedInvoke(sds_resbuf* p0, sds_resbuf** p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fya(OdResBuf* p0, OdDbObjectId* p1, OdDbDatabase* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sbyte fyb(OdResBuf* p0);
@@ -597,190 +603,190 @@ internal partial class Module1
 	/// BOOL, leftover upper bytes in the return register would be read as part of the value and
 	/// could turn false into true.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool fyc(OdResBuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdCmColor* fyd(OdResBuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdGePoint3d* fye(OdResBuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* fyf(OdResBuf* p0, OdString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern short fyg(OdResBuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int fyh(OdResBuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdGePoint2d* fyi(OdResBuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern double fyj(OdResBuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern alx* fyk(OdDbDictionary* p0, alx* p1, OdRx.DictIterType p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* fyl(OdDbLayout* p0, OdString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* fym(OdDbMlineStyle* p0, OdString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcString* fxw(IcString* p0, OdString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void fyn(OdDbDatabase* p0, OdString* p1, OdResBuf* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* fyo(OdString* p0, sbyte* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int fyp(OdResBuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern bl* fyq(OdDbDatabase* p0, bl* p1, OdString* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* dtr(OdString* p0, sbyte* p1, OdCodePageId p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fyr(OdDbDatabase* p0, OdDbObjectId* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fys(OdDbDatabase* p0, OdDbObjectId* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fyt(OdDbDatabase* p0, OdDbObjectId* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fyu(OdDbDatabase* p0, OdDbObjectId* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fyv(OdDbObjectId* p0, OdString* p1, OdDbDatabase* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool fyw(OdString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fyx(OdDbDatabase* p0, OdDbObjectId* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fyy(OdDbDatabase* p0, OdDbObjectId* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fyz(OdDbDatabase* p0, OdDbObjectId* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fza(OdDbDatabase* p0, OdDbObjectId* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fzb(OdDbDatabase* p0, OdDbObjectId* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fzc(OdDbDictionary* p0, OdDbObjectId* p1, OdString* p2, OdResult* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool fzd(OdDbDictionary* p0, OdString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fze(OdDbDatabase* p0, OdDbObjectId* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fzf(OdDbDatabase* p0, OdDbObjectId* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* fzg(OdDbDatabase* p0, OdDbObjectId* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdResult fzh(OdDbObjectId* p0, et* p1, OdDb.OpenMode p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int fzi(OdString* p0, sbyte* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* fzj(OdString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void icedUpdateDisplay();
@@ -789,203 +795,203 @@ internal partial class Module1
 	/// SetForegroundWindow returns nonzero on success. Windows can refuse the change, so zero is an
 	/// expected outcome and not only an error.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetForegroundWindow(HWND__* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern HWND__* fzk();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.ErrorStatus icedMenuLoad(IcString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icedAlert(char* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzl();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzm();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzn();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzo();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzp();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzq();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzr();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzs();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzt();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzu();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzv();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzw();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzx();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzy();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* fzz();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdCmColor* gaa(OdCmColor* p0, OdCmColor* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* gab();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gac(OdCmColor* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdCmColor* gad(OdCmColor* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* gae();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* gaf();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcString* fxw(IcString* p0, IcString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gag(OdString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gah(OdResBuf* p0, OdDbObjectId* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gai(OdResBuf* p0, OdCmColor* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gaj(OdResBuf* p0, OdString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gak(OdResBuf* p0, OdGePoint3d* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gal(OdResBuf* p0, OdGePoint2d* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gam(OdResBuf* p0, double p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gan(OdResBuf* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gao(OdResBuf* p0, short p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gap(OdResBuf* p0, sbyte p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gaq(OdResBuf* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern bl* dnu(bl* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool gar(OdDbObjectId* p0, OdDbObjectId* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbHandle* gas(OdDbObjectId* p0);
@@ -994,12 +1000,12 @@ internal partial class Module1
 	/// As with realloc, the returned block may sit at a different address. After a successful call
 	/// only the returned pointer may be used, never p0.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* odrxRealloc(void* p0, uint p1, uint p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcadDwgDocument* gat(IcadDocManager* p0);
@@ -1009,22 +1015,22 @@ internal partial class Module1
 	/// returned pointer refers to it, so it must be writable and stay alive while the result is
 	/// read.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* icedGetCurViewportObjectId(OdDbObjectId* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.ErrorStatus icedSetCurrentUCS(OdGeMatrix3d* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.ErrorStatus icedGetCurrentUCS(OdGeMatrix3d* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* icedActiveViewportId(OdDbObjectId* p0);
@@ -1033,80 +1039,80 @@ internal partial class Module1
 	/// CPoint is passed by value, so its managed layout must match the native structure field for
 	/// field. The overload that also takes a window number returns a single-byte bool.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void icedCoordFromPixelToWorld(CPoint p0, double* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool icedCoordFromPixelToWorld(int p0, CPoint p1, double* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool icedCoordFromWorldToPixel(int p0, double* p1, CPoint* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icedGetWinNum(int p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.ErrorStatus icedGrDrawVectors(sds_resbuf* p0, a.yw* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.ErrorStatus icedGrDraw(OdGePoint3d* p0, OdGePoint3d* p1, int p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern Icad.ErrorStatus icedPspace();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern Icad.ErrorStatus icedMspace();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.ErrorStatus icedRegen(OdGsView* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IIcadIOManager* getIOManagerInterface(IIcadInterfaces* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool gau(OdDbObjectId* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern bk* gav(bk* p0, OdDbDatabase* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* oddbEntLast(OdDbObjectId* p0, OdDbDatabase* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern pi* icadDocManager(pi* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sds_resbuf* IcadNewResbuf(int p0);
@@ -1116,27 +1122,27 @@ internal partial class Module1
 	/// does not touch. A C# bool takes one byte in memory, so p10 must point at exactly one byte
 	/// the native side may read or write, and that byte must not move during the call.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int IcadSSGet(char* p0, char* p1, void* p2, void* p3, OdResBuf* p4, bk* p5, [MarshalAs(UnmanagedType.U1)] bool p6, [MarshalAs(UnmanagedType.U1)] bool p7, [MarshalAs(UnmanagedType.U1)] bool p8, [MarshalAs(UnmanagedType.U1)] bool p9, bool* p10, [MarshalAs(UnmanagedType.U1)] bool p11, [MarshalAs(UnmanagedType.U1)] bool p12, [MarshalAs(UnmanagedType.U1)] bool p13);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.ErrorStatus icedSetCurrentView(OdDbViewTableRecord* p0, OdDbViewport* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern bl* gaw(OdResBuf* p0, bl* p1, OdResBuf* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gax(OdResBuf* p0, OdGeVector3d* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gay(OdResBuf* p0, OdGeVector2d* p1);
@@ -1146,7 +1152,7 @@ internal partial class Module1
 	/// 32-bit native long would misread the value and every stack argument after it. gcg below
 	/// returns the same 64-bit type.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gaz(OdResBuf* p0, long p1);
@@ -1155,338 +1161,338 @@ internal partial class Module1
 	/// GetActiveWindow only sees windows attached to the calling thread's message queue. It returns
 	/// null when none of them is active.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern HWND__* GetActiveWindow();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int icedSetCurrentCursor(int p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sbyte* gba(IcString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEdJig.DragStatus gbb(IcEdJig* p0, IcString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEdJig.DragStatus gbc(IcEdJig* p0, double* p1, OdGePoint3d* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEdJig.DragStatus gbd(IcEdJig* p0, double* p1, OdGePoint3d* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetKeyword(IcString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEdJig.DragStatus gbe(IcEdJig* p0, OdGePoint3d* p1, OdGePoint3d* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbf(IcEdJig* p0, [MarshalAs(UnmanagedType.U1)] bool p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbg(IcEdJig* p0, ushort* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbh(IcEdJig* p0, ushort* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ushort* gbi(IcEdJig* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetOrient(OdGePoint3d* p0, char* p1, double* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetAngle(OdGePoint3d* p0, char* p1, double* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetCorner(OdGePoint3d* p0, char* p1, OdGePoint3d* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetDist(OdGePoint3d* p0, char* p1, double* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetReal(char* p0, double* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool gbj(OdDbLayerTableRecord* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbObjectId* gbk(OdDbEntity* p0, OdDbObjectId* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedEntSel(char* p0, OdDbObjectId* p1, OdGePoint3d* p2, bl* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdRxClass* gbl();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern et* gbm(OdDbObjectId* p0, et* p1, OdDb.OpenMode p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbHandle* gbn(OdDbObject* p0, OdDbHandle* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetInt(char* p0, int* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetKeyword(IcString* p0, IcString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.ErrorStatus icdbGetObjectId(OdDbObjectId* p0, int* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icedNEntSelP(char* p0, int* p1, double* p2, int p3, a.yw* p4, sds_resbuf** p5);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetPoint(OdGePoint3d* p0, char* p1, OdGePoint3d* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbo(IcEdSelectionSetRequest* p0, bl* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbp(IcEdSelectionSetRequest* p0, IcString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbq(IcEdSelectionSetRequest* p0, IcString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEdSelectionSetResultInterface* gbr(IcEdSelectionSetRequest* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int gbs(IcEdSelectionSetRequest* p0, IcadEdDbCommandContext* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbt(IcEdSelectionSetRequest* p0, IcEdSelectionSetRequest.RequestMode p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbu(IcEdSelectionSetRequest* p0, IcEdSelectionSetRequest.LockedLayersMode p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbv(IcEdSelectionSetRequest* p0, IcEdSelectionSetRequest.KSelectionSetIterationListMode p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbw(IcEdSelectionSetRequest* p0, IcEdSelectionSetRequest.HighlightRemovingMode p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbx(IcEdSelectionSetRequest* p0, IcEdSelectionSetRequest.UsingPreviousSelectionSetMode p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gby(IcEdSelectionSetRequest* p0, IcEdSelectionSetRequest.KPointSubentitySelectionMode p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gbz(IcEdSelectionSetRequest* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEdSelectionSetRequest* gca(IcEdSelectionSetRequest* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetString(int p0, IcString* p1, IcString* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern SubentityData* gcb(SubentityData* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern SubentityData* gcb(SubentityData* p0, SubentityData* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gcc(SubentityData* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern SubentityData* gcd(SubentityData* p0, SubentityData* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdError_InvalidIndex* cge(OdError_InvalidIndex* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gce(OdError* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern bl* gcf(OdResBuf* p0, bl* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern long gcg(OdResBuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdDbHandle* gch(OdResBuf* p0, OdDbHandle* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdBinaryData* gci(OdResBuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcString* gcj(IcString* p0, OdString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern OdDxfCode.Type gck(int p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int ConvertResbufSDSToOd(OdDbDatabase* p0, OdResBuf* p1, sds_resbuf* p2, [MarshalAs(UnmanagedType.U1)] bool p3, [MarshalAs(UnmanagedType.U1)] bool p4);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern sds_resbuf* icdbEntGet(int* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.ErrorStatus icdbGetSdsName(int* p0, OdDbObjectId* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcString* fxw(IcString* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icdbRawAngToF(char* p0, int p1, double* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icdbDisToF(char* p0, int p1, double* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icdbAngToF(char* p0, int p1, double* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icdbRawAngToS(double p0, int p1, int p2, char* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icdbAngToS(double p0, int p1, int p2, char* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.ErrorStatus icRealToString(double p0, int p1, int p2, IcString* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern FilePath* gcl(FilePath* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern SearchList* gcm(SearchList* p0, aqx* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void gcn(FilePath* p0);
@@ -1496,42 +1502,42 @@ internal partial class Module1
 	/// these may be null to skip that part. Each non-null buffer must be at least the CRT's maximum
 	/// size for its part, because no lengths are passed.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void _wsplitpath(char* p0, char* p1, char* p2, char* p3, char* p4);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcString* fxw(IcString* p0, sbyte* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int gco(FilePath* p0, AbstractFileProcessor* p1, char* p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* ftr(OdString* p0, OdString* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern OdString* ftr(OdString* p0, ushort* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IIcadSysvarManager* getSysvarManagerInterface(IIcadInterfaces* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IIcadMainInternal* getMainInternalInterface(IIcadInterfaces* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* gcp(CIcadPath* p0);
@@ -1543,7 +1549,7 @@ internal partial class Module1
 	/// <summary>
 	/// _amsg_exit ends the process with the runtime error message for code p0 and does not return.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _amsg_exit(int p0);
@@ -1561,7 +1567,7 @@ internal partial class Module1
 	/// Sleep takes milliseconds. A value of 0 gives up the rest of the time slice to another ready
 	/// thread, and 0xFFFFFFFF never wakes.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void Sleep(uint p0);
@@ -1570,12 +1576,12 @@ internal partial class Module1
 	/// _cexit runs the registered exit handlers and flushes streams, but unlike exit it returns to
 	/// the caller and leaves the process running.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _cexit();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
@@ -1584,8 +1590,238 @@ internal partial class Module1
 	/// terminate ends the process and never returns. Destructors of objects still on the stack do
 	/// not run after it is called.
 	/// </summary>
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void terminate();
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void AtlThrow(int p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void ExceptionDtor(std.exception* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void OdGeEntity3dDtor(OdGeEntity3d* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void OdAuditInfoDtor(OdAuditInfo* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void BufferAddRef(OdRefCounter* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void StringTidy(std.cv* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern std.cv* StringAssign(std.cv* p0, sbyte* p1, uint p2);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern std.kr* WideStringAssign(std.kr* p0, char* p1, uint p2);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void LinetypeDashBufferRelease(jx.Buffer* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void ViewPropsBufferRelease(nd.Buffer* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern OdError* OdErrorCopy(OdError* p0, OdError* p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void ViewPropsDestruct(ViewProps* p0, uint p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void ThrowBadAlloc();
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern std.kr* cjq(std.kr* p0, char* p1, uint p2);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void* clz(int p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern OdRxObject* cmo(IcCoreMgdObjectFactoryBase* p0, OdRxClass* p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void* cmp(uint p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cpa(eq* p0, int p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cpe(pl* p0, int p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cpd(pl* p0, int p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cpd(pl* p0, OdDbPoint* p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void crl(dh* p0, dh* p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cro(std._Iterator_base12* p0, std._Iterator_base12* p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern char* cwk(OdString* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cjs(std.kr* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cve(ahg* p0, int p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cve(ahg* p0, LanlaZa.ApplicationServices.EditorReactors* p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cvh(ahh* p0, int p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cvh(ahh* p0, LanlaZa.ApplicationServices.DocumentReactors* p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void cts(LanlaZa.ApplicationServices.DocumentReactors* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void ctb(LanlaZa.ApplicationServices.EditorReactors* p0);
+
+	/// <summary>
+	/// Registers a reactor with the document manager, which then calls it through its callback
+	/// table for every document notification.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void icDocManagerAddReactor(IcApDocManager* p0, IcApDocManagerReactor* p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void icDocManagerRemoveReactor(IcApDocManager* p0, IcApDocManagerReactor* p1);
+
+	/// <summary>
+	/// The active document, or null when none is open.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern IcApDocument* icDocManagerCurDocument(IcApDocManager* p0);
+
+	/// <summary>
+	/// Registers a reactor with the editor, which calls it for command, lisp, layout, view and
+	/// implied selection notifications of every document.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void icEditorAddReactor(IcEditorReactor* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void icEditorRemoveReactor(IcEditorReactor* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void icApDocAddReactor(IcApDocument* p0, LanlaZa.ApplicationServices.DocumentReactors* p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void icApDocRemoveReactor(IcApDocument* p0, LanlaZa.ApplicationServices.DocumentReactors* p1);
+
+	/// <summary>
+	/// The document's lock mode; p1 includes the locks of the calling command itself.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern IcAp.DocLockMode icApDocLockMode(IcApDocument* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern OdDbDatabase* icApDocDatabase(IcApDocument* p0);
+
+	/// <summary>
+	/// Positions walk the open documents; zero is past the last one.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern uint icDocMgmtFirstPosition(IIcadDocMgmtService* p0);
+
+	/// <summary>
+	/// Returns the document at the position and moves the position to the next one.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern IcApDocument* icDocMgmtNextDocument(IIcadDocMgmtService* p0, uint* p1);
 }

@@ -1,4 +1,3 @@
-using LanlaZa.DatabaseServices;
 using LanlaZa.EditorInput;
 using System;
 using System.Collections;
@@ -750,14 +749,14 @@ namespace LanlaZa.ApplicationServices
 			if (ptr != null)
 			{
 				NativeModule.DestroyDocumentReactorsHolder(ptr);
-				NativeModule.Delete(ptr);
+				Module1.delete(ptr);
 				this.mobjDocumentReactorsHolder = null;
 			}
 			EditorReactorsHolder* ptr2 = this.mobjEditorReactorsHolder;
 			if (ptr2 != null)
 			{
 				NativeModule.DestroyEditorReactorsHolder(ptr2);
-				NativeModule.Delete(ptr2);
+				Module1.delete(ptr2);
 				this.mobjEditorReactorsHolder = null;
 			}
 		}
@@ -772,7 +771,7 @@ namespace LanlaZa.ApplicationServices
 			{
 				this.RemoveReactors();
 				// Allocates 8 bytes of native memory for the holder, then constructs it in place.
-				DocumentReactorsHolder* documentHolderMemory = (DocumentReactorsHolder*)NativeModule.New(8u);
+				DocumentReactorsHolder* documentHolderMemory = (DocumentReactorsHolder*)Module1.@new(8u);
 				DocumentReactorsHolder* documentHolder;
 				// Set only after construction returns; if construction throws, the finally frees
 				// the raw memory so nothing leaks.
@@ -788,13 +787,13 @@ namespace LanlaZa.ApplicationServices
 				{
 					if (!documentHolderConstructed)
 					{
-						NativeModule.Delete(documentHolderMemory);
+						Module1.delete(documentHolderMemory);
 					}
 				}
 				this.mobjDocumentReactorsHolder = documentHolder;
 				// Same allocate, construct, free-on-throw sequence as the document holder, but for
 				// the editor reactors.
-				EditorReactorsHolder* editorHolderMemory = (EditorReactorsHolder*)NativeModule.New(8u);
+				EditorReactorsHolder* editorHolderMemory = (EditorReactorsHolder*)Module1.@new(8u);
 				EditorReactorsHolder* editorHolder;
 				bool editorHolderConstructed = false;
 				try
@@ -806,7 +805,7 @@ namespace LanlaZa.ApplicationServices
 				{
 					if (!editorHolderConstructed)
 					{
-						NativeModule.Delete(editorHolderMemory);
+						Module1.delete(editorHolderMemory);
 					}
 				}
 				this.mobjEditorReactorsHolder = editorHolder;
@@ -868,6 +867,14 @@ namespace LanlaZa.ApplicationServices
 			return document;
 		}
 
+		/// <summary>
+		/// Wraps the host's document without owning it.
+		/// </summary>
+		private unsafe Document(IcApDocument* doc) : base(new IntPtr(doc), false)
+		{
+			this.m_userData = new Hashtable();
+		}
+
 		internal unsafe IcApDocument* GetImpObj()
 		{
 			IntPtr unmanagedObject = base.UnmanagedObject;
@@ -877,6 +884,51 @@ namespace LanlaZa.ApplicationServices
 		public DocumentLockMode LockMode()
 		{
 			return this.LockMode(true);
+		}
+
+		/// <summary>
+		/// The host's lock mode of this document; the enums share their values.
+		/// </summary>
+		public unsafe DocumentLockMode LockMode([MarshalAs(UnmanagedType.U1)] bool bIncludeMyLocks)
+		{
+			return (DocumentLockMode)Module1.icApDocLockMode(this.GetImpObj(), bIncludeMyLocks);
+		}
+
+		/// <summary>
+		/// True while this is the host's current document.
+		/// </summary>
+		public unsafe bool IsActive
+		{
+			get
+			{
+				return this.GetImpObj() == Module1.icDocManagerCurDocument(Module1.icDocManagerPtr());
+			}
+		}
+
+		/// <summary>
+		/// The document's drawing database, wrapped once on first access; the host owns it.
+		/// </summary>
+		public unsafe Teigha.DatabaseServices.Database Database
+		{
+			[HandleProcessCorruptedStateExceptions]
+			get
+			{
+				Teigha.DatabaseServices.Database result;
+				try
+				{
+					Monitor.Enter(this);
+					if (this.mobjDatabase == null)
+					{
+						this.mobjDatabase = new Teigha.DatabaseServices.Database(new IntPtr(Module1.icApDocDatabase(this.GetImpObj())), false);
+					}
+					result = this.mobjDatabase;
+				}
+				finally
+				{
+					Monitor.Exit(this);
+				}
+				return result;
+			}
 		}
 
 		/// <summary>

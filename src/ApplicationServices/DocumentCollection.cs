@@ -371,9 +371,9 @@ namespace LanlaZa.ApplicationServices
         {
             lock(this)
         {
-        // Allocates 4 bytes of native memory for the holder; this size must match the native
+        // Allocates one pointer of native memory for the holder; this size must match the native
         // holder type.
-        DocManagerReactorsHolder* wrapper = (DocManagerReactorsHolder*)Module1.@new(4);
+        DocManagerReactorsHolder* wrapper = (DocManagerReactorsHolder*)Module1.@new((uint)sizeof(IntPtr));
             
         try
             {
@@ -392,7 +392,7 @@ namespace LanlaZa.ApplicationServices
                     mobjDocManagerReactors = null;
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 // When construction throws, the raw memory is released and the exception rethrown,
                 // so no partly built holder is kept.
@@ -481,6 +481,37 @@ namespace LanlaZa.ApplicationServices
         }
 
         private ArrayList m_DocumentList;
+
+        /// <summary>
+        ///     The number of documents the host has open, counted by walking them.
+        /// </summary>
+        public int Count
+        {
+            get
+            {
+                lock(this)
+            {
+            int count = 0;
+            IEnumerator enu = GetEnumerator();
+            while (enu.MoveNext())
+                {
+                count++;
+                }
+            return count;
+            }
+            }
+        }
+
+        public void CopyTo(Array array, int index)
+        {
+            lock(this)
+        {
+        foreach (Document document in this)
+            {
+            array.SetValue(document, index++);
+            }
+        }
+        }
 
         [HandleProcessCorruptedStateExceptions]
         public IEnumerator GetEnumerator()

@@ -9,6 +9,29 @@ namespace LanlaZa.ApplicationServices
     partial class DocumentIterator :
         IEnumerator, IDisposable
     {
+        /// <summary>
+        /// Starts at the host's first document, before the first MoveNext.
+        /// </summary>
+        internal unsafe DocumentIterator()
+        {
+            m_pDocService = Module1.getIcadDocMgmtServiceInterface(Module1.getIcadInterfaces());
+            m_CurrPosition = Module1.icDocMgmtFirstPosition(m_pDocService);
+            blnBeforeFirst = true;
+        }
+
+        private unsafe void step()
+        {
+            uint position = m_CurrPosition;
+            Module1.icDocMgmtNextDocument(m_pDocService, &position);
+            m_CurrPosition = position;
+        }
+
+        private unsafe IcApDocument* document()
+        {
+            uint position = m_CurrPosition;
+            return Module1.icDocMgmtNextDocument(m_pDocService, &position);
+        }
+
         [HandleProcessCorruptedStateExceptions]
         private bool done()
         {

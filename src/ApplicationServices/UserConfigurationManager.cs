@@ -34,7 +34,7 @@ namespace LanlaZa.ApplicationServices
 			string path;
 			// Get registry location of current profile from CPROFILE system variable
 			string profileLoc = "\\Profiles\\";
-			path = new string(UnmanagedMethods.getRegistryICADRootL()) + profileLoc;
+			path = new string(Module1.getRegistryICADRootL()) + profileLoc;
 			// The profile key is named after the CPROFILE system variable, so switching profiles
 			// changes where settings are read and written.
 			profileLoc = path + Application.GetSystemVariable("CPROFILE");
@@ -51,7 +51,7 @@ namespace LanlaZa.ApplicationServices
 			dialogClass = dialog.GetType().FullName;
 			// Get registry location of current profile from CPROFILE system variable
 			string profileLoc = "\\Profiles\\";
-			string path2 = new string(UnmanagedMethods.getRegistryICADRootL()) + profileLoc;
+			string path2 = new string(Module1.getRegistryICADRootL()) + profileLoc;
 			profileLoc = path2 + Application.GetSystemVariable("CPROFILE");
 			string dialogLoc = "\\Dialogs\\";
 			path2 = profileLoc + dialogLoc;
@@ -68,7 +68,7 @@ namespace LanlaZa.ApplicationServices
 		public IConfigurationSection OpenGlobalSection()
 		{
 			// Get registry root location of the application
-			string path2 = new string(UnmanagedMethods.getRegistryICADRootL());
+			string path2 = new string(Module1.getRegistryICADRootL());
 			string path = path2;
 			// Return root folder as section object
 			return new ConfigurationSectionOnRegistry(HKEY_CURRENT_USER, path, false);

@@ -46,6 +46,11 @@ namespace LanlaZa.EditorInput
         }
         #endregion
 
+        private void FreeSelectionSet()
+        {
+            throw new NotImplementedException();
+        }
+
         private void CleanUp()
         {
         }

@@ -124,7 +124,7 @@ namespace LanlaZa.EditorInput
 			// Throws NullReferenceException for a null view record before reaching the host.
 			IntPtr tmpPtr = value.UnmanagedObject;
 
-			Module1.icedSetCurrentView((OdDbViewTableRecord*)tmpPtr.ToPointer(),  0);
+			Module1.icedSetCurrentView((OdDbViewTableRecord*)tmpPtr.ToPointer(),  null);
 		}
 
 
@@ -135,62 +135,62 @@ namespace LanlaZa.EditorInput
 
 		public PromptDoubleResult GetAngle(String message)
 		{
-			return new PromptAngleOptions(message).DoIt();
+			return (PromptDoubleResult)new PromptAngleOptions(message).DoIt();
 		}
 
 		public PromptDoubleResult GetAngle(PromptAngleOptions options)
 		{
-			return options.DoIt();
+			return (PromptDoubleResult)options.DoIt();
 		}
 
 		public PromptPointResult GetCorner(String message, Point3d basePoint)
 		{
-			return new PromptCornerOptions(message, basePoint).DoIt();
+			return (PromptPointResult)new PromptCornerOptions(message, basePoint).DoIt();
 		}
 
 		public PromptPointResult GetCorner(PromptCornerOptions options)
 		{
-			return options.DoIt();
+			return (PromptPointResult)options.DoIt();
 		}
 
 		public PromptDoubleResult GetDistance(String message)
 		{
-			return new PromptDistanceOptions(message).DoIt();
+			return (PromptDoubleResult)new PromptDistanceOptions(message).DoIt();
 		}
 
 		public PromptDoubleResult GetDistance(PromptDistanceOptions options)
 		{
-			return options.DoIt();
+			return (PromptDoubleResult)options.DoIt();
 		}
 
 		public PromptDoubleResult GetDouble(String message)
 		{
-			return new PromptDoubleOptions(message).DoIt();
+			return (PromptDoubleResult)new PromptDoubleOptions(message).DoIt();
 		}
 
 		public PromptDoubleResult GetDouble(PromptDoubleOptions options)
 		{
-			return options.DoIt();
+			return (PromptDoubleResult)options.DoIt();
 		}
 
 		public PromptEntityResult GetEntity(String message)
 		{
-			return new PromptEntityOptions(message).DoIt();
+			return (PromptEntityResult)new PromptEntityOptions(message).DoIt();
 		}
 
 		public PromptEntityResult GetEntity(PromptEntityOptions options)
 		{
-			return options.DoIt();
+			return (PromptEntityResult)options.DoIt();
 		}
 
 		public PromptIntegerResult GetInteger(String message)
 		{
-			return new PromptIntegerOptions(message).DoIt();
+			return (PromptIntegerResult)new PromptIntegerOptions(message).DoIt();
 		}
 
 		public PromptIntegerResult GetInteger(PromptIntegerOptions options)
 		{
-			return options.DoIt();
+			return (PromptIntegerResult)options.DoIt();
 		}
 
 		public PromptResult GetKeywords(String message, params string[] globalKeywords)
@@ -216,22 +216,22 @@ namespace LanlaZa.EditorInput
 
 		public PromptNestedEntityResult GetNestedEntity(String message)
 		{
-			return new PromptNestedEntityOptions(message).DoIt();
+			return (PromptNestedEntityResult)new PromptNestedEntityOptions(message).DoIt();
 		}
 
 		public PromptNestedEntityResult GetNestedEntity(PromptNestedEntityOptions options)
 		{
-			return options.DoIt();
+			return (PromptNestedEntityResult)options.DoIt();
 		}
 
 		public PromptPointResult GetPoint(String message)
 		{
-			return new PromptPointOptions(message).DoIt();
+			return (PromptPointResult)new PromptPointOptions(message).DoIt();
 		}
 
 		public PromptPointResult GetPoint(PromptPointOptions options)
 		{
-			return options.DoIt();
+			return (PromptPointResult)options.DoIt();
 		}
 
 		public PromptSelectionResult GetSelection(PromptSelectionOptions options, SelectionFilter filter)
@@ -289,7 +289,42 @@ namespace LanlaZa.EditorInput
 		[SuppressMessage("Microsoft.Performance", "CA1805:DoNotInitializeUnnecessarily"), SuppressMessage("Microsoft.Security", "CA2122:DoNotIndirectlyExposeMethodsWithLinkDemands")]
 		public unsafe void Regen()
 		{
-			Module1.icedRegen(0);
+			Module1.icedRegen(null);
+		}
+
+		public PromptSelectionResult GetSelection(SelectionFilter filter)
+		{
+			throw new NotImplementedException();
+		}
+
+		public PromptSelectionResult SelectAll(SelectionFilter filter)
+		{
+			throw new NotImplementedException();
+		}
+
+		public PromptSelectionResult SelectCrossingPolygon(Point3dCollection polygon, SelectionFilter filter)
+		{
+			throw new NotImplementedException();
+		}
+
+		public PromptSelectionResult SelectCrossingWindow(Point3d pt1, Point3d pt2, SelectionFilter filter, bool forceSubEntitySelection)
+		{
+			throw new NotImplementedException();
+		}
+
+		public PromptSelectionResult SelectFence(Point3dCollection fence, SelectionFilter filter)
+		{
+			throw new NotImplementedException();
+		}
+
+		public PromptSelectionResult SelectWindow(Point3d pt1, Point3d pt2, SelectionFilter filter)
+		{
+			throw new NotImplementedException();
+		}
+
+		public PromptSelectionResult SelectWindowPolygon(Point3dCollection polygon, SelectionFilter filter)
+		{
+			throw new NotImplementedException();
 		}
 
 		public PromptSelectionResult SelectAll()

@@ -18,7 +18,7 @@ namespace LanlaZa.EditorInput
 		private IntPtr mptrOwner;
 		private bool mblnEnable;
 
-		internal EditorUserInteraction(Editor editor, Window window)
+		internal unsafe EditorUserInteraction(Editor editor, Window window)
 		{
 			try
 			{
@@ -37,7 +37,7 @@ namespace LanlaZa.EditorInput
 				}
 
 				// Only the currently active window can be hidden; any other window is refused.
-				if (objWindowInteropHelper.Handle != Module1.GetActiveWindow())
+				if (objWindowInteropHelper.Handle != (IntPtr)Module1.GetActiveWindow())
 				{
 					throw new ArgumentException("Window is not active");
 				}

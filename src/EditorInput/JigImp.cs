@@ -4,11 +4,8 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
 using LanlaZa.ApplicationServices.Core;
-using LanlaZa.DatabaseServices.Core;
-using LanlaZa.EditorInput.Core;
 
 using LanlaZa.Runtime;
-using LanlaZa.Colors;
 using LanlaZa.EditorInput;
 
 using OdGiViewportDraw = Teigha.GraphicsInterface.ViewportDraw;

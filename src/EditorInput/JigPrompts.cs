@@ -95,6 +95,26 @@ namespace LanlaZa.EditorInput
         /// Read under the same lock as the acquire calls, so callers see a status consistent with
         /// the last result.
         /// </summary>
+        public PromptDoubleResult AcquireAngle(JigPromptAngleOptions options)
+        {
+            throw new NotImplementedException();
+        }
+
+        public PromptDoubleResult AcquireDistance(JigPromptDistanceOptions options)
+        {
+            throw new NotImplementedException();
+        }
+
+        public PromptPointResult AcquirePoint(JigPromptPointOptions options)
+        {
+            throw new NotImplementedException();
+        }
+
+        public PromptResult AcquireString(JigPromptStringOptions options)
+        {
+            throw new NotImplementedException();
+        }
+
         internal IcEdJig.DragStatus DragStatus
         {
             [HandleProcessCorruptedStateExceptions]

@@ -77,6 +77,15 @@ namespace LanlaZa.EditorInput {
             }
         }
 
+        /// <summary>
+        /// For prompts without a base point, such as PromptPointOptions.
+        /// </summary>
+        protected PromptCornerOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
+        }
+
+        protected PromptCornerOptions(string message) : base(message) {
+        }
+
         #endregion Constructors 
 
         #region Fields (1) 

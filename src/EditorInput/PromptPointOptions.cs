@@ -13,6 +13,23 @@ namespace LanlaZa.EditorInput {
     /// </summary>
     private void ReleaseManaged() {
     }
+        #region Constructors (2) 
+
+        /// <summary>
+        /// Initializes a new instance of the PromptPointOptions class, with the specified prompt
+        /// string and the specified global keyword list.
+        /// </summary>
+        public PromptPointOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the PromptPointOptions class, with the specified prompt string.
+        /// </summary>
+        public PromptPointOptions(string message) : base(message) {
+        }
+
+        #endregion Constructors 
+
         #region Fields (1) 
 
         /// <summary>

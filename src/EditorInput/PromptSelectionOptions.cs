@@ -37,6 +37,11 @@ namespace LanlaZa.EditorInput
 	    return PromptOptions.TrimTrailingCharacters(message);
 	}
 
+	internal PromptSelectionResult Select(SelectionFilter filter)
+	{
+	    throw new NotImplementedException();
+	}
+
 	public void SetKeywords(string keywords, string globalKeywords)
 	{
 	    try

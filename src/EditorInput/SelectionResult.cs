@@ -95,6 +95,16 @@ namespace LanlaZa.EditorInput {
       public override string ToString() {
          return this.ToString(null);
       }
+      /// <summary>
+      /// Formats the object as "(id,method,marker)".
+      /// </summary>
+      /// <param name="provider">Format provider.</param>
+      /// <returns>The formated string.</returns>
+      public string ToString(IFormatProvider provider) {
+         lock (this) {
+            return String.Format(provider, "({0},{1},{2})", m_id, m_method, m_gsMarker);
+         }
+      }
       #endregion
       #region Public Properties
       /// <summary>

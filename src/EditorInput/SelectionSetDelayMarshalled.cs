@@ -124,6 +124,11 @@ namespace LanlaZa.EditorInput
             }
         }
 
+        internal unsafe SelectionSetDelayMarshalled(bool allowDuplication, bool allowSubSelection, bool forceSubSelections, bool optionalDetails, IcEdSelectionSetResultInterface* result)
+        {
+            throw new NotImplementedException();
+        }
+
         [HandleProcessCorruptedStateExceptions]
         internal sealed override AdsName GetAdsName()
         {

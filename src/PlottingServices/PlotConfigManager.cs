@@ -41,6 +41,11 @@ namespace LanlaZa.PlottingServices
                 return GetPlotStyles(false);
             }
         } // PlotConfigManager.NamedPlotStyles
+
+        private static StringCollection GetPlotStyles(bool colorDependent)
+        {
+            throw new System.NotImplementedException();
+        }
         #endregion
     } // class PlotConfigManager
 } // namespace LanlaZa.PlottingServices

@@ -8,6 +8,31 @@ namespace LanlaZa.Runtime
         /// <summary>
         /// A precision of -1 is passed along with the current distance format.
         /// </summary>
+        public static string DistanceToString(double value, DistanceUnitFormat format, int precision)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static double StringToDistance(string value, DistanceUnitFormat format)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static string AngleToString(double value, AngularUnitFormat format, int precision)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static double StringToAngle(string value, AngularUnitFormat format)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static double StringToRawAngle(string value, AngularUnitFormat format)
+        {
+            throw new NotImplementedException();
+        }
+
         public static string DistanceToString(double value)
         {
             return DistanceToString(value, DistanceUnitFormat.Current, -1);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
@@ -82,6 +83,55 @@ namespace LanlaZa.ApplicationServices.Core
 
 		private static void OnWpfFormLoad_IconWorkaround(object sender, EventArgs e)
 		{
+		}
+
+		/// <summary>
+		/// The host's main window, the owner of windows shown without one.
+		/// </summary>
+		[DllImport("LanlaZaHost", CallingConvention = CallingConvention.Cdecl)]
+		private static extern HWND__* icedGetMainWindow();
+
+		/// <summary>
+		/// The section of the current profile that keeps a window's position and size, named by
+		/// Window.Name, else by the window's type name.
+		/// </summary>
+		private static IConfigurationSection OpenWindowSection(Window window)
+		{
+			string name = "Dialogs\\" + (string.IsNullOrEmpty(window.Name) ? window.GetType().FullName : window.Name);
+			using (IConfigurationSection profile = Application.UserConfigurationManager.OpenCurrentProfile())
+			{
+				return profile.ContainsSubsection(name) ? profile.OpenSubsection(name) : profile.CreateSubsection(name);
+			}
+		}
+
+		/// <summary>
+		/// Restores the saved position and size, if any, before the window is first shown.
+		/// </summary>
+		private static void OnWpfFormLoad_Persistence(object sender, EventArgs e)
+		{
+			Window window = (Window)sender;
+			using (IConfigurationSection section = Application.OpenWindowSection(window))
+			{
+				window.Left = Convert.ToDouble(section.ReadProperty("Left", window.Left), CultureInfo.InvariantCulture);
+				window.Top = Convert.ToDouble(section.ReadProperty("Top", window.Top), CultureInfo.InvariantCulture);
+				window.Width = Convert.ToDouble(section.ReadProperty("Width", window.Width), CultureInfo.InvariantCulture);
+				window.Height = Convert.ToDouble(section.ReadProperty("Height", window.Height), CultureInfo.InvariantCulture);
+			}
+		}
+
+		/// <summary>
+		/// Saves the window's position and size as it closes.
+		/// </summary>
+		private static void OnWpfFormClosed_Persistence(object sender, EventArgs e)
+		{
+			Window window = (Window)sender;
+			using (IConfigurationSection section = Application.OpenWindowSection(window))
+			{
+				section.WriteProperty("Left", window.Left.ToString(CultureInfo.InvariantCulture));
+				section.WriteProperty("Top", window.Top.ToString(CultureInfo.InvariantCulture));
+				section.WriteProperty("Width", window.Width.ToString(CultureInfo.InvariantCulture));
+				section.WriteProperty("Height", window.Height.ToString(CultureInfo.InvariantCulture));
+			}
 		}
 
 
@@ -204,7 +254,7 @@ namespace LanlaZa.ApplicationServices.Core
 
 				// Runs even if showing fails, so focus goes back to the owner after the dialog;
 				// dlgOwner is still zero if an exception came before the owner was resolved.
-				UnmanagedMethods.SetForegroundWindow(dlgOwner.ToPointer());
+				Module1.SetForegroundWindow((HWND__*)dlgOwner.ToPointer());
 			}
 
 			// return result
@@ -292,7 +342,15 @@ namespace LanlaZa.ApplicationServices.Core
 		/// </summary>
 		public static unsafe void UpdateScreen()
 		{
-			Application.icedUpdateDisplay();
+			Module1.icedUpdateDisplay();
+		}
+
+		/// <summary>
+		/// The value of a host system variable: a string, short, int, double or point.
+		/// </summary>
+		public static object GetSystemVariable(string name)
+		{
+			throw new NotImplementedException();
 		}
 
 		/// <summary>

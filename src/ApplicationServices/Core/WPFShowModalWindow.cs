@@ -49,6 +49,30 @@ namespace LanlaZa.ApplicationServices.Core
         }
     
         /// <summary>
+        /// Disables the owner, shows the window and runs a nested dispatcher frame until the
+        /// window closes; WindowClosed then re-enables the owner and ends the frame.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        internal void ShowModalWindow()
+        {
+            lock (this)
+            {
+                m_frame = new DispatcherFrame();
+            }
+            WPFHelper.SafeEnableWindow(m_ptrOwner, false);
+            m_formToShow.Closed += WindowClosed;
+            try
+            {
+                m_formToShow.Show();
+                Dispatcher.PushFrame(m_frame);
+            }
+            finally
+            {
+                m_formToShow.Closed -= WindowClosed;
+            }
+        }
+
+        /// <summary>
         /// The owner is re-enabled before the nested frame ends, so it can take input when the
         /// modal loop returns. m_frame must be set before this handler runs.
         /// </summary>

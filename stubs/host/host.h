@@ -1,0 +1,75 @@
+/* Stand-in for the CAD host program's native core, which is not here: the few documents, the
+ * command line, the drawing, selection, drag and units that the managed layer calls into, plus
+ * the control calls (host*) through which the example and the tests play the host's part.
+ * Strings cross the boundary as UTF-16 (uint16_t); inside they are UTF-8. */
+#ifndef LANLAZA_HOST_H
+#define LANLAZA_HOST_H
+
+#include <stdint.h>
+#include <stddef.h>
+
+#define EXPORT __attribute__((visibility("default")))
+
+/* Status codes, as PromptStatus has them. */
+enum { RTNORM = 5100, RTNONE = 5000, RTCAN = -5002, RTERROR = -5001, RTKWORD = -5005, RTMODELESS = 5027 };
+
+/* Result buffer types. */
+enum { RTREAL = 5001, RTPOINT = 5002, RTSHORT = 5003, RTSTR = 5005, RTENAME = 5006, RTPICKS = 5007,
+       RT3DPOINT = 5009, RTLONG = 5010 };
+
+/* A result buffer: the link, the type, then the value, aligned for a pointer. */
+typedef struct sds_resbuf {
+    struct sds_resbuf *rbnext;
+    short restype;
+    union {
+        double rreal;
+        double rpoint[3];
+        short rint;
+        int32_t rlong;
+        uint16_t *rstring;
+        int32_t rlname[2];
+    } resval;
+} sds_resbuf;
+
+/* Strings of the host's and the outside library's classes: one UTF-16 buffer. */
+typedef struct IcString { uint16_t *s; } IcString;
+typedef struct OdString { uint16_t *s; } OdString;
+
+typedef struct Entity {
+    int64_t handle;
+    char type[32];      /* DXF type name: LINE, POINT, CIRCLE ... */
+    char layer[64];
+    double p1[3], p2[3];
+    int erased;
+} Entity;
+
+/* A document's drawing database. */
+typedef struct Database {
+    Entity *entities;
+    int count, capacity;
+} Database;
+
+typedef struct Document {
+    char name[260];
+    int lockMode;
+    Database db;
+    int reactors;           /* document reactors registered with it */
+    int64_t previous[256];  /* handles of the previous selection */
+    int previousCount;
+} Document;
+
+/* strings.c-like helpers (host.c) */
+uint16_t *u16_from_utf8(const char *text);
+char *utf8_from_u16(const uint16_t *text);
+size_t u16_len(const uint16_t *text);
+
+/* Output goes to stdout and to the log the tests read; input comes from the queue, then stdin. */
+void host_print(const char *format, ...);
+int host_read_line(char *line, size_t size);     /* 0 at the end of input */
+Document *host_active(void);
+Document *host_find_document(const char *name);
+Entity *host_entity(int64_t handle, Document **owner);
+int host_layer_locked(const char *layer);
+double host_sysvar_real(const char *name);
+
+#endif
