@@ -159,6 +159,19 @@ int host_read_line(char *line, size_t size)
     return 1;
 }
 
+/* The next line of the command line, after a "Command: " prompt; null at the end of input. */
+EXPORT const uint16_t *hostReadLine(void)
+{
+    static uint16_t *last;
+    char line[4096];
+    free(last);
+    last = NULL;
+    host_print("Command: ");
+    if (host_read_line(line, sizeof line))
+        last = u16_from_utf8(line);
+    return last;
+}
+
 /* ---- documents --------------------------------------------------------------------------- */
 
 /* The slots of a DocManagerReactors object's callback table, in this order. */
@@ -350,8 +363,8 @@ EXPORT int hostCloseDocument(const uint16_t *name)
         if (g_documentCount > 0)
             activate(g_documents[0]);
     }
-    free(document->db.entities);
-    free(document);
+    /* The document itself is kept, so no later document gets its address while managed
+     * wrappers of it may still exist. */
     return 1;
 }
 
