@@ -3,6 +3,7 @@
 // its prompts.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using LanlaZa.ApplicationServices;
 using LanlaZa.ApplicationServices.Core;
@@ -21,6 +22,8 @@ static class Program
     [DllImport("LanlaZaHost")] static extern void hostChangeView();
     [DllImport("LanlaZaHost")] static extern void hostChangeImpliedSelection();
     [DllImport("LanlaZaHost")] static extern IntPtr hostReadLine();
+    [DllImport("LanlaZaHost", CharSet = CharSet.Unicode)] static extern long hostAddEntity(string type, string layer, double x1, double y1, double x2, double y2, long container);
+    [DllImport("LanlaZaHost", CharSet = CharSet.Unicode)] static extern void hostLockLayer(string layer, int locked);
 
     static Editor Editor => ActiveDocument().Editor;
 
@@ -50,7 +53,23 @@ static class Program
         ["paperspace"] = a => Editor.SwitchToPaperSpace(),
         ["setview"] = a => Editor.SetCurrentView(new ViewTableRecord()),
         ["viewport"] = a => Console.WriteLine(Editor.GetViewportNumber(new System.Windows.Point(double.Parse(a[1]), double.Parse(a[2])))),
+        ["entity"] = a => Console.WriteLine("handle " + hostAddEntity(a[1], a[2], D(a[3]), D(a[4]), D(a[5]), D(a[6]), a.Length > 7 ? long.Parse(a[7]) : 0)),
+        ["locklayer"] = a => hostLockLayer(a[1], 1),
+        ["getpoint"] = a => Console.WriteLine(Editor.GetPoint(new PromptPointOptions("Point [Undo]", "Undo") { UseBasePoint = a.Length > 1, BasePoint = P(a, 1) })),
+        ["getcorner"] = a => Console.WriteLine(Editor.GetCorner("Other corner: ", P(a, 1))),
+        ["getdouble"] = a => Console.WriteLine(Editor.GetDouble(new PromptDoubleOptions("Scale") { DefaultValue = 1 })),
+        ["getdistance"] = a => Console.WriteLine(Editor.GetDistance(new PromptDistanceOptions("Length") { UseBasePoint = a.Length > 1, BasePoint = P(a, 1) })),
+        ["getangle"] = a => Console.WriteLine(Editor.GetAngle(new PromptAngleOptions("Angle") { UseBasePoint = a.Length > 1, BasePoint = P(a, 1) })),
+        ["getinteger"] = a => Console.WriteLine(Editor.GetInteger(new PromptIntegerOptions("Count") { LowerLimit = 1, UpperLimit = 10 })),
+        ["getstring"] = a => Console.WriteLine(Editor.GetString(new PromptStringOptions("Name") { AllowSpaces = true })),
+        ["getkeywords"] = a => Console.WriteLine(Editor.GetKeywords("Choose", a.Skip(1).ToArray())),
+        ["getentity"] = a => Console.WriteLine(Editor.GetEntity("Select an object: ")),
+        ["getnestedentity"] = a => Console.WriteLine(Editor.GetNestedEntity("Select a nested object: ")),
     };
+
+    static double D(string text) => double.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+
+    static Teigha.Geometry.Point3d P(string[] a, int i) => a.Length > i + 2 ? new Teigha.Geometry.Point3d(D(a[i]), D(a[i + 1]), D(a[i + 2])) : new Teigha.Geometry.Point3d(0, 0, 0);
 
     static void Main()
     {

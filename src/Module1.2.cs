@@ -1375,6 +1375,16 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// The id of the object an sds name, two ints, names.
+	/// </summary>
+	internal static unsafe global::Teigha.DatabaseServices.ObjectId SdsNameToObjectId(int* name)
+	{
+		long id = 0L;
+		icdbGetObjectId((OdDbObjectId*)(&id), name);
+		return new global::Teigha.DatabaseServices.ObjectId(new IntPtr(id));
+	}
+
+	/// <summary>
 	/// Returns the native object the wrapper already holds, without making a copy.
 	/// </summary>
 	internal static unsafe OdCmColor* ColorToOdCmColor(Color color)

@@ -1457,6 +1457,52 @@ internal partial class Module1
         odrxFree(p);
     }
 
+    /// <summary>
+    /// Constructs an IcString holding the text in the storage, which is one pointer long.
+    /// </summary>
+    internal static unsafe IcString* IcStringCreate(System.IntPtr* storage, string text)
+    {
+        IcString* str;
+
+        str = (IcString*)storage;
+        fixed (char* chars = text)
+        {
+            fxw(str, chars);
+        }
+        return str;
+    }
+
+    /// <summary>
+    /// Returns the text of an IcString and destroys it.
+    /// </summary>
+    internal static unsafe string IcStringRelease(IcString* str)
+    {
+        string text;
+
+        text = new string(str->c_str());
+        fxx(str);
+        return text;
+    }
+
+    /// <summary>
+    /// A result buffer holds the link to the next one, its type, then its value, each aligned
+    /// for a pointer.
+    /// </summary>
+    internal static unsafe sds_resbuf* ResbufNext(sds_resbuf* rb)
+    {
+        return *(sds_resbuf**)rb;
+    }
+
+    internal static unsafe short ResbufType(sds_resbuf* rb)
+    {
+        return *(short*)((nint)rb + sizeof(nint));
+    }
+
+    internal static unsafe void* ResbufValue(sds_resbuf* rb)
+    {
+        return (void*)((nint)rb + 2 * sizeof(nint));
+    }
+
     internal static unsafe OdStringData* GetStringData(OdString* str)
     {
         return (OdStringData*)*(int*)str;

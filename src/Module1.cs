@@ -1191,7 +1191,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEdJig.DragStatus gbd(IcEdJig* p0, double* p1, OdGePoint3d* p2);
 
-	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "icedGetInput")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Icad.PromptStatus icedGetKeyword(IcString* p0);
@@ -1824,4 +1824,28 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcApDocument* icDocMgmtNextDocument(IIcadDocMgmtService* p0, uint* p1);
+
+	/// <summary>
+	/// Prints a message on the command line.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern Icad.PromptStatus icedPrompt(char* p0);
+
+	/// <summary>
+	/// Frees a chain of result buffers that the host made, with the strings they hold.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void icutRelRb(sds_resbuf* p0);
+
+	/// <summary>
+	/// Nonzero when the named layer is locked.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern int icdbLayerLocked(char* p0);
 }

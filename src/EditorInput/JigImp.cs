@@ -277,22 +277,7 @@ namespace LanlaZa.EditorInput
 							result.SetStatus(PromptStatus.Cancel);
 							break;
 						case IcEdJig.DragStatus.kNull:
-							// An empty reply (kNull) resolves in order: the default value if
-							// enabled, then the default keyword, otherwise None.
-							if (UseDefaultValue)
-							{
-								result.SetStatus(PromptStatus.OK);
-								result.SetValue(DefaultValueWorker);
-							}
-							else if (HasDefaultKeyword)
-							{
-								result.SetStatus(PromptStatus.Keyword);
-								result.SetStringResult(Keywords.Default);
-							}
-							else
-							{
-								result.SetStatus(PromptStatus.None);
-							}
+							SetNullResult(result);
 							break;
 						case IcEdJig.DragStatus.kNormal:
 							result.SetStatus(PromptStatus.OK);

@@ -38,6 +38,22 @@ namespace LanlaZa.EditorInput {
             return str;
         }
 
+        /// <summary>
+        /// Asks for an angle, typed in the current units or shown by a point from the base point:
+        /// measured from the base angle with UseAngleBase, else from east.
+        /// </summary>
+        protected internal override unsafe PromptResult DoIt() {
+            Point3d basePoint = this.BasePoint;
+            double* from = stackalloc double[] { basePoint.X, basePoint.Y, basePoint.Z };
+            OdGePoint3d* pFrom = this.UseBasePoint ? (OdGePoint3d*)from : null;
+            double value = 0.0;
+            int status;
+            fixed (char* prompt = this.BeginInput()) {
+                status = (int)(this.UseAngleBase ? Module1.icedGetAngle(pFrom, prompt, &value) : Module1.icedGetOrient(pFrom, prompt, &value));
+            }
+            return this.EndInput(new PromptDoubleResult(status, KeywordOf(status), value));
+        }
+
         public PromptAngleOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
             bool flag = false;
             try {

@@ -234,6 +234,33 @@ namespace LanlaZa.EditorInput {
 
         #endregion Properties 
 
+        #region Methods (2) 
+
+        /// <summary>
+        /// Asks for the opposite corner of a rectangle from the base point.
+        /// </summary>
+        protected internal override PromptResult DoIt() {
+            return AskPoint(true, true);
+        }
+
+        /// <summary>
+        /// Asks the host for a corner, or for a point with a rubber band from the base point when
+        /// useBasePoint is set.
+        /// </summary>
+        private protected unsafe PromptResult AskPoint(Boolean corner, Boolean useBasePoint) {
+            Teigha.Geometry.Point3d basePoint = BasePoint;
+            double* from = stackalloc double[] { basePoint.X, basePoint.Y, basePoint.Z };
+            double* point = stackalloc double[3];
+            OdGePoint3d* pFrom = useBasePoint ? (OdGePoint3d*)from : null;
+            int status;
+            fixed (char* prompt = BeginInput()) {
+                status = (int)(corner ? Module1.icedGetCorner(pFrom, prompt, (OdGePoint3d*)point) : Module1.icedGetPoint(pFrom, prompt, (OdGePoint3d*)point));
+            }
+            return EndInput(new PromptPointResult(status, KeywordOf(status), ToPoint3d(point)));
+        }
+
+        #endregion Methods 
+
         #region Protected Methods (1) 
 
         /// <summary>

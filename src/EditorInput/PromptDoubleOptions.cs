@@ -33,6 +33,18 @@ namespace LanlaZa.EditorInput {
             return LanlaZa.Runtime.Converter.DistanceToString(val, LanlaZa.Runtime.DistanceUnitFormat.Decimal, -1);
         }
 
+        /// <summary>
+        /// Asks for a number.
+        /// </summary>
+        protected internal override unsafe PromptResult DoIt() {
+            double value = 0.0;
+            int status;
+            fixed (char* prompt = BeginInput()) {
+                status = (int)Module1.icedGetReal(prompt, &value);
+            }
+            return EndInput(new PromptDoubleResult(status, KeywordOf(status), value));
+        }
+
         #endregion Methods 
 
         #region Constructors (2) 

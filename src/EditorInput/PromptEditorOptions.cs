@@ -79,6 +79,59 @@ namespace LanlaZa.EditorInput {
             }
         }
 
+        /// <summary>
+        /// Hands the keywords and the flags to the host for the next prompt and returns the
+        /// prompt text. A null answer stands for the default when there is one, so it is allowed
+        /// then.
+        /// </summary>
+        private protected unsafe string BeginInput() {
+            int flags = this.InitGetFlags;
+            if (this.UseDefaultValue || this.HasDefaultKeyword) {
+                flags &= ~1;
+            }
+            fixed (char* keywords = this.Keywords.GetInitGetString()) {
+                Module1.icedInitGet(flags, keywords);
+            }
+            return this.FormatPrompt();
+        }
+
+        /// <summary>
+        /// The global keyword, or the text typed as arbitrary input, of a keyword answer; null for
+        /// any other answer.
+        /// </summary>
+        private protected static unsafe string KeywordOf(int status) {
+            if (status != (int)Icad.PromptStatus.RTKWORD) {
+                return null;
+            }
+            System.IntPtr storage;
+            IcString* keyword = Module1.IcStringCreate(&storage, "");
+            Module1.icedGetKeyword(keyword);
+            return Module1.IcStringRelease(keyword);
+        }
+
+        /// <summary>
+        /// Resolves a null answer to the default value or keyword.
+        /// </summary>
+        private protected T EndInput<T>(T result) where T : PromptResult {
+            if (result.Status == PromptStatus.None) {
+                this.SetNullResult(result);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Prints why an answer was refused before the prompt asks again.
+        /// </summary>
+        private protected static unsafe void Refuse(string message) {
+            fixed (char* text = message) {
+                Module1.icedPrompt(text);
+            }
+        }
+
+        private protected static unsafe Teigha.Geometry.Point3d ToPoint3d(double* point) {
+            return new Teigha.Geometry.Point3d(point[0], point[1], point[2]);
+        }
+
         protected internal int ProcessForNoneOrEmptySel(int retcode) {
             return retcode;
         }

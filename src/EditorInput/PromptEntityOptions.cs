@@ -164,6 +164,64 @@ namespace LanlaZa.EditorInput {
            }
         }
 
+        /// <summary>
+        /// Asks for an entity. One on a locked layer, unless AllowObjectOnLockedLayer is set, or of
+        /// a class that is not allowed, is refused with the reject message and asked again.
+        /// </summary>
+        protected internal override unsafe PromptResult DoIt() {
+            double* point = stackalloc double[3];
+            for (;;) {
+                long id = 0L;
+                int status;
+                fixed (char* prompt = BeginInput()) {
+                    status = (int)Module1.icedEntSel(prompt, (OdDbObjectId*)(&id), (OdGePoint3d*)point, null);
+                }
+                if (status == (int)Icad.PromptStatus.RTNORM && !IsAllowed((OdDbObjectId*)(&id))) {
+                    Refuse(m_rejectMessage ?? "The object is on a locked layer.");
+                    continue;
+                }
+                PromptResult answer = new PromptResult(status, KeywordOf(status));
+                return EndInput(new PromptEntityResult(answer.Status, answer.StringResult, new Teigha.DatabaseServices.ObjectId(new IntPtr(id)), ToPoint3d(point)));
+            }
+        }
+
+        /// <summary>
+        /// An entity is of the class named as its type, which derives from Entity: an allowed
+        /// class takes it when the names match, or, unless it must match exactly, when Entity
+        /// derives from it.
+        /// </summary>
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        private unsafe bool IsAllowed(OdDbObjectId* id) {
+            int* name = stackalloc int[2];
+            string type = null, layer = null;
+            Module1.icdbGetSdsName(name, id);
+            sds_resbuf* data = Module1.icdbEntGet(name);
+            for (sds_resbuf* rb = data; rb != null; rb = Module1.ResbufNext(rb)) {
+                if (Module1.ResbufType(rb) == 0)
+                    type = new string(*(char**)Module1.ResbufValue(rb));
+                else if (Module1.ResbufType(rb) == 8)
+                    layer = new string(*(char**)Module1.ResbufValue(rb));
+            }
+            Module1.icutRelRb(data);
+            try {
+                System.Threading.Monitor.Enter(this);
+                fixed (char* layerName = layer) {
+                    if (!m_allowObjectOnLockedLayer && Module1.icdbLayerLocked(layerName) != 0)
+                        return false;
+                }
+                if (m_allowedClasses == null || m_allowedClasses.Count == 0)
+                    return true;
+                RXCLASS entityClass = Teigha.Runtime.RXObject.GetClass(typeof(Teigha.DatabaseServices.Entity));
+                foreach (AllowedClass allowed in m_allowedClasses) {
+                    if (String.Equals(allowed.ClassToMatch.Name, type, StringComparison.OrdinalIgnoreCase) ||
+                        (!allowed.ExactMatch && entityClass.IsDerivedFrom(allowed.ClassToMatch)))
+                        return true;
+                }
+                return false;
+            }
+            finally {System.Threading.Monitor.Exit(this);}
+        }
+
         #endregion Methods 
 
         #region Properties (3) 

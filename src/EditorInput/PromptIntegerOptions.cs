@@ -110,6 +110,28 @@ namespace LanlaZa.EditorInput {
 
         #endregion Constructors 
 
+        #region Methods (1) 
+
+        /// <summary>
+        /// Asks for an integer; one outside LowerLimit to UpperLimit is refused and asked again.
+        /// </summary>
+        protected internal override unsafe PromptResult DoIt() {
+            for (;;) {
+                int value = 0;
+                int status;
+                fixed (char* prompt = BeginInput()) {
+                    status = (int)Module1.icedGetInt(prompt, &value);
+                }
+                if (status == (int)Icad.PromptStatus.RTNORM && (value < LowerLimit || value > UpperLimit)) {
+                    Refuse(String.Format("Value must be between {0} and {1}.", LowerLimit, UpperLimit));
+                    continue;
+                }
+                return EndInput(new PromptIntegerResult(status, KeywordOf(status), value));
+            }
+        }
+
+        #endregion Methods 
+
         #region Fields (2) 
 
         private int m_lowerLimit;

@@ -56,6 +56,35 @@ namespace LanlaZa.EditorInput {
 
         #endregion Constructors 
 
+      #region Methods (1) 
+
+        /// <summary>
+        /// Asks for an entity at any depth, or takes the one at NonInteractivePickPoint; the
+        /// result has its containers and the transform from its coordinates to the world's.
+        /// </summary>
+        protected internal override unsafe PromptResult DoIt() {
+            int* name = stackalloc int[2];
+            Teigha.Geometry.Point3d pick = NonInteractivePickPoint;
+            double* point = stackalloc double[] { pick.X, pick.Y, pick.Z };
+            double* transform = stackalloc double[16];
+            sds_resbuf* containers = null;
+            int status;
+            fixed (char* prompt = BeginInput()) {
+                status = Module1.icedNEntSelP(prompt, name, point, UseNonInteractivePickPoint ? 1 : 0, (a.yw*)transform, &containers);
+            }
+            var ids = new System.Collections.Generic.List<Teigha.DatabaseServices.ObjectId>();
+            for (sds_resbuf* rb = containers; rb != null; rb = Module1.ResbufNext(rb))
+                ids.Add(Module1.SdsNameToObjectId((int*)Module1.ResbufValue(rb)));
+            Module1.icutRelRb(containers);
+            double[] matrix = new double[16];
+            for (int i = 0; i < 16; i++)
+                matrix[i] = transform[i];
+            PromptResult answer = new PromptResult(status, KeywordOf(status));
+            return EndInput(new PromptNestedEntityResult(answer.Status, answer.StringResult, Module1.SdsNameToObjectId(name), ToPoint3d(point), new Teigha.Geometry.Matrix3d(matrix), ids.ToArray()));
+        }
+
+        #endregion Methods 
+
       #region Fields (2) 
 
         private Boolean m_useNonInteractivePickPoint;

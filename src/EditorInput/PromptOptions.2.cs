@@ -71,6 +71,23 @@ namespace LanlaZa.EditorInput
 			return tmpStr;
 		}
 
+		/// <summary>
+		/// Asks for a distance, typed in the current units or shown by a second point from the
+		/// base point.
+		/// </summary>
+		protected internal override unsafe PromptResult DoIt()
+		{
+			Point3d basePoint = BasePoint;
+			double* from = stackalloc double[] { basePoint.X, basePoint.Y, basePoint.Z };
+			double value = 0.0;
+			int status;
+			fixed (char* prompt = BeginInput())
+			{
+				status = (int)Module1.icedGetDist(UseBasePoint ? (OdGePoint3d*)from : null, prompt, &value);
+			}
+			return EndInput(new PromptDoubleResult(status, KeywordOf(status), value));
+		}
+
 		public PromptDistanceOptions(string messageAndKeywords, string globalKeywords)
 			: base(messageAndKeywords, globalKeywords)
 		{
@@ -205,6 +222,20 @@ namespace LanlaZa.EditorInput
 			{
 				base.Dispose(false);
 			}
+		}
+
+		/// <summary>
+		/// Asks for one of the keywords; the result holds its global name.
+		/// </summary>
+		protected internal override unsafe PromptResult DoIt()
+		{
+			IntPtr promptStorage, resultStorage;
+			IcString* prompt = Module1.IcStringCreate(&promptStorage, BeginInput());
+			IcString* result = Module1.IcStringCreate(&resultStorage, "");
+			int status = (int)Module1.icedGetKeyword(prompt, result);
+			Module1.IcStringRelease(prompt);
+			string keyword = Module1.IcStringRelease(result);
+			return EndInput(new PromptResult(status, status == (int)Icad.PromptStatus.RTNORM ? keyword : null));
 		}
 
 		public PromptKeywordOptions(string messageAndKeywords, string globalKeywords)

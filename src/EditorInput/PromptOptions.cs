@@ -115,6 +115,27 @@ namespace LanlaZa.EditorInput {
             return str;
         }
 
+        /// <summary>
+        /// An empty reply resolves in order: the default value if enabled, then the default
+        /// keyword, otherwise None.
+        /// </summary>
+        private protected void SetNullResult(PromptResult result) {
+            try {
+                Monitor.Enter(this);
+                if (this.UseDefaultValue) {
+                    result.SetStatus(PromptStatus.OK);
+                    result.SetValue(this.DefaultValueWorker);
+                } else if (this.HasDefaultKeyword) {
+                    result.SetStatus(PromptStatus.Keyword);
+                    result.SetStringResult(this.Keywords.Default);
+                } else {
+                    result.SetStatus(PromptStatus.None);
+                }
+            } finally {
+                Monitor.Exit(this);
+            }
+        }
+
         internal static string TrimTrailingCharacters(string message) {
             return message.TrimEnd(new char[] { ' ', ':' });
         }

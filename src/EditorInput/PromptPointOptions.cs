@@ -79,6 +79,17 @@ namespace LanlaZa.EditorInput {
 
         #endregion Properties 
 
+        #region Methods (1) 
+
+        /// <summary>
+        /// Asks for a point.
+        /// </summary>
+        protected internal override PromptResult DoIt() {
+            return AskPoint(false, UseBasePoint);
+        }
+
+        #endregion Methods 
+
         #region Protected Methods (1) 
 
         /// <summary>

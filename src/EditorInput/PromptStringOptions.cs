@@ -15,6 +15,19 @@ namespace LanlaZa.EditorInput {
             m_allowSpaces = false;
         }
 
+        /// <summary>
+        /// Asks for text; without AllowSpaces a space ends it.
+        /// </summary>
+        protected internal override unsafe PromptResult DoIt() {
+            IntPtr promptStorage, resultStorage;
+            IcString* prompt = Module1.IcStringCreate(&promptStorage, BeginInput());
+            IcString* result = Module1.IcStringCreate(&resultStorage, "");
+            int status = (int)Module1.icedGetString(AllowSpaces ? 1 : 0, prompt, result);
+            Module1.IcStringRelease(prompt);
+            string text = Module1.IcStringRelease(result);
+            return EndInput(new PromptResult(status, status == (int)Icad.PromptStatus.RTNORM ? text : KeywordOf(status)));
+        }
+
         public  bool AllowSpaces
         {
             get

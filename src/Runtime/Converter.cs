@@ -8,29 +8,67 @@ namespace LanlaZa.Runtime
         /// <summary>
         /// A precision of -1 is passed along with the current distance format.
         /// </summary>
-        public static string DistanceToString(double value, DistanceUnitFormat format, int precision)
+        private const int RTNORM = 5100;
+
+        /// <summary>
+        /// A distance as text in the format, with the precision; Current and -1 take the host's
+        /// LUNITS and LUPREC.
+        /// </summary>
+        public static unsafe string DistanceToString(double value, DistanceUnitFormat format, int precision)
         {
-            throw new NotImplementedException();
+            IntPtr storage;
+            IcString* text = Module1.IcStringCreate(&storage, "");
+            Module1.icRealToString(value, (int)format, precision, text);
+            return Module1.IcStringRelease(text);
         }
 
-        public static double StringToDistance(string value, DistanceUnitFormat format)
+        /// <summary>
+        /// An angle as text, measured from the host's base angle in its direction (ANGBASE,
+        /// ANGDIR); Current and -1 take the host's AUNITS and AUPREC.
+        /// </summary>
+        public static unsafe string AngleToString(double value, AngularUnitFormat format, int precision)
         {
-            throw new NotImplementedException();
+            char* text = stackalloc char[256];
+            Module1.icdbAngToS(value, (int)format, precision, text);
+            return new string(text);
         }
 
-        public static string AngleToString(double value, AngularUnitFormat format, int precision)
+        public static unsafe double StringToDistance(string value, DistanceUnitFormat format)
         {
-            throw new NotImplementedException();
+            double result;
+            fixed (char* text = value)
+            {
+                return Module1.icdbDisToF(text, (int)format, &result) == RTNORM ? result : throw Invalid(value);
+            }
         }
 
-        public static double StringToAngle(string value, AngularUnitFormat format)
+        /// <summary>
+        /// Reads an angle given from the host's base angle in its direction.
+        /// </summary>
+        public static unsafe double StringToAngle(string value, AngularUnitFormat format)
         {
-            throw new NotImplementedException();
+            double result;
+            fixed (char* text = value)
+            {
+                return Module1.icdbAngToF(text, (int)format, &result) == RTNORM ? result : throw Invalid(value);
+            }
         }
 
-        public static double StringToRawAngle(string value, AngularUnitFormat format)
+        /// <summary>
+        /// Reads an angle from east, counterclockwise, whatever the base angle and direction.
+        /// </summary>
+        public static unsafe double StringToRawAngle(string value, AngularUnitFormat format)
         {
-            throw new NotImplementedException();
+            double result;
+            fixed (char* text = value)
+            {
+                return Module1.icdbRawAngToF(text, (int)format, &result) == RTNORM ? result : throw Invalid(value);
+            }
+        }
+
+        private static Teigha.Runtime.Exception Invalid(string value)
+        {
+            return new Teigha.Runtime.Exception("Invalid input: " + value);
         }
 
         public static string DistanceToString(double value)

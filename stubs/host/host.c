@@ -77,6 +77,14 @@ EXPORT IcString *fxw(IcString *s, const uint16_t *text)
     return s;
 }
 
+/* Replaces the text of a constructed IcString. */
+void host_assign(IcString *s, const char *text)
+{
+    uint16_t *t = u16_from_utf8(text);
+    free(s->s);
+    s->s = t;
+}
+
 EXPORT const uint16_t *fxq(IcString *s) { return s->s; }
 EXPORT void fxx(IcString *s) { free(s->s); s->s = NULL; }
 EXPORT const uint16_t *cwk(OdString *s) { return s->s; }
@@ -91,6 +99,7 @@ static char *g_log;
 static size_t g_logLength, g_logCapacity;
 static char **g_queue;
 static int g_queueHead, g_queueCount, g_queueCapacity;
+static int g_stdinClosed;
 
 void host_print(const char *format, ...)
 {
@@ -132,6 +141,9 @@ EXPORT void hostQueueInput(const uint16_t *line)
     g_queue[g_queueHead + g_queueCount++] = utf8_from_u16(line);
 }
 
+/* With closed set, the input ends where the queue does and stdin is not read. */
+EXPORT void hostCloseStdin(int closed) { g_stdinClosed = closed; }
+
 /* Drops the answers nobody asked for. */
 EXPORT void hostClearInput(void)
 {
@@ -149,7 +161,7 @@ int host_read_line(char *line, size_t size)
         free(g_queue[g_queueHead++]);
         if (--g_queueCount == 0)
             g_queueHead = 0;
-    } else if (!fgets(line, (int)size, stdin)) {
+    } else if (g_stdinClosed || !fgets(line, (int)size, stdin)) {
         line[0] = 0;
         host_print("\n");
         return 0;

@@ -35,17 +35,20 @@ typedef struct sds_resbuf {
 typedef struct IcString { uint16_t *s; } IcString;
 typedef struct OdString { uint16_t *s; } OdString;
 
+/* An entity: its handle, DXF type name and layer, and two points (equal for a point). An entity
+ * inside a block reference has its container's handle and block coordinates, which the
+ * container's first point translates to the world's. */
 typedef struct Entity {
     int64_t handle;
-    char type[32];      /* DXF type name: LINE, POINT, CIRCLE ... */
+    char type[32];
     char layer[64];
     double p1[3], p2[3];
-    int erased;
+    int64_t container;
 } Entity;
 
 /* A document's drawing database. */
 typedef struct Database {
-    Entity *entities;
+    Entity **entities;
     int count, capacity;
 } Database;
 
@@ -68,8 +71,25 @@ void host_print(const char *format, ...);
 int host_read_line(char *line, size_t size);     /* 0 at the end of input */
 Document *host_active(void);
 Document *host_find_document(const char *name);
-Entity *host_entity(int64_t handle, Document **owner);
+Entity *host_entity(int64_t handle);
 int host_layer_locked(const char *layer);
+double host_pick_distance(const Entity *entity, const double point[3]);
+void host_world_points(const Entity *entity, double p1[3], double p2[3]);
 double host_sysvar_real(const char *name);
+
+IcString *fxw(IcString *s, const uint16_t *text);
+void host_assign(IcString *s, const char *text);
+sds_resbuf *IcadNewResbuf(int type);
+void fxx(IcString *s);
+
+/* units.c: text in the current or given format to numbers and back */
+int host_parse_distance(const char *text, int unit, double *value);
+int host_parse_angle(const char *text, int unit, int raw, double *radians);
+void host_distance_text(char *out, size_t size, double value);
+
+/* commandline.c: one answer of the command line, after icedInitGet's keywords and flags */
+typedef int (*host_parser)(const char *text, void *value, void *context);
+int host_input(const uint16_t *prompt, host_parser parse, void *value, void *context);
+int host_parse_point(const char *text, double point[3]);
 
 #endif

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using LanlaZa.ApplicationServices;
 using LanlaZa.ApplicationServices.Core;
+using LanlaZa.EditorInput;
 
 namespace LanlaZa.Tests
 {
@@ -50,6 +51,18 @@ namespace LanlaZa.Tests
         public static extern void hostClearInput();
 
         [DllImport(Library)]
+        public static extern void hostCloseStdin(int closed);
+
+        [DllImport(Library, CharSet = CharSet.Unicode)]
+        public static extern long hostAddEntity(string type, string layer, double x1, double y1, double x2, double y2, long container);
+
+        [DllImport(Library, CharSet = CharSet.Unicode)]
+        public static extern void hostLockLayer(string layer, int locked);
+
+        [DllImport(Library, CharSet = CharSet.Unicode)]
+        public static extern void hostSetVar(string name, string value);
+
+        [DllImport(Library)]
         private static extern IntPtr hostTakeLog();
 
         /// <summary>What the host printed since the last call.</summary>
@@ -75,11 +88,17 @@ namespace LanlaZa.Tests
         protected readonly string Name;
         protected readonly Document Document;
 
+        protected Editor Editor
+        {
+            get { return Document.Editor; }
+        }
+
         protected DocumentTest()
         {
             GC.KeepAlive(Application.DocumentManager);
             Name = "Test" + (++s_count) + ".dwg";
             Document = Document.Create(Host.hostOpenDocument(Name, 0));
+            Host.hostCloseStdin(1);
             Host.hostClearInput();
             Host.TakeLog();
         }
