@@ -65,7 +65,30 @@ static class Program
         ["getkeywords"] = a => Console.WriteLine(Editor.GetKeywords("Choose", a.Skip(1).ToArray())),
         ["getentity"] = a => Console.WriteLine(Editor.GetEntity("Select an object: ")),
         ["getnestedentity"] = a => Console.WriteLine(Editor.GetNestedEntity("Select a nested object: ")),
+        ["getselection"] = a => Print(Editor.GetSelection(new PromptSelectionOptions { AllowDuplicates = a.Contains("duplicates") })),
+        ["selectall"] = a => Print(a.Length > 1 ? Editor.SelectAll(new SelectionFilter(new[] { new TypedValue(0, a[1]) })) : Editor.SelectAll()),
+        ["selectwindow"] = a => Print(Editor.SelectWindow(P(a, 1), P(a, 4))),
+        ["selectcrossingwindow"] = a => Print(Editor.SelectCrossingWindow(P(a, 1), P(a, 4))),
+        ["selectwindowpolygon"] = a => Print(Editor.SelectWindowPolygon(Points(a))),
+        ["selectcrossingpolygon"] = a => Print(Editor.SelectCrossingPolygon(Points(a))),
+        ["selectfence"] = a => Print(Editor.SelectFence(Points(a))),
     };
+
+    static void Print(PromptSelectionResult result)
+    {
+        Console.WriteLine(result.Status);
+        if (result.Value != null)
+            foreach (SelectedObject selected in result.Value)
+                Console.WriteLine("  " + selected);
+    }
+
+    static Teigha.Geometry.Point3dCollection Points(string[] a)
+    {
+        var points = new Teigha.Geometry.Point3dCollection();
+        for (int i = 1; i + 1 < a.Length; i += 2)
+            points.Add(new Teigha.Geometry.Point3d(D(a[i]), D(a[i + 1]), 0));
+        return points;
+    }
 
     static double D(string text) => double.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
 

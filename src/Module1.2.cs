@@ -669,7 +669,7 @@ internal partial class Module1
 
 	internal static unsafe IcEdSelectionSet* SelectionSetPtrGet(bk* c)
 	{
-		return (IcEdSelectionSet*)(*(int*)c);
+		return (IcEdSelectionSet*)(*(nint*)c);
 	}
 
 	internal static unsafe std.cv* StringAssign(std.cv* c, sbyte* _Ptr)

@@ -1848,4 +1848,50 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icdbLayerLocked(char* p0);
+
+	/// <summary>
+	/// The number of items of a selection result, one an object a selection mode took, duplicates
+	/// included.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern int icssLength(IcEdSelectionSetResultInterface* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void icssObjectId(IcEdSelectionSetResultInterface* p0, int p1, OdDbObjectId* p2);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern IcEdSelectionSetResultInterface.SelectionSetMethodStatus icssMethod(IcEdSelectionSetResultInterface* p0, int p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern nint icssGsMarker(IcEdSelectionSetResultInterface* p0, int p1);
+
+	/// <summary>
+	/// Writes up to p3 points of the item (its pick point, window or polygon corners, or fence
+	/// crossings) and the view direction, and returns how many it wrote.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern int icssPoints(IcEdSelectionSetResultInterface* p0, int p1, double* p2, int p3, double* p4);
+
+	/// <summary>
+	/// The selection set's ads name; the set lives until icedSSFree frees it.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void icssName(IcEdSelectionSetResultInterface* p0, int* p1);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern int icedSSFree(int* p0);
 }

@@ -154,12 +154,18 @@ public struct IcEdJig
 
 internal struct IcEdSelectionSetRequest
 {
-	internal enum RequestMode { }
-	internal enum LockedLayersMode { }
+	[System.Flags]
+	internal enum RequestMode
+	{
+		kSingleOnly = 1, kSinglePickInSpace = 2, kAllowDuplicates = 4, kRejectNonCurrentSpace = 8,
+		kRejectPaperspaceViewport = 16, kSelectEverythingInAperture = 32
+	}
+
+	internal enum LockedLayersMode { kAllowLockedLayers, kRejectLockedLayers }
 	internal enum KSelectionSetIterationListMode { }
 	internal enum HighlightRemovingMode { }
 	internal enum UsingPreviousSelectionSetMode { }
-	internal enum KPointSubentitySelectionMode { }
+	internal enum KPointSubentitySelectionMode { kNoSubentities, kAllowSubentities, kForceSubentities }
 }
 
 internal struct IcEdSelectionSetResultInterface

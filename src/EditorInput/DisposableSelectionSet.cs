@@ -46,9 +46,21 @@ namespace LanlaZa.EditorInput
         }
         #endregion
 
-        private void FreeSelectionSet()
+        /// <summary>
+        /// Frees the host's selection set of this name, once.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        private unsafe void FreeSelectionSet()
         {
-            throw new NotImplementedException();
+            lock (this)
+            {
+                if (m_adsName.name1 != 0)
+                {
+                    int* name = stackalloc int[] { (int)m_adsName.name1, (int)m_adsName.name2 };
+                    Module1.icedSSFree(name);
+                    m_adsName.name1 = 0;
+                }
+            }
         }
 
         private void CleanUp()

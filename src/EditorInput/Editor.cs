@@ -93,15 +93,51 @@ namespace LanlaZa.EditorInput
 				}
 
 				// the point value follows the link pointer and the type code
-				double* coordinates = (double*)((byte*)current + 8);
-				// Coordinates start 8 bytes into the node, after the link and the type code; X, Y
-				// and Z take 8 bytes each.
+				double* coordinates = (double*)((byte*)current + 2 * sizeof(IntPtr));
+				// Coordinates start two pointers into the node, after the link and the type code,
+				// each aligned for a pointer; X, Y and Z take 8 bytes each.
 				coordinates[0] = point.X;
 				coordinates[1] = point.Y;
 				coordinates[2] = point.Z;
 			}
 
 			return head;
+		}
+
+		/// <summary>
+		/// Selects without prompting: mode W or C takes the first two points, WP, CP and F take
+		/// them all as a result buffer chain, X takes none and selects everything. The filter
+		/// goes to the host as a result buffer chain too.
+		/// </summary>
+		private unsafe PromptSelectionResult SelectWithoutPrompt(string mode, Point3dCollection points, SelectionFilter filter, bool forceSubEntitySelection)
+		{
+			bool twoPoints = mode == "W" || mode == "C";
+			double* corners = stackalloc double[6];
+			sds_resbuf* chain = points != null && !twoPoints ? this.Point3dCollectionToResBuf(points) : null;
+			sds_resbuf* filterChain = filter != null ? filter.ToResBuf() : null;
+			IntPtr selectionSet = IntPtr.Zero;
+			try
+			{
+				for (int i = 0; twoPoints && i < 2; i++)
+				{
+					corners[3 * i] = points[i].X;
+					corners[3 * i + 1] = points[i].Y;
+					corners[3 * i + 2] = points[i].Z;
+				}
+				int status;
+				fixed (char* text = mode)
+				{
+					status = Module1.IcadSSGet(text, null, twoPoints ? corners : (void*)chain, corners + 3, (OdResBuf*)filterChain, (bk*)&selectionSet,
+						forceSubEntitySelection, false, false, false, null, false, false, false);
+				}
+				return new PromptSelectionResult(status, false, forceSubEntitySelection, forceSubEntitySelection, false,
+					(IcEdSelectionSetResultInterface*)Module1.SelectionSetPtrGet((bk*)&selectionSet));
+			}
+			finally
+			{
+				Module1.icutRelRb(chain);
+				Module1.icutRelRb(filterChain);
+			}
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining), EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -294,37 +330,37 @@ namespace LanlaZa.EditorInput
 
 		public PromptSelectionResult GetSelection(SelectionFilter filter)
 		{
-			throw new NotImplementedException();
+			return new PromptSelectionOptions().Select(filter);
 		}
 
 		public PromptSelectionResult SelectAll(SelectionFilter filter)
 		{
-			throw new NotImplementedException();
+			return this.SelectWithoutPrompt("X", null, filter, false);
 		}
 
 		public PromptSelectionResult SelectCrossingPolygon(Point3dCollection polygon, SelectionFilter filter)
 		{
-			throw new NotImplementedException();
+			return this.SelectWithoutPrompt("CP", polygon, filter, false);
 		}
 
 		public PromptSelectionResult SelectCrossingWindow(Point3d pt1, Point3d pt2, SelectionFilter filter, bool forceSubEntitySelection)
 		{
-			throw new NotImplementedException();
+			return this.SelectWithoutPrompt("C", new Point3dCollection(new[] { pt1, pt2 }), filter, forceSubEntitySelection);
 		}
 
 		public PromptSelectionResult SelectFence(Point3dCollection fence, SelectionFilter filter)
 		{
-			throw new NotImplementedException();
+			return this.SelectWithoutPrompt("F", fence, filter, false);
 		}
 
 		public PromptSelectionResult SelectWindow(Point3d pt1, Point3d pt2, SelectionFilter filter)
 		{
-			throw new NotImplementedException();
+			return this.SelectWithoutPrompt("W", new Point3dCollection(new[] { pt1, pt2 }), filter, false);
 		}
 
 		public PromptSelectionResult SelectWindowPolygon(Point3dCollection polygon, SelectionFilter filter)
 		{
-			throw new NotImplementedException();
+			return this.SelectWithoutPrompt("WP", polygon, filter, false);
 		}
 
 		public PromptSelectionResult SelectAll()

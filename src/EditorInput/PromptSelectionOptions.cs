@@ -37,9 +37,66 @@ namespace LanlaZa.EditorInput
 	    return PromptOptions.TrimTrailingCharacters(message);
 	}
 
-	internal PromptSelectionResult Select(SelectionFilter filter)
+	/// <summary>
+	/// Runs the host's selection request with these options and the filter. The filter goes to
+	/// the host as a result buffer chain, which its selection reads the same way whichever of its
+	/// result buffer types the chain is given as.
+	/// </summary>
+	internal unsafe PromptSelectionResult Select(SelectionFilter filter)
 	{
-	    throw new NotImplementedException();
+	    try
+	    {
+		System.Threading.Monitor.Enter(this);
+
+		IntPtr requestStorage, addingStorage, removalStorage;
+		IcEdSelectionSetRequest* request = Module1.gca((IcEdSelectionSetRequest*)&requestStorage);
+		sds_resbuf* chain = filter != null ? filter.ToResBuf() : null;
+		try
+		{
+		    fixed (char* keywords = Keywords.GetInitGetString())
+		    {
+			Module1.icedInitGet(0, keywords);
+		    }
+		    string display = Keywords.GetDisplayString(false);
+		    string adding = NormalizeMessage(m_msgAdding) ?? "Select objects";
+		    IcString* message = Module1.IcStringCreate(&addingStorage, display != null ? adding + " " + display : adding);
+		    Module1.gbp(request, message);
+		    Module1.IcStringRelease(message);
+		    message = Module1.IcStringCreate(&removalStorage, NormalizeMessage(m_msgRemoval) ?? "Remove objects");
+		    Module1.gbq(request, message);
+		    Module1.IcStringRelease(message);
+		    IntPtr filterPtr = (IntPtr)chain;
+		    Module1.gbo(request, (bl*)&filterPtr);
+		    IcEdSelectionSetRequest.RequestMode mode = 0;
+		    if (m_singleOnly)
+			mode |= IcEdSelectionSetRequest.RequestMode.kSingleOnly;
+		    if (m_singlePickInSpace)
+			mode |= IcEdSelectionSetRequest.RequestMode.kSinglePickInSpace;
+		    if (m_allowDuplicates)
+			mode |= IcEdSelectionSetRequest.RequestMode.kAllowDuplicates;
+		    if (m_rejectObjectInNonCurrentSpace)
+			mode |= IcEdSelectionSetRequest.RequestMode.kRejectNonCurrentSpace;
+		    if (m_rejectPaperspaceViewport)
+			mode |= IcEdSelectionSetRequest.RequestMode.kRejectPaperspaceViewport;
+		    if (m_everythingInAperture)
+			mode |= IcEdSelectionSetRequest.RequestMode.kSelectEverythingInAperture;
+		    Module1.gbt(request, mode);
+		    Module1.gbu(request, m_rejectObjectsOnLockedLayers ? IcEdSelectionSetRequest.LockedLayersMode.kRejectLockedLayers : IcEdSelectionSetRequest.LockedLayersMode.kAllowLockedLayers);
+		    Module1.gby(request, m_forceSubSelections ? IcEdSelectionSetRequest.KPointSubentitySelectionMode.kForceSubentities
+			: m_allowSubSelections ? IcEdSelectionSetRequest.KPointSubentitySelectionMode.kAllowSubentities : IcEdSelectionSetRequest.KPointSubentitySelectionMode.kNoSubentities);
+		    int status = Module1.gbs(request, null);
+		    return new PromptSelectionResult(status, m_allowDuplicates, m_allowSubSelections, m_forceSubSelections, m_prepareOptionalDetails, Module1.gbr(request));
+		}
+		finally
+		{
+		    Module1.icutRelRb(chain);
+		    Module1.gbz(request);
+		}
+	    }
+	    finally
+	    {
+		System.Threading.Monitor.Exit(this);
+	    }
 	}
 
 	public void SetKeywords(string keywords, string globalKeywords)

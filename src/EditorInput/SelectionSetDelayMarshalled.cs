@@ -124,9 +124,75 @@ namespace LanlaZa.EditorInput
             }
         }
 
+        /// <summary>
+        /// The most points the host reports for one selected object.
+        /// </summary>
+        private const int MaxPoints = 64;
+
+        /// <summary>
+        /// Marshals the host's selection result at once: one SelectedObject an item, of the kind
+        /// its selection method gives, with optional details when asked for. An item that a later
+        /// item selects again is dropped unless duplicates are allowed. The host's entities have
+        /// no sub-entities, so there are no sub-object selections to allow or force.
+        /// </summary>
         internal unsafe SelectionSetDelayMarshalled(bool allowDuplication, bool allowSubSelection, bool forceSubSelections, bool optionalDetails, IcEdSelectionSetResultInterface* result)
         {
-            throw new NotImplementedException();
+            lock (this)
+            {
+                int* name = stackalloc int[2];
+                double* points = stackalloc double[3 * MaxPoints];
+                double* direction = stackalloc double[3];
+                Module1.icssName(result, name);
+                m_adsName = new AdsName();
+                m_adsName.name1 = name[0];
+                m_adsName.name2 = name[1];
+                int length = Module1.icssLength(result);
+                EntitySelectionId[] paths = new EntitySelectionId[length];
+                EntitySelectionIdCollection selection = new EntitySelectionIdCollection();
+                for (int i = 0; i < length; i++)
+                {
+                    long id = 0L;
+                    Module1.icssObjectId(result, i, (OdDbObjectId*)(&id));
+                    paths[i] = new EntitySelectionId { Index = i, Ids = new List<ulong> { (ulong)id } };
+                    selection.Add(paths[i]);
+                }
+                m_imp = new ArrayList();
+                List<ObjectId> ids = new List<ObjectId>();
+                for (int i = 0; i < length; i++)
+                {
+                    if (!allowDuplication && selection.InList(paths[i]))
+                        continue;
+                    ObjectId id = new ObjectId(new IntPtr((long)paths[i].Ids[0]));
+                    SelectionMethod method = GetSelectionMethod(Module1.icssMethod(result, i));
+                    IntPtr gsMarker = Module1.icssGsMarker(result, i);
+                    int count = Module1.icssPoints(result, i, points, MaxPoints, direction);
+                    Vector3d view = new Vector3d(direction[0], direction[1], direction[2]);
+                    ValueType[] descriptors = new ValueType[count];
+                    for (int p = 0; p < count; p++)
+                        descriptors[p] = new PickPointDescriptor(method == SelectionMethod.Fence ? PickPointKind.LineSegment : PickPointKind.InfiniteLine,
+                            new Point3d(points[3 * p], points[3 * p + 1], points[3 * p + 2]), view);
+                    List<ObjectId> containers = new List<ObjectId>();
+                    ValueType transform = Matrix3d.Identity;
+                    SelectedObject selected;
+                    if (method == SelectionMethod.PickPoint)
+                        selected = optionalDetails ? new PickPointSelectedObject(id, containers, transform, method, gsMarker, descriptors[0]) : new PickPointSelectedObject(id, method, gsMarker, descriptors[0]);
+                    else if (method == SelectionMethod.Fence)
+                        selected = optionalDetails ? new FenceSelectedObject(id, containers, transform, method, gsMarker, descriptors) : new FenceSelectedObject(id, method, gsMarker, descriptors);
+                    else if (method == SelectionMethod.Window || method == SelectionMethod.Crossing)
+                    {
+                        CrossingOrWindowSelectedObject area = optionalDetails ? new CrossingOrWindowSelectedObject(id, containers, transform, method, gsMarker) : new CrossingOrWindowSelectedObject(id, method, gsMarker);
+                        if (count > 0)
+                            area.SetPickPoints(descriptors);
+                        selected = area;
+                    }
+                    else
+                        selected = optionalDetails ? new SelectedObject(id, containers, transform, method, gsMarker) : new SelectedObject(id, method, gsMarker);
+                    m_imp.Add(selected);
+                    ids.Add(id);
+                }
+                m_ids = ids.ToArray();
+                m_count = m_imp.Count;
+            }
         }
 
         [HandleProcessCorruptedStateExceptions]

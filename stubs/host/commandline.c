@@ -64,9 +64,15 @@ static int match_keyword(const char *text)
     return 0;
 }
 
-/* Reads answers until one is accepted. The parser returns 1 for a value, 0 for text it cannot
- * read and -1 for a value it refused after saying why. */
-int host_input(const uint16_t *prompt, host_parser parse, void *value, void *context)
+void host_initget_reset(void)
+{
+    g_flags = 0;
+    g_keywordCount = 0;
+}
+
+/* Reads answers until one is accepted; icedInitGet's keywords and flags stay. The parser returns
+ * 1 for a value, 0 for text it cannot read and -1 for a value it refused after saying why. */
+int host_ask(const uint16_t *prompt, host_parser parse, void *value, void *context)
 {
     char text[4096];
     char *p = utf8_from_u16(prompt);
@@ -103,8 +109,14 @@ int host_input(const uint16_t *prompt, host_parser parse, void *value, void *con
             host_print(g_keywordCount ? "Invalid input or keyword.\n" : "Invalid input.\n");
     }
     free(p);
-    g_flags = 0;
-    g_keywordCount = 0;
+    return status;
+}
+
+/* One answer, after which icedInitGet's keywords and flags are gone. */
+int host_input(const uint16_t *prompt, host_parser parse, void *value, void *context)
+{
+    int status = host_ask(prompt, parse, value, context);
+    host_initget_reset();
     return status;
 }
 

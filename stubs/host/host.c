@@ -468,8 +468,11 @@ EXPORT void hostChangeImpliedSelection(void) { EDITOR_EVENT(impliedSelectionChan
 
 EXPORT void icedUpdateDisplay(void) { host_print("[display updated]\n"); }
 EXPORT int icedRegen(void *view) { (void)view; host_print("[regenerated]\n"); return 0; }
-EXPORT int icedMspace(void) { host_print("[model space]\n"); return 0; }
-EXPORT int icedPspace(void) { host_print("[paper space]\n"); return 0; }
+/* Every entity of the stand-in's drawings is in model space. */
+static int g_paperSpace;
+int host_paper_space(void) { return g_paperSpace; }
+EXPORT int icedMspace(void) { g_paperSpace = 0; host_print("[model space]\n"); return 0; }
+EXPORT int icedPspace(void) { g_paperSpace = 1; host_print("[paper space]\n"); return 0; }
 EXPORT int icedSetCurrentView(void *view, void *viewport) { (void)viewport; host_print("[view set from record %p]\n", view); return 0; }
 
 /* Viewports tile the screen in 100-pixel columns, numbered from 1. */

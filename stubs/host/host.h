@@ -57,7 +57,7 @@ typedef struct Document {
     int lockMode;
     Database db;
     int reactors;           /* document reactors registered with it */
-    int64_t previous[256];  /* handles of the previous selection */
+    int64_t *previous;      /* handles of the previous selection */
     int previousCount;
 } Document;
 
@@ -70,6 +70,7 @@ size_t u16_len(const uint16_t *text);
 void host_print(const char *format, ...);
 int host_read_line(char *line, size_t size);     /* 0 at the end of input */
 Document *host_active(void);
+int host_paper_space(void);
 Document *host_find_document(const char *name);
 Entity *host_entity(int64_t handle);
 int host_layer_locked(const char *layer);
@@ -90,6 +91,8 @@ void host_distance_text(char *out, size_t size, double value);
 /* commandline.c: one answer of the command line, after icedInitGet's keywords and flags */
 typedef int (*host_parser)(const char *text, void *value, void *context);
 int host_input(const uint16_t *prompt, host_parser parse, void *value, void *context);
+int host_ask(const uint16_t *prompt, host_parser parse, void *value, void *context);
+void host_initget_reset(void);
 int host_parse_point(const char *text, double point[3]);
 
 #endif

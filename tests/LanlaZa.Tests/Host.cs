@@ -63,6 +63,9 @@ namespace LanlaZa.Tests
         public static extern void hostSetVar(string name, string value);
 
         [DllImport(Library)]
+        public static extern int hostSelectionSetCount();
+
+        [DllImport(Library)]
         private static extern IntPtr hostTakeLog();
 
         /// <summary>What the host printed since the last call.</summary>
