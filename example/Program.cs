@@ -24,6 +24,8 @@ static class Program
     [DllImport("LanlaZaHost")] static extern IntPtr hostReadLine();
     [DllImport("LanlaZaHost", CharSet = CharSet.Unicode)] static extern long hostAddEntity(string type, string layer, double x1, double y1, double x2, double y2, long container);
     [DllImport("LanlaZaHost", CharSet = CharSet.Unicode)] static extern void hostLockLayer(string layer, int locked);
+    [DllImport("LanlaZaHost")] static extern IntPtr hostEntityPointer(long handle);
+    [DllImport("LanlaZaHost")] static extern void hostMoveEntity(IntPtr entity, double x, double y, double z);
 
     static Editor Editor => ActiveDocument().Editor;
 
@@ -72,7 +74,58 @@ static class Program
         ["selectwindowpolygon"] = a => Print(Editor.SelectWindowPolygon(Points(a))),
         ["selectcrossingpolygon"] = a => Print(Editor.SelectCrossingPolygon(Points(a))),
         ["selectfence"] = a => Print(Editor.SelectFence(Points(a))),
+        ["dragentity"] = a => Console.WriteLine(Editor.Drag(new MoveJig(new HostEntity(hostEntityPointer(long.Parse(a[1])))))),
+        ["dragcircle"] = a => Console.WriteLine(Editor.Drag(new RadiusJig())),
     };
+
+    /// <summary>A plug-in's wrapper of an entity of the host's drawing.</summary>
+    sealed class HostEntity : Entity
+    {
+        public HostEntity(IntPtr entity) : base(entity, false) { }
+    }
+
+    /// <summary>Moves its entity to the acquired point.</summary>
+    sealed class MoveJig : EntityJig
+    {
+        Teigha.Geometry.Point3d m_to;
+        public MoveJig(Entity entity) : base(entity) { }
+
+        protected override SamplerStatus Sampler(JigPrompts prompts)
+        {
+            PromptPointResult result = prompts.AcquirePoint("Move to: ");
+            if (result.Status == PromptStatus.OK)
+                m_to = result.Value;
+            return result.Status == PromptStatus.OK ? SamplerStatus.OK : result.Status == PromptStatus.Cancel ? SamplerStatus.Cancel : SamplerStatus.NoChange;
+        }
+
+        protected override bool Update()
+        {
+            hostMoveEntity(Entity.UnmanagedObject, m_to.X, m_to.Y, m_to.Z);
+            Console.WriteLine("Update: entity moved to " + m_to);
+            return true;
+        }
+    }
+
+    /// <summary>Draws a circle of the acquired radius around the origin.</summary>
+    sealed class RadiusJig : DrawJig
+    {
+        double m_radius;
+
+        protected override SamplerStatus Sampler(JigPrompts prompts)
+        {
+            var options = new JigPromptDistanceOptions("Radius: ") { UseBasePoint = true };
+            PromptDoubleResult result = prompts.AcquireDistance(options);
+            if (result.Status == PromptStatus.OK)
+                m_radius = result.Value;
+            return result.Status == PromptStatus.OK ? SamplerStatus.OK : result.Status == PromptStatus.Cancel ? SamplerStatus.Cancel : SamplerStatus.NoChange;
+        }
+
+        protected override bool WorldDraw(Teigha.GraphicsInterface.WorldDraw draw)
+        {
+            Console.WriteLine("WorldDraw: circle of radius " + m_radius);
+            return true;
+        }
+    }
 
     static void Print(PromptSelectionResult result)
     {

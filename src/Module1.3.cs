@@ -650,6 +650,15 @@ internal partial class Module1
         return jig;
     }
 
+    /// <summary>
+    /// The IcMgDrawJig destructor: frees the DrawJig's handle and the jig's memory.
+    /// </summary>
+    internal static unsafe void DeleteDrawJig(IcMgDrawJig* jig)
+    {
+        DrawJigHandleFree((afd*)((nint)jig + 20));
+        OperatorDelete((void*)jig);
+    }
+
     internal static unsafe IcEdObjectsListDrawable* DrawJigObjectsList(IcMgDrawJig* jig)
     {
         // Returns the 32-bit pointer stored at offset 12 of the jig.
@@ -826,6 +835,15 @@ internal partial class Module1
         EntityJigSetUserControl(jig, 0);
         *(byte*)((nint)jig + 64) = 1;
         return jig;
+    }
+
+    /// <summary>
+    /// The IcMgEntityJig destructor: frees the EntityJig's handle and the jig's memory.
+    /// </summary>
+    internal static unsafe void DeleteEntityJig(IcMgEntityJig* jig)
+    {
+        EntityJigHandleFree((afw*)((nint)jig + 56));
+        OperatorDelete((void*)jig);
     }
 
     /// <summary>

@@ -1894,4 +1894,13 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int icedSSFree(int* p0);
+
+	/// <summary>
+	/// Drags the jig, a draw jig when p1 is set, else an entity jig: the host samples it once an
+	/// answer until the final one, updating or drawing it after each sample that changed.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern IcEdJig.DragStatus icEdJigDrag(IcEdJig* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 }

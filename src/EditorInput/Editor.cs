@@ -164,6 +164,14 @@ namespace LanlaZa.EditorInput
 		}
 
 
+		/// <summary>
+		/// Drags the jig until its final answer; returns the result of its last acquire.
+		/// </summary>
+		public PromptResult Drag(Jig jig)
+		{
+			return jig.Drag();
+		}
+
 		public PromptResult DoPrompt(PromptOptions opt)
 		{
 			return opt.DoIt();

@@ -87,6 +87,38 @@ namespace LanlaZa.EditorInput
 		}
 
 		/// <summary>
+		/// Drags the jig: builds its native jig, which the host samples once an answer until the
+		/// final one, then deletes it. The result is the last acquire's, cancelled when the
+		/// sampler cancelled the drag.
+		/// </summary>
+		internal unsafe PromptResult Drag()
+		{
+			m_pImp = CreateImpJig();
+			try
+			{
+				IcEdJig.DragStatus status = Module1.icEdJigDrag(m_pImp, this is DrawJig);
+				PromptResult result = Prompts.Result ?? new PromptResult(PromptStatus.None, null);
+				if (status == IcEdJig.DragStatus.kCancel)
+				{
+					result.SetStatus(PromptStatus.Cancel);
+				}
+				return result;
+			}
+			finally
+			{
+				if (this is DrawJig)
+				{
+					Module1.DeleteDrawJig((IcMgDrawJig*)m_pImp);
+				}
+				else
+				{
+					Module1.DeleteEntityJig((IcMgEntityJig*)m_pImp);
+				}
+				m_pImp = null;
+			}
+		}
+
+		/// <summary>
 		/// This returns a JigPrompts object used to control the UI during
 		/// the sampler and draw.
 		/// </summary>

@@ -95,24 +95,103 @@ namespace LanlaZa.EditorInput
         /// Read under the same lock as the acquire calls, so callers see a status consistent with
         /// the last result.
         /// </summary>
-        public PromptDoubleResult AcquireAngle(JigPromptAngleOptions options)
+        /// <summary>
+        /// Asks for an angle from the base point, typed or shown by a point.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        public unsafe PromptDoubleResult AcquireAngle(JigPromptAngleOptions options)
         {
-            throw new NotImplementedException();
+            lock(this)
+            {
+                IcEdJig* jig = Begin(options);
+                Point3d basePoint = options.BasePoint;
+                double* from = stackalloc double[] { basePoint.X, basePoint.Y, basePoint.Z };
+                double value = 0.0;
+                IcEdJig.DragStatus status = Module1.gbc(jig, &value, options.UseBasePoint ? (OdGePoint3d*)from : null);
+                return End(options, status, new PromptDoubleResult(PromptStatus.OK, null, value));
+            }
         }
 
-        public PromptDoubleResult AcquireDistance(JigPromptDistanceOptions options)
+        /// <summary>
+        /// Asks for a distance from the base point, typed or shown by a point.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        public unsafe PromptDoubleResult AcquireDistance(JigPromptDistanceOptions options)
         {
-            throw new NotImplementedException();
+            lock(this)
+            {
+                IcEdJig* jig = Begin(options);
+                Point3d basePoint = options.BasePoint;
+                double* from = stackalloc double[] { basePoint.X, basePoint.Y, basePoint.Z };
+                double value = 0.0;
+                IcEdJig.DragStatus status = Module1.gbd(jig, &value, options.UseBasePoint ? (OdGePoint3d*)from : null);
+                return End(options, status, new PromptDoubleResult(PromptStatus.OK, null, value));
+            }
         }
 
-        public PromptPointResult AcquirePoint(JigPromptPointOptions options)
+        [HandleProcessCorruptedStateExceptions]
+        public unsafe PromptPointResult AcquirePoint(JigPromptPointOptions options)
         {
-            throw new NotImplementedException();
+            lock(this)
+            {
+                IcEdJig* jig = Begin(options);
+                Point3d basePoint = options.BasePoint;
+                double* from = stackalloc double[] { basePoint.X, basePoint.Y, basePoint.Z };
+                double* point = stackalloc double[3];
+                IcEdJig.DragStatus status = Module1.gbe(jig, (OdGePoint3d*)point, options.UseBasePoint ? (OdGePoint3d*)from : null);
+                return End(options, status, new PromptPointResult(PromptStatus.OK, null, new Point3d(point[0], point[1], point[2])));
+            }
         }
 
-        public PromptResult AcquireString(JigPromptStringOptions options)
+        [HandleProcessCorruptedStateExceptions]
+        public unsafe PromptResult AcquireString(JigPromptStringOptions options)
         {
-            throw new NotImplementedException();
+            lock(this)
+            {
+                IcEdJig* jig = Begin(options);
+                IntPtr storage;
+                IcString* text = Module1.IcStringCreate(&storage, "");
+                IcEdJig.DragStatus status = Module1.gbb(jig, text);
+                return End(options, status, new PromptResult(PromptStatus.OK, Module1.IcStringRelease(text)));
+            }
+        }
+
+        /// <summary>
+        /// Hands the options to the native jig before an acquire: the prompt text, the keywords,
+        /// the cursor and the input controls, and for geometry the rubber band.
+        /// </summary>
+        private unsafe IcEdJig* Begin(JigPromptOptions options)
+        {
+            IcEdJig* jig = m_jig.GetImpObj();
+            m_options = options;
+            fixed (char* prompt = options.FormatPrompt())
+            {
+                Module1.gbg(jig, (ushort*)prompt);
+            }
+            fixed (char* keywords = options.Keywords.GetInitGetString())
+            {
+                Module1.gbh(jig, (ushort*)keywords);
+            }
+            Module1.fxf(jig, (IcEdJig.CursorType)options.Cursor);
+            Module1.fxg(jig, (int)options.UserInputControls);
+            JigPromptGeometryOptions geometry = options as JigPromptGeometryOptions;
+            if (geometry != null)
+            {
+                Module1.gbf(jig, geometry.UseRubberBand, geometry.RubberBandColorIndex);
+            }
+            return jig;
+        }
+
+        /// <summary>
+        /// Keeps the drag status and the result, which the options calculate from the status:
+        /// a keyword by its number, a null answer as the default, NoChange as Other.
+        /// </summary>
+        private T End<T>(JigPromptOptions options, IcEdJig.DragStatus status, T result) where T : PromptResult
+        {
+            m_dragStatus = status;
+            options.CalculateResult(status, result);
+            m_result = result;
+            return result;
         }
 
         internal IcEdJig.DragStatus DragStatus

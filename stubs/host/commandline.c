@@ -46,8 +46,9 @@ EXPORT int icedInitGet(int flags, const uint16_t *keywords)
     return RTNORM;
 }
 
-/* A local keyword matches itself, and its capital letters when it has some. */
-static int match_keyword(const char *text)
+/* A local keyword matches itself, and its capital letters when it has some; returns 1 + its
+ * index, or 0. */
+int host_keyword_index(const char *text)
 {
     for (int i = 0; i < g_keywordCount; i++) {
         char abbreviation[64];
@@ -58,7 +59,7 @@ static int match_keyword(const char *text)
         abbreviation[n] = 0;
         if (strcasecmp(text, g_locals[i]) == 0 || (n > 0 && strcasecmp(text, abbreviation) == 0)) {
             snprintf(g_keyword, sizeof g_keyword, "%s", g_globals[i]);
-            return 1;
+            return i + 1;
         }
     }
     return 0;
@@ -91,7 +92,7 @@ int host_ask(const uint16_t *prompt, host_parser parse, void *value, void *conte
             status = RTNONE;
             break;
         }
-        if (match_keyword(text)) {
+        if (host_keyword_index(text)) {
             status = RTKWORD;
             break;
         }

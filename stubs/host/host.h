@@ -93,6 +93,8 @@ typedef int (*host_parser)(const char *text, void *value, void *context);
 int host_input(const uint16_t *prompt, host_parser parse, void *value, void *context);
 int host_ask(const uint16_t *prompt, host_parser parse, void *value, void *context);
 void host_initget_reset(void);
+int host_keyword_index(const char *text);   /* 1 + the keyword's index, or 0 */
+int icedInitGet(int flags, const uint16_t *keywords);
 int host_parse_point(const char *text, double point[3]);
 
 #endif

@@ -66,6 +66,15 @@ namespace LanlaZa.Tests
         public static extern int hostSelectionSetCount();
 
         [DllImport(Library)]
+        public static extern IntPtr hostEntityPointer(long handle);
+
+        [DllImport(Library)]
+        public static extern void hostMoveEntity(IntPtr entity, double x, double y, double z);
+
+        [DllImport(Library)]
+        public static extern void hostEntityPoint(IntPtr entity, double[] point);
+
+        [DllImport(Library)]
         private static extern IntPtr hostTakeLog();
 
         /// <summary>What the host printed since the last call.</summary>
