@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using LanlaZa.ApplicationServices;
 using LanlaZa.ApplicationServices.Core;
 using LanlaZa.EditorInput;
+using LanlaZa.Runtime;
 using Teigha.DatabaseServices;
 
 static class Program
@@ -25,6 +26,7 @@ static class Program
     [DllImport("LanlaZaHost", CharSet = CharSet.Unicode)] static extern long hostAddEntity(string type, string layer, double x1, double y1, double x2, double y2, long container);
     [DllImport("LanlaZaHost", CharSet = CharSet.Unicode)] static extern void hostLockLayer(string layer, int locked);
     [DllImport("LanlaZaHost")] static extern IntPtr hostEntityPointer(long handle);
+    [DllImport("LanlaZaHost", CharSet = CharSet.Unicode)] static extern void hostSetVar(string name, string value);
     [DllImport("LanlaZaHost")] static extern void hostMoveEntity(IntPtr entity, double x, double y, double z);
 
     static Editor Editor => ActiveDocument().Editor;
@@ -76,7 +78,38 @@ static class Program
         ["selectfence"] = a => Print(Editor.SelectFence(Points(a))),
         ["dragentity"] = a => Console.WriteLine(Editor.Drag(new MoveJig(new HostEntity(hostEntityPointer(long.Parse(a[1])))))),
         ["dragcircle"] = a => Console.WriteLine(Editor.Drag(new RadiusJig())),
+        ["distancetostring"] = a => Console.WriteLine(Converter.DistanceToString(D(a[2]), Parse<DistanceUnitFormat>(a[1]), a.Length > 3 ? int.Parse(a[3]) : -1)),
+        ["stringtodistance"] = a => Console.WriteLine(Converter.StringToDistance(Rest(a, 2), Parse<DistanceUnitFormat>(a[1]))),
+        ["angletostring"] = a => Console.WriteLine(Converter.AngleToString(D(a[2]), Parse<AngularUnitFormat>(a[1]), a.Length > 3 ? int.Parse(a[3]) : -1)),
+        ["stringtoangle"] = a => Console.WriteLine(Converter.StringToAngle(Rest(a, 2), Parse<AngularUnitFormat>(a[1]))),
+        ["stringtorawangle"] = a => Console.WriteLine(Converter.StringToRawAngle(Rest(a, 2), Parse<AngularUnitFormat>(a[1]))),
+        ["setvar"] = a => hostSetVar(a[1], Rest(a, 2)),
+        ["getsysvar"] = a => Console.WriteLine(Application.GetSystemVariable(a[1])),
+        ["config"] = a => Config(a),
+        ["colorplotstyles"] = a => { foreach (string style in LanlaZa.PlottingServices.PlotConfigManager.ColorDependentPlotStyles) Console.WriteLine(style); },
+        ["namedplotstyles"] = a => { foreach (string style in LanlaZa.PlottingServices.PlotConfigManager.NamedPlotStyles) Console.WriteLine(style); },
     };
+
+    static T Parse<T>(string name) => (T)Enum.Parse(typeof(T), name, true);
+
+    static string Rest(string[] a, int i) => string.Join(" ", a, i, a.Length - i);
+
+    /// <summary>config profile|global|dialog write NAME VALUE, read NAME or subsection NAME.</summary>
+    static void Config(string[] a)
+    {
+        UserConfigurationManager manager = Application.UserConfigurationManager;
+        using (IConfigurationSection section = a[1] == "profile" ? manager.OpenCurrentProfile() : a[1] == "global" ? manager.OpenGlobalSection() : manager.OpenDialogSection(manager))
+        {
+            if (a[2] == "write")
+                section.WriteProperty(a[3], Rest(a, 4));
+            else if (a[2] == "read")
+                Console.WriteLine(section.ReadProperty(a[3], "(none)"));
+            else if (section.ContainsSubsection(a[3]))
+                section.OpenSubsection(a[3]).Close();
+            else
+                section.CreateSubsection(a[3]).Close();
+        }
+    }
 
     /// <summary>A plug-in's wrapper of an entity of the host's drawing.</summary>
     sealed class HostEntity : Entity

@@ -1903,4 +1903,20 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern IcEdJig.DragStatus icEdJigDrag(IcEdJig* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+
+	/// <summary>
+	/// Fills the result buffer with the system variable's value; RTERROR for an unknown name.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern int icedGetVar(char* p0, sds_resbuf* p1);
+
+	/// <summary>
+	/// The folder that holds the plot style files.
+	/// </summary>
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern char* icedGetPlotStylesPath();
 }

@@ -1,4 +1,5 @@
 using System.Collections.Specialized;
+using System.IO;
 
 namespace LanlaZa.PlottingServices
 {
@@ -42,9 +43,24 @@ namespace LanlaZa.PlottingServices
             }
         } // PlotConfigManager.NamedPlotStyles
 
-        private static StringCollection GetPlotStyles(bool colorDependent)
+        /// <summary>
+        /// The names of the color-dependent (.ctb) or named (.stb) plot style files in the host's
+        /// plot style folder, sorted.
+        /// </summary>
+        private static unsafe StringCollection GetPlotStyles(bool colorDependent)
         {
-            throw new System.NotImplementedException();
+            StringCollection styles = new StringCollection();
+            string folder = new string(Module1.icedGetPlotStylesPath());
+            if (Directory.Exists(folder))
+            {
+                string[] files = Directory.GetFiles(folder, colorDependent ? "*.ctb" : "*.stb");
+                System.Array.Sort(files, System.StringComparer.OrdinalIgnoreCase);
+                foreach (string file in files)
+                {
+                    styles.Add(Path.GetFileName(file));
+                }
+            }
+            return styles;
         }
         #endregion
     } // class PlotConfigManager

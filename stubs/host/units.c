@@ -3,6 +3,7 @@
  * five distance and the five angle formats. */
 #include "host.h"
 #include <ctype.h>
+#include <dlfcn.h>
 #include <math.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -110,13 +111,17 @@ EXPORT const uint16_t *getRegistryICADRootL(void)
     return root;
 }
 
-/* The folder of plot style files, from LANLAZA_PLOTSTYLES, else ./PlotStyles. */
-EXPORT const uint16_t *hostPlotStyleFolder(void)
+/* The folder of plot style files: PlotStyles beside this library. */
+EXPORT const uint16_t *icedGetPlotStylesPath(void)
 {
     static uint16_t *folder;
     if (!folder) {
-        const char *path = getenv("LANLAZA_PLOTSTYLES");
-        folder = u16_from_utf8(path ? path : "PlotStyles");
+        char path[4096] = "";
+        Dl_info info;
+        if (dladdr((void *)icedGetPlotStylesPath, &info) && info.dli_fname && strrchr(info.dli_fname, '/'))
+            snprintf(path, sizeof path, "%.*s", (int)(strrchr(info.dli_fname, '/') - info.dli_fname + 1), info.dli_fname);
+        strncat(path, "PlotStyles", sizeof path - strlen(path) - 1);
+        folder = u16_from_utf8(path);
     }
     return folder;
 }
@@ -173,7 +178,10 @@ static void distance_text(char *out, size_t size, double value, int unit, int pr
             feet++;
             snprintf(part, sizeof part, "0\"");
         }
-        snprintf(out, size, "%s%ld'-%s", sign, feet, part);
+        if (feet)
+            snprintf(out, size, "%s%ld'-%s", sign, feet, part);
+        else
+            snprintf(out, size, "%s%s", sign, part);
         break;
     }
     case 5:
@@ -185,10 +193,12 @@ static void distance_text(char *out, size_t size, double value, int unit, int pr
     }
 }
 
+/* The angle in [0, 2 pi), where a hair below a full turn is none. */
 static double normal_angle(double a)
 {
     a = fmod(a, 2 * M_PI);
-    return a < 0 ? a + 2 * M_PI : a;
+    a = a < 0 ? a + 2 * M_PI : a;
+    return a > 2 * M_PI - 1e-10 ? 0 : a;
 }
 
 static void dms_text(char *out, size_t size, double degrees, int precision)

@@ -348,10 +348,43 @@ namespace LanlaZa.ApplicationServices.Core
 		/// <summary>
 		/// The value of a host system variable: a string, short, int, double or point.
 		/// </summary>
-		public static object GetSystemVariable(string name)
+		public static unsafe object GetSystemVariable(string name)
 		{
-			throw new NotImplementedException();
+			sds_resbuf* value = Module1.IcadNewResbuf((int)Icad.PromptStatus.RTNONE);
+			try
+			{
+				fixed (char* text = name)
+				{
+					if (Module1.icedGetVar(text, value) != (int)Icad.PromptStatus.RTNORM)
+					{
+						throw new Teigha.Runtime.Exception("No such system variable: " + name);
+					}
+				}
+				void* data = Module1.ResbufValue(value);
+				switch (Module1.ResbufType(value))
+				{
+					case RTSTR:
+						return new string(*(char**)data);
+					case RTSHORT:
+						return *(short*)data;
+					case RTLONG:
+						return *(int*)data;
+					case RTREAL:
+						return *(double*)data;
+					default:
+						return new Teigha.Geometry.Point3d(((double*)data)[0], ((double*)data)[1], ((double*)data)[2]);
+				}
+			}
+			finally
+			{
+				Module1.icutRelRb(value);
+			}
 		}
+
+		private const short RTREAL = 5001;
+		private const short RTSHORT = 5003;
+		private const short RTSTR = 5005;
+		private const short RTLONG = 5010;
 
 		/// <summary>
 		/// Access to the documents in LanlaZa.
