@@ -17,16 +17,6 @@ namespace Teigha.DatabaseServices
             m_id = id;
         }
 
-        public static ObjectId Null
-        {
-            get { return new ObjectId(IntPtr.Zero); }
-        }
-
-        public bool IsNull
-        {
-            get { return m_id == IntPtr.Zero; }
-        }
-
         public IntPtr OldIdPtr
         {
             get { return m_id; }

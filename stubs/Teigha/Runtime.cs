@@ -44,11 +44,6 @@ namespace Teigha.Runtime
             get { return m_unmanagedObject; }
         }
 
-        public bool IsDisposed
-        {
-            get { return m_unmanagedObject == IntPtr.Zero; }
-        }
-
         protected abstract void DeleteUnmanagedObject();
 
         protected virtual void Dispose(bool disposing)

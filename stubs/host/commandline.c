@@ -314,4 +314,3 @@ EXPORT int icedPrompt(const uint16_t *message)
     return RTNORM;
 }
 
-EXPORT int icedAlert(const uint16_t *message) { return icedPrompt(message); }

@@ -86,7 +86,6 @@ void fxx(IcString *s);
 /* units.c: text in the current or given format to numbers and back */
 int host_parse_distance(const char *text, int unit, double *value);
 int host_parse_angle(const char *text, int unit, int raw, double *radians);
-void host_distance_text(char *out, size_t size, double value);
 
 /* commandline.c: one answer of the command line, after icedInitGet's keywords and flags */
 typedef int (*host_parser)(const char *text, void *value, void *context);

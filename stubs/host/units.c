@@ -127,7 +127,7 @@ EXPORT const uint16_t *icedGetPlotStylesPath(void)
 }
 
 static int g_mainWindow;
-EXPORT void *fzk(void) { return &g_mainWindow; }
+EXPORT void *icedGetMainWindow(void) { return &g_mainWindow; }
 EXPORT int SetForegroundWindow(void *window) { host_print("[foreground window %p]\n", window); return 1; }
 EXPORT void *GetActiveWindow(void) { return &g_mainWindow; }
 
@@ -461,4 +461,3 @@ EXPORT int icdbDisToF(const uint16_t *text, int unit, double *out) { return pars
 EXPORT int icdbAngToF(const uint16_t *text, int unit, double *out) { return parse_exported(text, unit, out, 1); }
 EXPORT int icdbRawAngToF(const uint16_t *text, int unit, double *out) { return parse_exported(text, unit, out, 2); }
 
-void host_distance_text(char *out, size_t size, double value) { distance_text(out, size, value, current("LUNITS", -1), current("LUPREC", -1)); }

@@ -68,7 +68,7 @@ namespace LanlaZa.Tests
             PromptResult byName = Editor.GetKeywords(new PromptKeywordOptions("Continue [Yes/No]", "Oui Non"));
             Assert.Equal(PromptStatus.OK, byName.Status);
             Assert.Equal("Non", byName.StringResult);
-            Assert.Equal("Oui", Editor.GetKeywords(new PromptKeywordOptions("Continue [Yes/No]", "Oui Non")).StringResult);
+            Assert.Equal("Yes", Editor.GetKeywords("Continue", "Yes", "No").StringResult);
 
             var options = new PromptDoubleOptions("Scale [eXit]", "Exit");
             PromptDoubleResult scale = Editor.GetDouble(options);
