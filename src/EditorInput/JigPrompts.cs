@@ -95,36 +95,30 @@ namespace LanlaZa.EditorInput
         /// Read under the same lock as the acquire calls, so callers see a status consistent with
         /// the last result.
         /// </summary>
-        /// <summary>
-        /// Asks for an angle from the base point, typed or shown by a point.
-        /// </summary>
-        [HandleProcessCorruptedStateExceptions]
-        public unsafe PromptDoubleResult AcquireAngle(JigPromptAngleOptions options)
+        public PromptDoubleResult AcquireAngle(JigPromptAngleOptions options)
         {
-            lock(this)
-            {
-                IcEdJig* jig = Begin(options);
-                Point3d basePoint = options.BasePoint;
-                double* from = stackalloc double[] { basePoint.X, basePoint.Y, basePoint.Z };
-                double value = 0.0;
-                IcEdJig.DragStatus status = Module1.gbc(jig, &value, options.UseBasePoint ? (OdGePoint3d*)from : null);
-                return End(options, status, new PromptDoubleResult(PromptStatus.OK, null, value));
-            }
+            return AcquireMeasure(options, true);
+        }
+
+        public PromptDoubleResult AcquireDistance(JigPromptDistanceOptions options)
+        {
+            return AcquireMeasure(options, false);
         }
 
         /// <summary>
-        /// Asks for a distance from the base point, typed or shown by a point.
+        /// Asks for an angle or a distance from the base point, typed or shown by a point.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        public unsafe PromptDoubleResult AcquireDistance(JigPromptDistanceOptions options)
+        private unsafe PromptDoubleResult AcquireMeasure(JigPromptGeometryOptions options, bool angle)
         {
             lock(this)
             {
                 IcEdJig* jig = Begin(options);
                 Point3d basePoint = options.BasePoint;
                 double* from = stackalloc double[] { basePoint.X, basePoint.Y, basePoint.Z };
+                OdGePoint3d* pFrom = options.UseBasePoint ? (OdGePoint3d*)from : null;
                 double value = 0.0;
-                IcEdJig.DragStatus status = Module1.gbd(jig, &value, options.UseBasePoint ? (OdGePoint3d*)from : null);
+                IcEdJig.DragStatus status = angle ? Module1.gbc(jig, &value, pFrom) : Module1.gbd(jig, &value, pFrom);
                 return End(options, status, new PromptDoubleResult(PromptStatus.OK, null, value));
             }
         }

@@ -70,6 +70,29 @@ namespace LanlaZa.Tests
         }
     }
 
+    /// <summary>Draws nothing; records what each sample acquired.</summary>
+    public sealed class AcquireJig : DrawJig
+    {
+        public readonly List<string> Log = new List<string>();
+        private readonly Func<JigPrompts, PromptResult> m_acquire;
+
+        public AcquireJig(Func<JigPrompts, PromptResult> acquire)
+        {
+            m_acquire = acquire;
+        }
+
+        protected internal override SamplerStatus Sampler(JigPrompts prompts)
+        {
+            Log.Add(m_acquire(prompts).ToString());
+            return SamplerStatus.OK;
+        }
+
+        protected internal override bool WorldDraw(WorldDraw draw)
+        {
+            return true;
+        }
+    }
+
     public class JigTests : DocumentTest
     {
         private readonly IntPtr m_entity;
@@ -109,6 +132,20 @@ namespace LanlaZa.Tests
             Assert.Equal(10.0, ((PromptDoubleResult)result).Value);
             Assert.Equal(new[] { "draw 5", "draw 10" }, jig.Log);
             Assert.Contains("Radius <2.5000>: ~3,4", Host.TakeLog());
+        }
+
+        [Fact]
+        public void AnglesAndTextAreAcquiredToo()
+        {
+            var angle = new AcquireJig(p => p.AcquireAngle(new JigPromptAngleOptions("Angle") { BasePoint = new Point3d(1, 1, 0), UseBasePoint = true }));
+            Host.Queue("~1,2", "90");
+            Editor.Drag(angle);
+            Assert.Equal(new[] { "((OK,)," + Math.PI / 2 + ")", "((OK,)," + Math.PI / 2 + ")" }, angle.Log);
+
+            var text = new AcquireJig(p => p.AcquireString("Text: "));
+            Host.Queue("~ab", "cd");
+            Assert.Equal("cd", Editor.Drag(text).StringResult);
+            Assert.Equal(new[] { "(OK,ab)", "(OK,cd)" }, text.Log);
         }
 
         [Fact]
