@@ -170,7 +170,7 @@ static int run(Query *q, SelSet *set, const Request *r, const sds_resbuf *filter
 {
     Document *document = host_active();
     double at[MAX_POINTS][3];
-    int atCount, found = 0;
+    int atCount = 0, found = 0;
     if (!document)
         return 0;
     if (q->method == M_PREVIOUS) {
