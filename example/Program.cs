@@ -204,7 +204,16 @@ static class Program
             if (words.Length == 0)
                 continue;
             if (Calls.TryGetValue(words[0], out Action<string[]> call))
-                call(words);
+            {
+                try
+                {
+                    call(words);
+                }
+                catch (Teigha.Runtime.Exception e)
+                {
+                    Console.WriteLine("error: " + e.Message);
+                }
+            }
             else
                 Console.WriteLine("unknown line: " + line);
         }

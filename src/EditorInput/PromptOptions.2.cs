@@ -235,7 +235,10 @@ namespace LanlaZa.EditorInput
 			int status = (int)Module1.icedGetKeyword(prompt, result);
 			Module1.IcStringRelease(prompt);
 			string keyword = Module1.IcStringRelease(result);
-			return EndInput(new PromptResult(status, status == (int)Icad.PromptStatus.RTNORM ? keyword : null));
+			PromptResult answer = EndInput(new PromptResult(status, status == (int)Icad.PromptStatus.RTNORM ? keyword : null));
+			if (answer.Status == PromptStatus.Keyword)
+				answer.SetStatus(PromptStatus.OK);
+			return answer;
 		}
 
 		public PromptKeywordOptions(string messageAndKeywords, string globalKeywords)

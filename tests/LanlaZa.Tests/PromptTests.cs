@@ -64,11 +64,13 @@ namespace LanlaZa.Tests
         [Fact]
         public void KeywordsAnswerByLocalNameOrAbbreviationWithTheGlobalName()
         {
-            Host.Queue("no", "Y", "maybe", "eXit");
+            Host.Queue("no", "Y", "", "maybe", "eXit");
             PromptResult byName = Editor.GetKeywords(new PromptKeywordOptions("Continue [Yes/No]", "Oui Non"));
             Assert.Equal(PromptStatus.OK, byName.Status);
             Assert.Equal("Non", byName.StringResult);
             Assert.Equal("Yes", Editor.GetKeywords("Continue", "Yes", "No").StringResult);
+            PromptResult byDefault = Editor.GetKeywords(new PromptKeywordOptions("Go [Yes/No] <Yes>", "Yes No"));
+            Assert.Equal((PromptStatus.OK, "Yes"), (byDefault.Status, byDefault.StringResult));
 
             var options = new PromptDoubleOptions("Scale [eXit]", "Exit");
             PromptDoubleResult scale = Editor.GetDouble(options);
