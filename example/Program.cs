@@ -59,7 +59,12 @@ static class Program
         ["viewport"] = a => Console.WriteLine(Editor.GetViewportNumber(new System.Windows.Point(double.Parse(a[1]), double.Parse(a[2])))),
         ["entity"] = a => Console.WriteLine("handle " + hostAddEntity(a[1], a[2], D(a[3]), D(a[4]), D(a[5]), D(a[6]), a.Length > 7 ? long.Parse(a[7]) : 0)),
         ["locklayer"] = a => hostLockLayer(a[1], 1),
-        ["getpoint"] = a => Console.WriteLine(Editor.GetPoint(new PromptPointOptions("Point [Undo]", "Undo") { UseBasePoint = a.Length > 1, BasePoint = P(a, 1) })),
+        ["getpoint"] = a =>
+        {
+            var options = new PromptPointOptions("Point") { UseBasePoint = a.Length > 1, BasePoint = P(a, 1) };
+            options.Keywords.Add("Undo", "Undo", "Undo");
+            Console.WriteLine(Editor.GetPoint(options));
+        },
         ["getcorner"] = a => Console.WriteLine(Editor.GetCorner("Other corner: ", P(a, 1))),
         ["getdouble"] = a => Console.WriteLine(Editor.GetDouble(new PromptDoubleOptions("Scale") { DefaultValue = 1 })),
         ["getdistance"] = a => Console.WriteLine(Editor.GetDistance(new PromptDistanceOptions("Length") { UseBasePoint = a.Length > 1, BasePoint = P(a, 1) })),

@@ -91,10 +91,6 @@ namespace LanlaZa.EditorInput
             return AcquireString(new JigPromptStringOptions(messageAndKeywords, globalKeywords));
         }
 
-        /// <summary>
-        /// Read under the same lock as the acquire calls, so callers see a status consistent with
-        /// the last result.
-        /// </summary>
         public PromptDoubleResult AcquireAngle(JigPromptAngleOptions options)
         {
             return AcquireMeasure(options, true);
@@ -188,6 +184,10 @@ namespace LanlaZa.EditorInput
             return result;
         }
 
+        /// <summary>
+        /// Read under the same lock as the acquire calls, so callers see a status consistent with
+        /// the last result.
+        /// </summary>
         internal IcEdJig.DragStatus DragStatus
         {
             [HandleProcessCorruptedStateExceptions]

@@ -9,18 +9,31 @@ namespace LanlaZa.EditorInput
 	/// </summary>
 	public sealed class Keyword
 	{
+		private readonly string m_globalName;
+		private readonly string m_localName;
+		private readonly string m_displayName;
+
 		internal Keyword(string globalName, string localName, string displayName)
 		{
-			GlobalName = globalName;
-			LocalName = localName;
-			DisplayName = displayName;
+			m_globalName = globalName;
+			m_localName = localName;
+			m_displayName = displayName;
 		}
 
-		public string GlobalName { get; }
+		public string GlobalName
+		{
+			get { return m_globalName; }
+		}
 
-		public string LocalName { get; }
+		public string LocalName
+		{
+			get { return m_localName; }
+		}
 
-		public string DisplayName { get; }
+		public string DisplayName
+		{
+			get { return m_displayName; }
+		}
 	}
 
 	/// <summary>
@@ -30,6 +43,7 @@ namespace LanlaZa.EditorInput
 	public sealed class KeywordCollection
 	{
 		private readonly List<Keyword> m_keywords = new List<Keyword>();
+		private string m_default;
 
 		public void Add(string globalName, string localName, string displayName)
 		{
@@ -46,7 +60,11 @@ namespace LanlaZa.EditorInput
 			get { return m_keywords[index]; }
 		}
 
-		public string Default { get; internal set; }
+		public string Default
+		{
+			get { return m_default; }
+			internal set { m_default = value; }
+		}
 
 		/// <summary>
 		/// "[Yes/No]", followed by " &lt;Yes&gt;" for the default keyword when showDefault is set;

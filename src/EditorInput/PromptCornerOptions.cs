@@ -13,7 +13,7 @@ namespace LanlaZa.EditorInput {
     /// </summary>
     private void ReleaseManaged() {
     }
-        #region Constructors (2) 
+        #region Constructors (3) 
 
         /// <summary>
         /// Initializes a new instance of the PromptCornerOptions class,
@@ -48,7 +48,7 @@ namespace LanlaZa.EditorInput {
         base(
         messageAndKeywords,
         globalKeywords) {
-            // The base point is stored as given; there is no constructor without one.
+            // The base point is stored as given; only PromptPointOptions constructs without one.
             try {
             System.Threading.Monitor.Enter(this);
             m_basePoint=basePoint;
@@ -80,9 +80,6 @@ namespace LanlaZa.EditorInput {
         /// <summary>
         /// For prompts without a base point, such as PromptPointOptions.
         /// </summary>
-        protected PromptCornerOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
-        }
-
         protected PromptCornerOptions(string message) : base(message) {
         }
 

@@ -80,7 +80,7 @@ namespace LanlaZa.EditorInput {
 
         #endregion Fields 
 
-        #region Methods (3) 
+        #region Methods (5) 
 
         // Public Methods (3) 
 

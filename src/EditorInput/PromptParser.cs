@@ -9,22 +9,31 @@ namespace LanlaZa.EditorInput
 	/// </summary>
 	internal sealed class PromptParser
 	{
-		public string Prompt { get; private set; }
+		private string m_prompt;
+		private KeywordCollection m_keywords;
 
-		public KeywordCollection Keywords { get; private set; }
+		public string Prompt
+		{
+			get { return m_prompt; }
+		}
+
+		public KeywordCollection Keywords
+		{
+			get { return m_keywords; }
+		}
 
 		public void Parse(string messageAndKeywords, string globalKeywords)
 		{
-			Keywords = new KeywordCollection();
+			m_keywords = new KeywordCollection();
 			string text = messageAndKeywords ?? "";
 			int open = text.IndexOf('[');
 			int close = open < 0 ? -1 : text.IndexOf(']', open);
 			if (close < 0)
 			{
-				Prompt = text;
+				m_prompt = text;
 				return;
 			}
-			Prompt = text.Substring(0, open).TrimEnd();
+			m_prompt = text.Substring(0, open).TrimEnd();
 			string[] locals = text.Substring(open + 1, close - open - 1).Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
 			string[] globals = (globalKeywords ?? "").Split(new char[] { ' ', '/' }, StringSplitOptions.RemoveEmptyEntries);
 			if (globals.Length > locals.Length)

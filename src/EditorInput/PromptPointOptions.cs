@@ -13,14 +13,7 @@ namespace LanlaZa.EditorInput {
     /// </summary>
     private void ReleaseManaged() {
     }
-        #region Constructors (2) 
-
-        /// <summary>
-        /// Initializes a new instance of the PromptPointOptions class, with the specified prompt
-        /// string and the specified global keyword list.
-        /// </summary>
-        public PromptPointOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
-        }
+        #region Constructors (1) 
 
         /// <summary>
         /// Initializes a new instance of the PromptPointOptions class, with the specified prompt string.

@@ -17,11 +17,6 @@ namespace LanlaZa.EditorInput
 			m_values = (TypedValue[])value.Clone();
 		}
 
-		public TypedValue[] GetFilter()
-		{
-			return (TypedValue[])m_values.Clone();
-		}
-
 		/// <summary>
 		/// The values as a chain of the host's result buffers, strings copied into the host's
 		/// memory; icutRelRb frees it. Null when there are no values.

@@ -14,7 +14,8 @@ namespace LanlaZa.EditorInput
     /// Selection Set (IcEdSelectionSet) that delays its marshalling. It allows the enumeration and indexing of a preexisting
     /// selection set. It takes the array of Object IDs used by the SelectionSetEngine as input. This means that it
     /// can't change the selection itself and will not check for any conditions after the selection was created.
-    /// It does not have SelectionMethods other than Unavailable.
+    /// Made from the IDs, it does not have SelectionMethods other than Unavailable. Made from the host's selection
+    /// result, it marshals at once, with the pick point, window, crossing and fence methods.
     /// </summary>
     public sealed class SelectionSetDelayMarshalled :
 		SelectionSet

@@ -6,11 +6,6 @@ namespace LanlaZa.Runtime
     public sealed partial class Converter
     {
         /// <summary>
-        /// A precision of -1 is passed along with the current distance format.
-        /// </summary>
-        private const int RTNORM = 5100;
-
-        /// <summary>
         /// A distance as text in the format, with the precision; Current and -1 take the host's
         /// LUNITS and LUPREC.
         /// </summary>
@@ -38,7 +33,7 @@ namespace LanlaZa.Runtime
             double result;
             fixed (char* text = value)
             {
-                return Module1.icdbDisToF(text, (int)format, &result) == RTNORM ? result : throw Invalid(value);
+                return Checked(Module1.icdbDisToF(text, (int)format, &result), result, value);
             }
         }
 
@@ -50,7 +45,7 @@ namespace LanlaZa.Runtime
             double result;
             fixed (char* text = value)
             {
-                return Module1.icdbAngToF(text, (int)format, &result) == RTNORM ? result : throw Invalid(value);
+                return Checked(Module1.icdbAngToF(text, (int)format, &result), result, value);
             }
         }
 
@@ -62,15 +57,25 @@ namespace LanlaZa.Runtime
             double result;
             fixed (char* text = value)
             {
-                return Module1.icdbRawAngToF(text, (int)format, &result) == RTNORM ? result : throw Invalid(value);
+                return Checked(Module1.icdbRawAngToF(text, (int)format, &result), result, value);
             }
         }
 
-        private static Teigha.Runtime.Exception Invalid(string value)
+        /// <summary>
+        /// The value the host read, or an exception when it could not read the text.
+        /// </summary>
+        private static double Checked(int status, double result, string value)
         {
-            return new Teigha.Runtime.Exception("Invalid input: " + value);
+            if (status != (int)Icad.PromptStatus.RTNORM)
+            {
+                throw new Teigha.Runtime.Exception("Invalid input: " + value);
+            }
+            return result;
         }
 
+        /// <summary>
+        /// A precision of -1 is passed along with the current distance format.
+        /// </summary>
         public static string DistanceToString(double value)
         {
             return DistanceToString(value, DistanceUnitFormat.Current, -1);

@@ -19,16 +19,6 @@ namespace Teigha.Geometry
         public double Y { get; }
         public double Z { get; }
 
-        public static bool operator ==(Point3d a, Point3d b)
-        {
-            return a.Equals(b);
-        }
-
-        public static bool operator !=(Point3d a, Point3d b)
-        {
-            return !a.Equals(b);
-        }
-
         public bool Equals(Point3d other)
         {
             return X == other.X && Y == other.Y && Z == other.Z;

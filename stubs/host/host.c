@@ -335,8 +335,7 @@ EXPORT Document *hostOpenDocument(const uint16_t *name, int cancel)
     document->lockMode = 2; /* not locked */
     DOC_EVENT(createStarted, document);
     if (cancel) {
-        DOC_EVENT(creationCanceled, document);
-        free(document);
+        DOC_EVENT(creationCanceled, document); /* kept, as a closed document is */
         return NULL;
     }
     g_documents[g_documentCount++] = document;

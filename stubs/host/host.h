@@ -11,11 +11,10 @@
 #define EXPORT __attribute__((visibility("default")))
 
 /* Status codes, as PromptStatus has them. */
-enum { RTNORM = 5100, RTNONE = 5000, RTCAN = -5002, RTERROR = -5001, RTKWORD = -5005, RTMODELESS = 5027 };
+enum { RTNORM = 5100, RTNONE = 5000, RTCAN = -5002, RTERROR = -5001, RTKWORD = -5005 };
 
 /* Result buffer types. */
-enum { RTREAL = 5001, RTPOINT = 5002, RTSHORT = 5003, RTSTR = 5005, RTENAME = 5006, RTPICKS = 5007,
-       RT3DPOINT = 5009, RTLONG = 5010 };
+enum { RTREAL = 5001, RTSHORT = 5003, RTSTR = 5005, RTENAME = 5006 };
 
 /* A result buffer: the link, the type, then the value, aligned for a pointer. */
 typedef struct sds_resbuf {
@@ -25,7 +24,6 @@ typedef struct sds_resbuf {
         double rreal;
         double rpoint[3];
         short rint;
-        int32_t rlong;
         uint16_t *rstring;
         int32_t rlname[2];
     } resval;

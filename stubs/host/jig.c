@@ -30,7 +30,7 @@ typedef struct DrawJigTable {
 /* The acquire settings the jig's prompts hand over, and the state of the drag. */
 static struct {
     char *prompt, *keywords;
-    int cursor, controls, rubberBand, rubberBandColor;
+    int controls;
     int lineRead, final, status;
     double last[3];
     char lastText[4096];
@@ -41,9 +41,9 @@ static char g_worldDraw;
 
 EXPORT void gbg(void *jig, const uint16_t *prompt) { (void)jig; free(g_drag.prompt); g_drag.prompt = utf8_from_u16(prompt); }
 EXPORT void gbh(void *jig, const uint16_t *keywords) { (void)jig; free(g_drag.keywords); g_drag.keywords = utf8_from_u16(keywords); }
-EXPORT void fxf(void *jig, int cursor) { (void)jig; g_drag.cursor = cursor; }
+EXPORT void fxf(void *jig, int cursor) { (void)jig; (void)cursor; }
 EXPORT void fxg(void *jig, int controls) { (void)jig; g_drag.controls = controls; }
-EXPORT void gbf(void *jig, uint8_t rubberBand, int color) { (void)jig; g_drag.rubberBand = rubberBand; g_drag.rubberBandColor = color; }
+EXPORT void gbf(void *jig, uint8_t rubberBand, int color) { (void)jig; (void)rubberBand; (void)color; }
 EXPORT void odrxFree(void *p) { free(p); }
 
 typedef int (*sample_parser)(const char *text, double *value, const double *base);

@@ -13,7 +13,7 @@
 enum { M_PICK = 0, M_PREVIOUS = 2, M_WINDOW = 3, M_ALL = 4, M_WPOLYGON = 5, M_CROSSING = 6, M_CPOLYGON = 8, M_FENCE = 12 };
 
 /* IcEdSelectionSetRequest's request mode bits, locked layer and sub-entity modes. */
-enum { SINGLE_ONLY = 1, SINGLE_PICK_IN_SPACE = 2, ALLOW_DUPLICATES = 4, REJECT_NON_CURRENT_SPACE = 8,
+enum { SINGLE_ONLY = 1, SINGLE_PICK_IN_SPACE = 2, REJECT_NON_CURRENT_SPACE = 8,
        REJECT_PAPERSPACE_VIEWPORT = 16, EVERYTHING_IN_APERTURE = 32 };
 
 #define MAX_POINTS 64
@@ -28,7 +28,7 @@ typedef struct SelSet {
 } SelSet;
 
 typedef struct Request {
-    int mode, rejectLocked, subentities;
+    int mode, rejectLocked;
     char *add, *remove;
     sds_resbuf *filter;
     SelSet *result;
@@ -318,7 +318,7 @@ EXPORT void gbp(void **storage, IcString *message) { Request *r = *storage; r->a
 EXPORT void gbq(void **storage, IcString *message) { Request *r = *storage; r->remove = utf8_from_u16(message->s); }
 EXPORT void gbt(void **storage, int mode) { ((Request *)*storage)->mode = mode; }
 EXPORT void gbu(void **storage, int rejectLocked) { ((Request *)*storage)->rejectLocked = rejectLocked; }
-EXPORT void gby(void **storage, int subentities) { ((Request *)*storage)->subentities = subentities; }
+EXPORT void gby(void **storage, int subentities) { (void)storage; (void)subentities; }
 
 /* Runs an interactive selection: one mode a line until an empty line. */
 EXPORT int gbs(void **storage, void *context)

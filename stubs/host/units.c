@@ -168,7 +168,12 @@ static void distance_text(char *out, size_t size, double value, int unit, int pr
         break;
     case 3: {
         long feet = (long)(v / 12);
-        snprintf(out, size, "%s%ld'-%.*f\"", sign, feet, precision, v - feet * 12);
+        snprintf(part, sizeof part, "%.*f", precision, v - feet * 12);
+        if (strtod(part, NULL) >= 12) {
+            feet++;
+            snprintf(part, sizeof part, "%.*f", precision, 0.0);
+        }
+        snprintf(out, size, "%s%ld'-%s\"", sign, feet, part);
         break;
     }
     case 4: {
@@ -283,14 +288,6 @@ EXPORT int icdbAngToS(double value, int unit, int precision, uint16_t *out)
     return RTNORM;
 }
 
-EXPORT int icdbRawAngToS(double value, int unit, int precision, uint16_t *out)
-{
-    char text[256];
-    angle_text(text, sizeof text, normal_angle(value), current("AUNITS", unit), current("AUPREC", precision));
-    copy_out(out, text);
-    return RTNORM;
-}
-
 /* ---- text to numbers --------------------------------------------------------------------- */
 
 /* "12", "12.5", "1/2", "12 1/2"; the whole text must be read. */
@@ -386,7 +383,7 @@ static int parse_dms(const char *text, double *degrees)
         }
     } else if (*end)
         return 0;
-    *degrees = d + m / 60 + s / 3600;
+    *degrees = copysign(fabs(d) + m / 60 + s / 3600, d);
     return 1;
 }
 

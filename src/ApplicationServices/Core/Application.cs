@@ -18,6 +18,14 @@ namespace LanlaZa.ApplicationServices.Core
 	public unsafe partial class Application
 	{
 		/// <summary>
+		/// Result-buffer type codes of the values GetSystemVariable reads.
+		/// </summary>
+		private const short RTREAL = 5001;
+		private const short RTSHORT = 5003;
+		private const short RTSTR = 5005;
+		private const short RTLONG = 5010;
+
+		/// <summary>
 		/// Sequential layout keeps x then y as two 32-bit ints, matching the native POINT structure
 		/// it is passed as.
 		/// </summary>
@@ -380,11 +388,6 @@ namespace LanlaZa.ApplicationServices.Core
 				Module1.icutRelRb(value);
 			}
 		}
-
-		private const short RTREAL = 5001;
-		private const short RTSHORT = 5003;
-		private const short RTSTR = 5005;
-		private const short RTLONG = 5010;
 
 		/// <summary>
 		/// Access to the documents in LanlaZa.
