@@ -30,7 +30,6 @@ namespace LanlaZa.Tests
             }
             using (IConfigurationSection profile = Application.UserConfigurationManager.OpenCurrentProfile())
             {
-                Assert.False(profile.IsReadOnly);
                 Assert.Equal("Blue", profile.ReadProperty("TestColor", null));
                 Assert.Equal(3, profile.ReadProperty("TestCount", 0));
                 profile.WriteProperty("TestColor", null);

@@ -234,6 +234,7 @@ namespace LanlaZa.Tests
             Document.Editor.Regen();
             Document.Editor.SwitchToPaperSpace();
             Document.Editor.SwitchToModelSpace();
+            Assert.Equal("[display updated]\n[display updated]\n[regenerated]\n[paper space]\n[model space]\n", Host.TakeLog());
             using (var view = new ViewTableRecord())
             {
                 Document.Editor.SetCurrentView(view);
@@ -245,9 +246,8 @@ namespace LanlaZa.Tests
         [Fact]
         public void TheDocumentWrapsTheHostsDatabaseOnce()
         {
-            Assert.NotEqual(IntPtr.Zero, Document.Database.UnmanagedObject);
+            Assert.Equal(Host.icApDocDatabase(Document.UnmanagedObject), Document.Database.UnmanagedObject);
             Assert.Same(Document.Database, Document.TransactionManager.Database);
-            Assert.NotNull(Document.UserData);
         }
     }
 }

@@ -75,6 +75,9 @@ namespace LanlaZa.Tests
         public static extern void hostEntityPoint(IntPtr entity, double[] point);
 
         [DllImport(Library)]
+        public static extern IntPtr icApDocDatabase(IntPtr document);
+
+        [DllImport(Library)]
         private static extern IntPtr hostTakeLog();
 
         /// <summary>What the host printed since the last call.</summary>

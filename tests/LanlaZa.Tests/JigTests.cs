@@ -138,9 +138,9 @@ namespace LanlaZa.Tests
         public void AnglesAndTextAreAcquiredToo()
         {
             var angle = new AcquireJig(p => p.AcquireAngle(new JigPromptAngleOptions("Angle") { BasePoint = new Point3d(1, 1, 0), UseBasePoint = true }));
-            Host.Queue("~1,2", "90");
-            Editor.Drag(angle);
-            Assert.Equal(new[] { "((OK,)," + Math.PI / 2 + ")", "((OK,)," + Math.PI / 2 + ")" }, angle.Log);
+            Host.Queue("~1,2", "180");
+            Assert.Equal(Math.PI, ((PromptDoubleResult)Editor.Drag(angle)).Value, 9);
+            Assert.Equal(new[] { "((OK,)," + Math.PI / 2 + ")", "((OK,)," + Math.PI + ")" }, angle.Log);
 
             var text = new AcquireJig(p => p.AcquireString("Text: "));
             Host.Queue("~ab", "cd");

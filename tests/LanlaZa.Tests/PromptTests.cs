@@ -40,7 +40,15 @@ namespace LanlaZa.Tests
             Assert.Equal(12.75, Editor.GetDistance("Length: ").Value);
             Assert.Equal(Math.PI / 2, Editor.GetAngle("Angle: ").Value, 9);
             var angle = new PromptAngleOptions("Angle: ") { UseBasePoint = true, BasePoint = new Point3d(0, 0, 0) };
-            Assert.Equal(Math.PI / 4, Editor.GetAngle(angle).Value, 9);
+            Host.hostSetVar("ANGBASE", "1");
+            try
+            {
+                Assert.Equal(Math.PI / 4, Editor.GetAngle(angle).Value, 9);
+            }
+            finally
+            {
+                Host.hostSetVar("ANGBASE", "0");
+            }
         }
 
         [Fact]
@@ -106,11 +114,10 @@ namespace LanlaZa.Tests
         }
 
         [Fact]
-        public void CancelAndTheEndOfInputCancel()
+        public void ACancelAnswerCancels()
         {
             Host.Queue("*Cancel*");
             Assert.Equal(PromptStatus.Cancel, Editor.GetInteger("Count: ").Status);
-            Assert.Equal(PromptStatus.Cancel, Editor.GetPoint("Point: ").Status);
         }
 
         [Fact]

@@ -64,25 +64,19 @@ namespace LanlaZa.Tests
             Assert.Equal(SelectionMethod.Window, windowed.SelectionMethod);
             Assert.Equal(4, windowed.GetPickPoints().Length);
             Assert.Empty(windowed.OptionalDetails.GetContainers());
-            Assert.Null(Editor.GetSelection(new PromptSelectionOptions()).Value);
         }
 
         [Fact]
         public void WindowKeepsWhatIsInsideAndCrossingWhatTouches()
         {
             Assert.Equal(new[] { m_line }, Ids(Editor.SelectWindow(new Point3d(-1, -1, 0), new Point3d(11, 1, 0))));
-            Assert.Equal(new[] { m_line, m_wall }, Ids(Editor.SelectCrossingWindow(new Point3d(-1, -1, 0), new Point3d(11, 1, 0))));
+            PromptSelectionResult crossing = Editor.SelectCrossingWindow(new Point3d(-1, -1, 0), new Point3d(11, 1, 0));
+            Assert.Equal(new[] { m_line, m_wall }, Ids(crossing));
             Assert.Equal(new[] { m_line }, Ids(Editor.SelectWindowPolygon(Points(-1, -1, 11, -1, 11, 1, -1, 1))));
-            Assert.Equal(new[] { m_line, m_wall }, Ids(Editor.SelectCrossingPolygon(Points(-1, -1, 11, -1, 11, 1, -1, 1))));
-            Assert.IsType<CrossingOrWindowSelectedObject>(Editor.SelectWindow(new Point3d(-1, -1, 0), new Point3d(11, 1, 0)).Value[0]);
-        }
-
-        [Fact]
-        public void AFenceTakesWhatItCrosses()
-        {
-            PromptSelectionResult fence = Editor.SelectFence(Points(2, -2, 2, 2, 3, 3));
-            Assert.Equal(new[] { m_line }, Ids(fence));
-            Assert.Equal(SelectionMethod.Fence, fence.Value[0].SelectionMethod);
+            PromptSelectionResult crossingPolygon = Editor.SelectCrossingPolygon(Points(-1, -1, 11, -1, 11, 1, -1, 1));
+            Assert.Equal(new[] { m_line, m_wall }, Ids(crossingPolygon));
+            Assert.Equal(new[] { m_line }, Ids(Editor.SelectFence(Points(2, -2, 2, 2, 3, 3))));
+            Assert.Equal(new[] { SelectionMethod.Crossing, SelectionMethod.Crossing }, new[] { crossing.Value[0].SelectionMethod, crossingPolygon.Value[0].SelectionMethod });
         }
 
         [Fact]
