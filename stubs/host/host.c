@@ -247,14 +247,22 @@ static void add_reactor(void **list, int *count, void *reactor)
         list[(*count)++] = reactor;
 }
 
+/* Where the reactor stands in the list, or -1. */
+static int reactor_index(void **list, int count, void *reactor)
+{
+    for (int i = 0; i < count; i++)
+        if (list[i] == reactor)
+            return i;
+    return -1;
+}
+
 static void remove_reactor(void **list, int *count, void *reactor)
 {
-    for (int i = 0; i < *count; i++)
-        if (list[i] == reactor) {
-            memmove(list + i, list + i + 1, (*count - i - 1) * sizeof(void *));
-            (*count)--;
-            return;
-        }
+    int i = reactor_index(list, *count, reactor);
+    if (i >= 0) {
+        memmove(list + i, list + i + 1, (*count - i - 1) * sizeof(void *));
+        (*count)--;
+    }
 }
 
 EXPORT void *icDocManagerPtr(void) { return &g_document_manager; }
@@ -290,16 +298,8 @@ EXPORT Document *icDocMgmtNextDocument(void *service, uint32_t *position)
     memcpy(copy_, list, copyCount_ * sizeof(void *));                                   \
     for (int i_ = 0; i_ < copyCount_; i_++)                                             \
         for (void *var = copy_[i_]; var; var = NULL)                                    \
-            if (still_registered(list, count, var))                                     \
+            if (reactor_index(list, count, var) >= 0)                                   \
                 for (const type *table_ = *(const type **)var; table_; table_ = NULL)
-
-static int still_registered(void **list, int count, void *reactor)
-{
-    for (int i = 0; i < count; i++)
-        if (list[i] == reactor)
-            return 1;
-    return 0;
-}
 
 #define DOC_EVENT(slot, ...) do { FOR_EACH_REACTOR(g_docManagerReactors, g_docManagerReactorCount, DocManagerReactorTable, r_) table_->slot(r_, __VA_ARGS__); } while (0)
 #define EDITOR_EVENT(slot, ...) do { FOR_EACH_REACTOR(g_editorReactors, g_editorReactorCount, EditorReactorTable, r_) table_->slot(__VA_ARGS__); } while (0)

@@ -239,9 +239,7 @@ static void angle_text(char *out, size_t size, double radians, int unit, int pre
         break;
     case 4: {
         /* A bearing: N or S, the angle off that axis, then E or W. */
-        double d = fmod(degrees, 360);
-        if (d < 0)
-            d += 360;
+        double d = degrees; /* in [0, 360): icdbAngToS hands on a normal angle */
         const char *ns = d > 180 ? "S" : "N", *ew = (d < 90 || d > 270) ? "E" : "W";
         double off = d <= 90 ? 90 - d : d <= 180 ? d - 90 : d <= 270 ? 270 - d : d - 270;
         if (fabs(off - 90) < 1e-9) {
