@@ -133,14 +133,15 @@ namespace LanlaZa.EditorInput {
         /// <param name="type">The type of entity.</param>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         public void RemoveAllowedClass(Type type){
-         // The type argument is not used; every allowed class is removed, not only the one passed
-         // in.
          try {
             System.Threading.Monitor.Enter(this);
             throwIfReadOnly();
             // When no class was ever added the list is null, and this call does nothing.
             if (m_allowedClasses != null) {     //do nothing if allowedclasses null
-                  m_allowedClasses.Clear();     //remove all existing types
+                  RXCLASS rxtype = Teigha.Runtime.RXObject.GetClass(type);
+                  for (int n = 0; n < m_allowedClasses.Count; n++)
+                     if (((AllowedClass) m_allowedClasses[n]).ClassToMatch.UnmanagedObject == rxtype.UnmanagedObject)
+                        m_allowedClasses.RemoveAt(n);     //remove the matching type, stored at most once
             }
          }
          finally {    System.Threading.Monitor.Exit(this);}

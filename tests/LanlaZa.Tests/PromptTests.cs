@@ -138,7 +138,8 @@ namespace LanlaZa.Tests
                 string log = Host.TakeLog();
                 Assert.True(log.Split(new[] { "Not a line." }, StringSplitOptions.None).Length == 3, log);
 
-                Host.Queue("5,0.2", "5,5");
+                Host.Queue("5,5", "5,0.2", "5,5");
+                options.RemoveAllowedClass(typeof(Entity));
                 options.AllowObjectOnLockedLayer = true;
                 PromptEntityResult picked = Editor.GetEntity(options);
                 Assert.Equal(new ObjectId(new IntPtr(line)), picked.ObjectId);
