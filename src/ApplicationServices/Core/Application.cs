@@ -209,8 +209,6 @@ namespace LanlaZa.ApplicationServices.Core
 		/// <returns>MessageBox result from WPF modal window dialog</returns>
 		public static unsafe bool? ShowModalWindow(IntPtr owner, Window formToShow, [MarshalAs(UnmanagedType.U1)] bool persistSizeAndPosition)
 		{
-			// dlgResult is never assigned below, so this method returns null whatever the dialog
-			// closes with.
 			WpfShowModalWindow sessionObj = null;
 			IntPtr dlgOwner = IntPtr.Zero;
 			bool? dlgResult = null;
@@ -242,7 +240,7 @@ namespace LanlaZa.ApplicationServices.Core
 				formToShow.Topmost = true;
 
 				sessionObj = new WpfShowModalWindow(dlgOwner, formToShow);
-				sessionObj.ShowModalWindow();
+				dlgResult = sessionObj.ShowModalWindow();
 				if (sessionObj != null)
 				{
 					((IDisposable)sessionObj).Dispose();

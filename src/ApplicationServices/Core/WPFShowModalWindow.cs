@@ -6,7 +6,8 @@ using System.Runtime.ExceptionServices;
 namespace LanlaZa.ApplicationServices.Core
 {
     /// <summary>
-    /// Shows a WPF window modally over a native owner window by running a nested dispatcher frame.
+    /// Shows a WPF window modally over a native owner window as a dialog, which runs a nested
+    /// dispatcher frame.
     /// </summary>
     class WpfShowModalWindow:IDisposable
     {
@@ -49,11 +50,12 @@ namespace LanlaZa.ApplicationServices.Core
         }
     
         /// <summary>
-        /// Disables the owner, shows the window and runs a nested dispatcher frame until the
-        /// window closes; WindowClosed then re-enables the owner and ends the frame.
+        /// Disables the owner and shows the window as a dialog until it closes; WindowClosed then
+        /// re-enables the owner. Returns the window's DialogResult, which only a window shown as a
+        /// dialog can set.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        internal void ShowModalWindow()
+        internal bool? ShowModalWindow()
         {
             lock (this)
             {
@@ -63,8 +65,7 @@ namespace LanlaZa.ApplicationServices.Core
             m_formToShow.Closed += WindowClosed;
             try
             {
-                m_formToShow.Show();
-                Dispatcher.PushFrame(m_frame);
+                return m_formToShow.ShowDialog();
             }
             finally
             {
