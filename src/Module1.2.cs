@@ -142,6 +142,9 @@ internal partial class Module1
 	internal static unsafe ATL.CComBSTR* CComBSTRAssign(ATL.CComBSTR* c, ATL.CComBSTR* src)
 	{
 		char* ptr = CComBSTRCopy(src);
+		// The string the target held is freed after the copy is made, so assigning an object to
+		// itself keeps its string.
+		SysFreeString((char*)(*(int*)c));
 		*(int*)c = (int)ptr;
 		// Throws only when the source held a string and the copy came back null. Copying a null
 		// BSTR stores null and does not throw.
@@ -216,15 +219,19 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Moves the handle from h into c and leaves h holding 0, so only one of them owns it. The
-	/// value is read before h is cleared and written last, so assigning an object to itself keeps
-	/// its handle.
+	/// Closes the handle c held and moves the handle from h into c, leaving h holding 0, so only
+	/// one of them owns it. The value is read before h is cleared and written last, so assigning
+	/// an object to itself keeps its handle.
 	/// </summary>
 	[SpecialName]
 	internal static unsafe ATL.CHandle* CHandleAssign(ATL.CHandle* c, ATL.CHandle* h)
 	{
 		void* hObject = (void*)(*(int*)h);
 		*(int*)h = 0;
+		if (*(int*)c != 0)
+		{
+			CloseHandle((void*)(*(int*)c));
+		}
 		*(int*)c = (int)hObject;
 		return c;
 	}
@@ -1371,6 +1378,7 @@ internal partial class Module1
 		*(double*)c = *(double*)ptr2;
 		*(double*)((IntPtr)c + 8) = *(double*)((IntPtr)ptr2 + 8);
 		*(double*)((IntPtr)c + 16) = *(double*)((IntPtr)ptr2 + 16);
+		delete(ptr);
 		return c;
 	}
 

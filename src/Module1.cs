@@ -271,6 +271,11 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void SysFreeString(char* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* gga(void* p0);
 
 	/// <summary>
@@ -281,6 +286,11 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
+
+	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern int CloseHandle(void* p0);
 
 	/// <summary>
 	/// The dtr overloads differ only in the type of their second argument. char* and ushort* both
