@@ -568,14 +568,14 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                jig = coi(memory, objDrawJig);
+                jig = IcMgDrawJigCtor(memory, objDrawJig);
             }
             else
             {
                 jig = null;
             }
-            // Set only after construction returns; if coi throws, the finally block frees the raw
-            // memory so it is not leaked.
+            // Set only after construction returns; if IcMgDrawJigCtor throws, the finally block frees
+            // the raw memory so it is not leaked.
             constructed = true;
         }
         finally
@@ -640,7 +640,7 @@ internal partial class Module1
     /// The IcMgDrawJig constructor: callback table first, no objects list at 12, the DrawJig's
     /// handle at 20 and the first-time flag at 24 set.
     /// </summary>
-    internal static unsafe IcMgDrawJig* coi(IcMgDrawJig* jig, LanlaZa.EditorInput.DrawJig objDrawJig)
+    internal static unsafe IcMgDrawJig* IcMgDrawJigCtor(IcMgDrawJig* jig, LanlaZa.EditorInput.DrawJig objDrawJig)
     {
         *(void**)jig = DrawJigTable;
         *(int*)((nint)jig + 12) = 0;
@@ -774,8 +774,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Allocates 72 bytes for the native entity jig; if cqq throws, the finally block frees the raw
-    /// memory.
+    /// Allocates 72 bytes for the native entity jig; if IcMgEntityJigCtor throws, the finally block
+    /// frees the raw memory.
     /// </summary>
     internal static unsafe IcMgEntityJig* CreateEntityJig(OdDbEntity* objEntity, LanlaZa.EditorInput.EntityJig objEntityJig)
     {
@@ -789,7 +789,7 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                jig = cqq(memory, objEntity, objEntityJig);
+                jig = IcMgEntityJigCtor(memory, objEntity, objEntityJig);
             }
             else
             {
@@ -826,7 +826,7 @@ internal partial class Module1
     /// The IcMgEntityJig constructor: callback table first, the entity at 12, the EntityJig's
     /// handle at 56, no user control at 60 and the first-time flag at 64 set.
     /// </summary>
-    internal static unsafe IcMgEntityJig* cqq(IcMgEntityJig* jig, OdDbEntity* objEntity, LanlaZa.EditorInput.EntityJig objEntityJig)
+    internal static unsafe IcMgEntityJig* IcMgEntityJigCtor(IcMgEntityJig* jig, OdDbEntity* objEntity, LanlaZa.EditorInput.EntityJig objEntityJig)
     {
         *(void**)jig = EntityJigTable;
         *(nint*)((nint)jig + 12) = (nint)objEntity;
@@ -1163,12 +1163,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of flags means the memory is freed as well; without it only ctx runs and the storage
-    /// stays with the caller.
+    /// Bit 0 of flags means the memory is freed as well; without it only DocumentReactorsHolderDtor
+    /// runs and the storage stays with the caller.
     /// </summary>
     internal static unsafe void* DeleteDocumentReactorsHolder(LanlaZa.ApplicationServices.DocumentReactorsHolder* holder, uint flags)
     {
-        ctx(holder);
+        DocumentReactorsHolderDtor(holder);
         if ((flags & 1u) != 0u)
         {
             delete((void*)holder);
@@ -1177,12 +1177,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same flag rule as the document holder: ctz always runs, and the memory is freed only when
-    /// bit 0 is set.
+    /// Same flag rule as the document holder: EditorReactorsHolderDtor always runs, and the memory
+    /// is freed only when bit 0 is set.
     /// </summary>
     internal static unsafe void* DeleteEditorReactorsHolder(LanlaZa.ApplicationServices.EditorReactorsHolder* holder, uint flags)
     {
-        ctz(holder);
+        EditorReactorsHolderDtor(holder);
         if ((flags & 1u) != 0u)
         {
             delete((void*)holder);
@@ -1194,7 +1194,7 @@ internal partial class Module1
     /// The destructor of a document reactors holder: unregisters its DocumentReactors from the
     /// document, frees their document handle and deletes them.
     /// </summary>
-    internal static unsafe void ctx(LanlaZa.ApplicationServices.DocumentReactorsHolder* holder)
+    internal static unsafe void DocumentReactorsHolderDtor(LanlaZa.ApplicationServices.DocumentReactorsHolder* holder)
     {
         LanlaZa.ApplicationServices.DocumentReactors* reactors;
 
@@ -1208,7 +1208,7 @@ internal partial class Module1
     /// The destructor of an editor reactors holder: unregisters its EditorReactors from the
     /// editor, frees their document handle and deletes them.
     /// </summary>
-    internal static unsafe void ctz(LanlaZa.ApplicationServices.EditorReactorsHolder* holder)
+    internal static unsafe void EditorReactorsHolderDtor(LanlaZa.ApplicationServices.EditorReactorsHolder* holder)
     {
         LanlaZa.ApplicationServices.EditorReactors* reactors;
 
