@@ -998,107 +998,107 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void EditorLayoutSwitching(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* oldLayoutName, OdString* newLayoutName)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
         string newName;
         string oldName;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
             // Both names are copied into managed strings before the event is raised, so handlers
             // never hold the native buffers.
-            oldName = new string((char*)cwk(oldLayoutName));
-            newName = new string((char*)cwk(newLayoutName));
-            DocumentHandleGet((pp*)reactors).FireLayoutSwitching(new LanlaZa.ApplicationServices.LayoutSwitchingEventArgs(oldName, newName));
+            oldName = new string(cwk(oldLayoutName));
+            newName = new string(cwk(newLayoutName));
+            DocumentHandleGet(handle).FireLayoutSwitching(new LanlaZa.ApplicationServices.LayoutSwitchingEventArgs(oldName, newName));
         }
     }
 
     internal static unsafe void EditorLayoutSwitched(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* newLayoutName)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
         string newName;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            newName = new string((char*)cwk(newLayoutName));
-            DocumentHandleGet((pp*)reactors).FireLayoutSwitched(new LanlaZa.ApplicationServices.LayoutSwitchedEventArgs(newName));
+            newName = new string(cwk(newLayoutName));
+            DocumentHandleGet(handle).FireLayoutSwitched(new LanlaZa.ApplicationServices.LayoutSwitchedEventArgs(newName));
         }
     }
 
     internal static unsafe void EditorCommandWillStart(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* cmdStr)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
         string command;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            command = new string((char*)cwk(cmdStr));
-            DocumentHandleGet((pp*)reactors).FireCommandWillStart(new LanlaZa.ApplicationServices.CommandEventArgs(command));
+            command = new string(cwk(cmdStr));
+            DocumentHandleGet(handle).FireCommandWillStart(new LanlaZa.ApplicationServices.CommandEventArgs(command));
         }
     }
 
     internal static unsafe void EditorCommandEnded(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* cmdStr)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
         string command;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            command = new string((char*)cwk(cmdStr));
-            DocumentHandleGet((pp*)reactors).FireCommandEnded(new LanlaZa.ApplicationServices.CommandEventArgs(command));
+            command = new string(cwk(cmdStr));
+            DocumentHandleGet(handle).FireCommandEnded(new LanlaZa.ApplicationServices.CommandEventArgs(command));
         }
     }
 
     internal static unsafe void EditorCommandCancelled(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* cmdStr)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
         string command;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            command = new string((char*)cwk(cmdStr));
-            DocumentHandleGet((pp*)reactors).FireCommandCancelled(new LanlaZa.ApplicationServices.CommandEventArgs(command));
+            command = new string(cwk(cmdStr));
+            DocumentHandleGet(handle).FireCommandCancelled(new LanlaZa.ApplicationServices.CommandEventArgs(command));
         }
     }
 
     internal static unsafe void EditorCommandFailed(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* cmdStr)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
         string command;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            command = new string((char*)cwk(cmdStr));
-            DocumentHandleGet((pp*)reactors).FireCommandFailed(new LanlaZa.ApplicationServices.CommandEventArgs(command));
+            command = new string(cwk(cmdStr));
+            DocumentHandleGet(handle).FireCommandFailed(new LanlaZa.ApplicationServices.CommandEventArgs(command));
         }
     }
 
     internal static unsafe void EditorUnknownCommand(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* strCommand)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
         string command;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            command = new string((char*)cwk(strCommand));
-            DocumentHandleGet((pp*)reactors).FireUnknownCommand(new LanlaZa.ApplicationServices.UnknownCommandEventArgs(command));
+            command = new string(cwk(strCommand));
+            DocumentHandleGet(handle).FireUnknownCommand(new LanlaZa.ApplicationServices.UnknownCommandEventArgs(command));
         }
     }
 
     internal static unsafe void EditorViewChanged(LanlaZa.ApplicationServices.EditorReactors* notifier)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            DocumentHandleGet((pp*)reactors).FireViewChanged(new System.EventArgs());
+            DocumentHandleGet(handle).FireViewChanged(new System.EventArgs());
         }
     }
 
@@ -1113,47 +1113,47 @@ internal partial class Module1
 
     internal static unsafe void EditorLispWillStart(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* firstLine)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
         string line;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            line = new string((char*)cwk(firstLine));
-            DocumentHandleGet((pp*)reactors).FireLispWillStart(new LanlaZa.ApplicationServices.LispWillStartEventArgs(line));
+            line = new string(cwk(firstLine));
+            DocumentHandleGet(handle).FireLispWillStart(new LanlaZa.ApplicationServices.LispWillStartEventArgs(line));
         }
     }
 
     internal static unsafe void EditorLispEnded(LanlaZa.ApplicationServices.EditorReactors* notifier)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            DocumentHandleGet((pp*)reactors).FireLispEnded(new System.EventArgs());
+            DocumentHandleGet(handle).FireLispEnded(new System.EventArgs());
         }
     }
 
     internal static unsafe void EditorLispCancelled(LanlaZa.ApplicationServices.EditorReactors* notifier)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            DocumentHandleGet((pp*)reactors).FireLispCancelled(new System.EventArgs());
+            DocumentHandleGet(handle).FireLispCancelled(new System.EventArgs());
         }
     }
 
     internal static unsafe void EditorImpliedSelectionChanged(LanlaZa.ApplicationServices.EditorReactors* notifier)
     {
-        LanlaZa.ApplicationServices.EditorReactors* reactors;
+        pp* handle;
 
-        reactors = (LanlaZa.ApplicationServices.EditorReactors*)((nint)notifier + 8);
-        if (DocumentHandleGet((pp*)reactors).IsActive)
+        handle = (pp*)((nint)notifier + 8);
+        if (DocumentHandleGet(handle).IsActive)
         {
-            DocumentHandleGet((pp*)reactors).FireImpliedSelectionChanged(new System.EventArgs());
+            DocumentHandleGet(handle).FireImpliedSelectionChanged(new System.EventArgs());
         }
     }
 
