@@ -4,7 +4,7 @@ internal partial class Module1
     /// Assigns a null-terminated UTF-16 string to the string object at str; the terminator is not
     /// counted, so "abc" passes a length of 3.
     /// </summary>
-    internal static unsafe std.kr* StringAssign(std.kr* str, char* _Ptr)
+    internal static unsafe std.wstring* StringAssign(std.wstring* str, char* _Ptr)
     {
         char* end;
         uint length;
@@ -33,7 +33,7 @@ internal partial class Module1
     /// <summary>
     /// The character count is stored as a 32-bit value at offset 16 of the string object.
     /// </summary>
-    internal static unsafe uint StringSize(std.kr* str)
+    internal static unsafe uint StringSize(std.wstring* str)
     {
         return (uint)*(int*)((nint)str + 16);
     }
@@ -52,7 +52,7 @@ internal partial class Module1
     /// Stores the new size and writes a zero character right after the last one, so the buffer
     /// stays null-terminated.
     /// </summary>
-    internal static unsafe void StringEos(std.kr* str, uint _Newsize)
+    internal static unsafe void StringEos(std.wstring* str, uint _Newsize)
     {
         char* buffer;
 
@@ -81,7 +81,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool StringInside(std.kr* str, char* _Ptr)
+    internal static unsafe bool StringInside(std.wstring* str, char* _Ptr)
     {
         char* buffer;
         char* start;
@@ -124,7 +124,7 @@ internal partial class Module1
     /// <summary>
     /// A fixed character limit that does not depend on the string passed in.
     /// </summary>
-    internal static unsafe uint StringMaxSize(std.kr* str)
+    internal static unsafe uint StringMaxSize(std.wstring* str)
     {
         return 2147483646u;
     }
@@ -530,7 +530,7 @@ internal partial class Module1
         pointer = new System.IntPtr((void*)pVd);
         viewportDraw = Teigha.Runtime.Marshaler.ViewportDraw(pointer, false);
         // The managed DrawJig is reached through the GCHandle slot at offset 20 of the native jig.
-        DrawJigHandleGet((afd*)((nint)jig + 20)).ViewportDraw(viewportDraw);
+        DrawJigHandleGet((DrawJigHandle*)((nint)jig + 20)).ViewportDraw(viewportDraw);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -543,7 +543,7 @@ internal partial class Module1
         worldDraw = Teigha.Runtime.Marshaler.WorldDraw(pointer, false);
         // The managed WorldDraw result is returned to the native caller as the drawable's own
         // world-draw result.
-        return DrawJigHandleGet((afd*)((nint)jig + 20)).WorldDraw(worldDraw);
+        return DrawJigHandleGet((DrawJigHandle*)((nint)jig + 20)).WorldDraw(worldDraw);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -594,9 +594,9 @@ internal partial class Module1
     internal static unsafe IcEdJig.DragStatus DrawJigSampler(IcMgDrawJig* jig)
     {
         LanlaZa.EditorInput.SamplerStatus status;
-        afd* handle;
+        DrawJigHandle* handle;
 
-        handle = (afd*)((nint)jig + 20);
+        handle = (DrawJigHandle*)((nint)jig + 20);
         // The byte at offset 24 tells the prompts whether this is the first sample; it is cleared
         // after the call, so only the first call sees true.
         DrawJigHandleGet(handle).Prompts.FirstTime = *(byte*)((nint)jig + 24) != 0;
@@ -644,8 +644,8 @@ internal partial class Module1
     {
         *(void**)jig = DrawJigTable;
         *(int*)((nint)jig + 12) = 0;
-        DrawJigHandleCreate((afd*)((nint)jig + 20));
-        DrawJigHandleSet((afd*)((nint)jig + 20), objDrawJig);
+        DrawJigHandleCreate((DrawJigHandle*)((nint)jig + 20));
+        DrawJigHandleSet((DrawJigHandle*)((nint)jig + 20), objDrawJig);
         *(byte*)((nint)jig + 24) = 1;
         return jig;
     }
@@ -655,7 +655,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeleteDrawJig(IcMgDrawJig* jig)
     {
-        DrawJigHandleFree((afd*)((nint)jig + 20));
+        DrawJigHandleFree((DrawJigHandle*)((nint)jig + 20));
         OperatorDelete((void*)jig);
     }
 
@@ -680,7 +680,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe pl* InitPointRef(pl* pointRef)
+    internal static unsafe PointRef* InitPointRef(PointRef* pointRef)
     {
         *(int*)pointRef = 0;
         return pointRef;
@@ -689,20 +689,20 @@ internal partial class Module1
     /// <summary>
     /// Clears the slot first so cpe sees an empty pointer before it takes the object.
     /// </summary>
-    internal static unsafe pl* InitPointRef(pl* pointRef, OdRxObjectPtr* pObject)
+    internal static unsafe PointRef* InitPointRef(PointRef* pointRef, OdRxObjectPtr* pObject)
     {
         *(int*)pointRef = 0;
         cpe(pointRef, *(int*)pObject);
         return pointRef;
     }
 
-    internal static unsafe pl* AssignPointRef(pl* pointRef, pl* pObject)
+    internal static unsafe PointRef* AssignPointRef(PointRef* pointRef, PointRef* pObject)
     {
         cpd(pointRef, *(int*)pObject);
         return pointRef;
     }
 
-    internal static unsafe pl* AssignPointRef(pl* pointRef, OdDbPoint* pObject)
+    internal static unsafe PointRef* AssignPointRef(PointRef* pointRef, OdDbPoint* pObject)
     {
         cpd(pointRef, pObject);
         return pointRef;
@@ -714,7 +714,7 @@ internal partial class Module1
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe afd* DrawJigHandleCreate(afd* handle)
+    internal static unsafe DrawJigHandle* DrawJigHandleCreate(DrawJigHandle* handle)
     {
         System.IntPtr pointer;
 
@@ -729,7 +729,7 @@ internal partial class Module1
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void DrawJigHandleFree(afd* handle)
+    internal static unsafe void DrawJigHandleFree(DrawJigHandle* handle)
     {
         System.IntPtr pointer;
         System.Runtime.InteropServices.GCHandle gcHandle;
@@ -742,7 +742,7 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe afd* DrawJigHandleSet(afd* handle, LanlaZa.EditorInput.DrawJig t)
+    internal static unsafe DrawJigHandle* DrawJigHandleSet(DrawJigHandle* handle, LanlaZa.EditorInput.DrawJig t)
     {
         System.IntPtr pointer;
         System.Runtime.InteropServices.GCHandle gcHandle;
@@ -758,7 +758,7 @@ internal partial class Module1
     /// been set.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe LanlaZa.EditorInput.DrawJig DrawJigHandleGet(afd* handle)
+    internal static unsafe LanlaZa.EditorInput.DrawJig DrawJigHandleGet(DrawJigHandle* handle)
     {
         System.IntPtr pointer;
         System.Runtime.InteropServices.GCHandle gcHandle;
@@ -768,7 +768,7 @@ internal partial class Module1
         return (LanlaZa.EditorInput.DrawJig)gcHandle.Target;
     }
 
-    internal static unsafe OdDbPoint* PointRefGet(pl* pointRef)
+    internal static unsafe OdDbPoint* PointRefGet(PointRef* pointRef)
     {
         return (OdDbPoint*)*(int*)pointRef;
     }
@@ -830,8 +830,8 @@ internal partial class Module1
     {
         *(void**)jig = EntityJigTable;
         *(nint*)((nint)jig + 12) = (nint)objEntity;
-        EntityJigHandleCreate((afw*)((nint)jig + 56));
-        EntityJigHandleSet((afw*)((nint)jig + 56), objEntityJig);
+        EntityJigHandleCreate((EntityJigHandle*)((nint)jig + 56));
+        EntityJigHandleSet((EntityJigHandle*)((nint)jig + 56), objEntityJig);
         EntityJigSetUserControl(jig, 0);
         *(byte*)((nint)jig + 64) = 1;
         return jig;
@@ -842,7 +842,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeleteEntityJig(IcMgEntityJig* jig)
     {
-        EntityJigHandleFree((afw*)((nint)jig + 56));
+        EntityJigHandleFree((EntityJigHandle*)((nint)jig + 56));
         OperatorDelete((void*)jig);
     }
 
@@ -866,9 +866,9 @@ internal partial class Module1
     internal static unsafe IcEdJig.DragStatus EntityJigSampler(IcMgEntityJig* jig)
     {
         LanlaZa.EditorInput.SamplerStatus status;
-        afw* handle;
+        EntityJigHandle* handle;
 
-        handle = (afw*)((nint)jig + 56);
+        handle = (EntityJigHandle*)((nint)jig + 56);
         EntityJigHandleGet(handle).Prompts.FirstTime = *(byte*)((nint)jig + 64) != 0;
         status = EntityJigHandleGet(handle).Sampler(EntityJigHandleGet(handle).Prompts);
         *(sbyte*)((nint)jig + 64) = 0;
@@ -891,7 +891,7 @@ internal partial class Module1
     internal static unsafe bool EntityJigUpdate(IcMgEntityJig* jig)
     {
         // Returns the managed Update result to the native side.
-        return EntityJigHandleGet((afw*)((nint)jig + 56)).Update();
+        return EntityJigHandleGet((EntityJigHandle*)((nint)jig + 56)).Update();
     }
 
     internal static unsafe OdDbEntity* EntityJigGetEntity(IcMgEntityJig* jig)
@@ -911,7 +911,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe afw* EntityJigHandleCreate(afw* handle)
+    internal static unsafe EntityJigHandle* EntityJigHandleCreate(EntityJigHandle* handle)
     {
         System.IntPtr pointer;
 
@@ -922,7 +922,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void EntityJigHandleFree(afw* handle)
+    internal static unsafe void EntityJigHandleFree(EntityJigHandle* handle)
     {
         System.IntPtr pointer;
         System.Runtime.InteropServices.GCHandle gcHandle;
@@ -935,7 +935,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe afw* EntityJigHandleSet(afw* handle, LanlaZa.EditorInput.EntityJig t)
+    internal static unsafe EntityJigHandle* EntityJigHandleSet(EntityJigHandle* handle, LanlaZa.EditorInput.EntityJig t)
     {
         System.IntPtr pointer;
         System.Runtime.InteropServices.GCHandle gcHandle;
@@ -947,7 +947,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe LanlaZa.EditorInput.EntityJig EntityJigHandleGet(afw* handle)
+    internal static unsafe LanlaZa.EditorInput.EntityJig EntityJigHandleGet(EntityJigHandle* handle)
     {
         System.IntPtr pointer;
         System.Runtime.InteropServices.GCHandle gcHandle;
@@ -1249,7 +1249,7 @@ internal partial class Module1
     /// Zeroes the size and capacity fields and runs cjs before the assignment, so StringAssign
     /// starts from an empty string.
     /// </summary>
-    internal static unsafe std.kr* ConstructString(std.kr* str, char* _Ptr)
+    internal static unsafe std.wstring* ConstructString(std.wstring* str, char* _Ptr)
     {
         *(int*)((nint)str + 16) = 0;
         *(int*)((nint)str + 20) = 0;
@@ -1258,63 +1258,63 @@ internal partial class Module1
         return str;
     }
 
-    internal static unsafe void TidyString(std.kr* str)
+    internal static unsafe void TidyString(std.wstring* str)
     {
         cjs(str, true, 0u);
     }
 
-    internal static unsafe ahg* InitEditorReactorsPtr(ahg* ptr)
+    internal static unsafe EditorReactorsPtr* InitEditorReactorsPtr(EditorReactorsPtr* ptr)
     {
         *(int*)ptr = 0;
         return ptr;
     }
 
-    internal static unsafe ahg* CopyEditorReactorsPtr(ahg* ptr, ahg* pObject)
+    internal static unsafe EditorReactorsPtr* CopyEditorReactorsPtr(EditorReactorsPtr* ptr, EditorReactorsPtr* pObject)
     {
         cve(ptr, *(int*)pObject);
         return ptr;
     }
 
-    internal static unsafe ahg* CopyEditorReactorsPtr(ahg* ptr, LanlaZa.ApplicationServices.EditorReactors* pObject)
+    internal static unsafe EditorReactorsPtr* CopyEditorReactorsPtr(EditorReactorsPtr* ptr, LanlaZa.ApplicationServices.EditorReactors* pObject)
     {
         cve(ptr, pObject);
         return ptr;
     }
 
-    internal static unsafe LanlaZa.ApplicationServices.EditorReactors* EditorReactorsPtrGet(ahg* ptr)
+    internal static unsafe LanlaZa.ApplicationServices.EditorReactors* EditorReactorsPtrGet(EditorReactorsPtr* ptr)
     {
         return (LanlaZa.ApplicationServices.EditorReactors*)*(int*)ptr;
     }
 
-    internal static unsafe LanlaZa.ApplicationServices.EditorReactors* EditorReactorsPtrArrow(ahg* ptr)
+    internal static unsafe LanlaZa.ApplicationServices.EditorReactors* EditorReactorsPtrArrow(EditorReactorsPtr* ptr)
     {
         return (LanlaZa.ApplicationServices.EditorReactors*)*(int*)ptr;
     }
 
-    internal static unsafe ahh* InitDocumentReactorsPtr(ahh* ptr)
+    internal static unsafe DocumentReactorsPtr* InitDocumentReactorsPtr(DocumentReactorsPtr* ptr)
     {
         *(int*)ptr = 0;
         return ptr;
     }
 
-    internal static unsafe ahh* CopyDocumentReactorsPtr(ahh* ptr, ahh* pObject)
+    internal static unsafe DocumentReactorsPtr* CopyDocumentReactorsPtr(DocumentReactorsPtr* ptr, DocumentReactorsPtr* pObject)
     {
         cvh(ptr, *(int*)pObject);
         return ptr;
     }
 
-    internal static unsafe ahh* CopyDocumentReactorsPtr(ahh* ptr, LanlaZa.ApplicationServices.DocumentReactors* pObject)
+    internal static unsafe DocumentReactorsPtr* CopyDocumentReactorsPtr(DocumentReactorsPtr* ptr, LanlaZa.ApplicationServices.DocumentReactors* pObject)
     {
         cvh(ptr, pObject);
         return ptr;
     }
 
-    internal static unsafe LanlaZa.ApplicationServices.DocumentReactors* DocumentReactorsPtrGet(ahh* ptr)
+    internal static unsafe LanlaZa.ApplicationServices.DocumentReactors* DocumentReactorsPtrGet(DocumentReactorsPtr* ptr)
     {
         return (LanlaZa.ApplicationServices.DocumentReactors*)*(int*)ptr;
     }
 
-    internal static unsafe LanlaZa.ApplicationServices.DocumentReactors* DocumentReactorsPtrArrow(ahh* ptr)
+    internal static unsafe LanlaZa.ApplicationServices.DocumentReactors* DocumentReactorsPtrArrow(DocumentReactorsPtr* ptr)
     {
         return (LanlaZa.ApplicationServices.DocumentReactors*)*(int*)ptr;
     }
@@ -1375,7 +1375,7 @@ internal partial class Module1
         return (LanlaZa.ApplicationServices.Document)gcHandle.Target;
     }
 
-    internal static unsafe IcEditor* GetEditor(ahi* terminal)
+    internal static unsafe IcEditor* GetEditor(EditorPtr* terminal)
     {
         return (IcEditor*)*(int*)terminal;
     }
@@ -1416,24 +1416,24 @@ internal partial class Module1
     /// <summary>
     /// Stores the pointer as it is; the mode argument is ignored and no reference is added.
     /// </summary>
-    internal static unsafe ahg* InitEditorReactorsPtr(ahg* ptr, LanlaZa.ApplicationServices.EditorReactors* pObject, OdRxObjMod mode)
+    internal static unsafe EditorReactorsPtr* InitEditorReactorsPtr(EditorReactorsPtr* ptr, LanlaZa.ApplicationServices.EditorReactors* pObject, OdRxObjMod mode)
     {
         *(int*)ptr = (int)pObject;
         return ptr;
     }
 
-    internal static unsafe LanlaZa.ApplicationServices.EditorReactors* EditorReactorsPtrCreate(ahg* ptr)
+    internal static unsafe LanlaZa.ApplicationServices.EditorReactors* EditorReactorsPtrCreate(EditorReactorsPtr* ptr)
     {
         return (LanlaZa.ApplicationServices.EditorReactors*)*(int*)ptr;
     }
 
-    internal static unsafe ahh* InitDocumentReactorsPtr(ahh* ptr, LanlaZa.ApplicationServices.DocumentReactors* pObject, OdRxObjMod mode)
+    internal static unsafe DocumentReactorsPtr* InitDocumentReactorsPtr(DocumentReactorsPtr* ptr, LanlaZa.ApplicationServices.DocumentReactors* pObject, OdRxObjMod mode)
     {
         *(int*)ptr = (int)pObject;
         return ptr;
     }
 
-    internal static unsafe LanlaZa.ApplicationServices.DocumentReactors* DocumentReactorsPtrCreate(ahh* ptr)
+    internal static unsafe LanlaZa.ApplicationServices.DocumentReactors* DocumentReactorsPtrCreate(DocumentReactorsPtr* ptr)
     {
         return (LanlaZa.ApplicationServices.DocumentReactors*)*(int*)ptr;
     }

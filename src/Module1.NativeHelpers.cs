@@ -524,7 +524,7 @@ internal partial class Module1
 	/// raises its count, and no elements are copied, so both arrays then see the same elements.
 	/// </summary>
 	[SpecialName]
-	internal static unsafe cb* ObjectStubArrayAssign(cb* c, cb* source)
+	internal static unsafe ObjectStubArray* ObjectStubArrayAssign(ObjectStubArray* c, ObjectStubArray* source)
 	{
 		int num = *(int*)source;
 		*(int*)c = num;
@@ -533,7 +533,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe cx* ObjectIdArrayAssign(cx* c, cx* source)
+	internal static unsafe ObjectIdArray* ObjectIdArrayAssign(ObjectIdArray* c, ObjectIdArray* source)
 	{
 		int num = *(int*)source;
 		*(int*)c = num;
@@ -542,7 +542,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe ff* DoubleArrayAssign(ff* c, ff* source)
+	internal static unsafe DoubleArray* DoubleArrayAssign(DoubleArray* c, DoubleArray* source)
 	{
 		int num = *(int*)source;
 		*(int*)c = num;
@@ -554,7 +554,7 @@ internal partial class Module1
 	/// The string keeps its size at offset 16 and its capacity at offset 20. Both are zeroed before
 	/// the tidy call so that it sees an empty string and frees nothing.
 	/// </summary>
-	internal static unsafe std.cv* StringCtor(std.cv* c, sbyte* _Ptr)
+	internal static unsafe std.@string* StringCtor(std.@string* c, sbyte* _Ptr)
 	{
 		*(int*)((IntPtr)c + 16) = 0;
 		*(int*)((IntPtr)c + 20) = 0;
@@ -579,7 +579,7 @@ internal partial class Module1
 		return c;
 	}
 
-	internal static unsafe void StringDtor(std.cv* c)
+	internal static unsafe void StringDtor(std.@string* c)
 	{
 		StringTidy(c, true, 0u);
 	}
@@ -587,13 +587,13 @@ internal partial class Module1
 	/// <summary>
 	/// Releases the buffer whose header sits 16 bytes before the data pointer.
 	/// </summary>
-	internal static unsafe void LinetypeDashArrayDtor(jx* c)
+	internal static unsafe void LinetypeDashArrayDtor(LinetypeDashArray* c)
 	{
-		LinetypeDashBufferRelease((jx.Buffer*)(*(int*)c - 16));
+		LinetypeDashBufferRelease((LinetypeDashArray.Buffer*)(*(int*)c - 16));
 	}
 
 	[SpecialName]
-	internal static unsafe eb* Point2dArrayAssign(eb* c, eb* source)
+	internal static unsafe Point2dArray* Point2dArrayAssign(Point2dArray* c, Point2dArray* source)
 	{
 		int num = *(int*)source;
 		*(int*)c = num;
@@ -602,7 +602,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe ec* IntArrayAssign(ec* c, ec* source)
+	internal static unsafe IntArray* IntArrayAssign(IntArray* c, IntArray* source)
 	{
 		int num = *(int*)source;
 		*(int*)c = num;
@@ -611,7 +611,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe nd* ViewPropsArrayAssign(nd* c, nd* source)
+	internal static unsafe ViewPropsArray* ViewPropsArrayAssign(ViewPropsArray* c, ViewPropsArray* source)
 	{
 		int num = *(int*)source;
 		*(int*)c = num;
@@ -619,12 +619,12 @@ internal partial class Module1
 		return c;
 	}
 
-	internal static unsafe void ViewPropsArrayDtor(nd* c)
+	internal static unsafe void ViewPropsArrayDtor(ViewPropsArray* c)
 	{
-		ViewPropsBufferRelease((nd.Buffer*)(*(int*)c - 16));
+		ViewPropsBufferRelease((ViewPropsArray.Buffer*)(*(int*)c - 16));
 	}
 
-	internal static unsafe OdStreamBuf* StreamBufPtrGet(eo* c)
+	internal static unsafe OdStreamBuf* StreamBufPtrGet(StreamBufPtr* c)
 	{
 		return (OdStreamBuf*)(*(int*)c);
 	}
@@ -639,39 +639,39 @@ internal partial class Module1
 		return (OdResBuf*)(*(int*)c);
 	}
 
-	internal static unsafe OdDbStub** ObjectStubArrayData(cb* c)
+	internal static unsafe OdDbStub** ObjectStubArrayData(ObjectStubArray* c)
 	{
 		return (OdDbStub**)(*(int*)c);
 	}
 
-	internal static unsafe cb.Buffer* ObjectStubArrayBuffer(cb* c)
+	internal static unsafe ObjectStubArray.Buffer* ObjectStubArrayBuffer(ObjectStubArray* c)
 	{
-		return (cb.Buffer*)(*(int*)c - 16);
+		return (ObjectStubArray.Buffer*)(*(int*)c - 16);
 	}
 
-	internal static unsafe OdDbObjectId* ObjectIdArrayData(cx* c)
+	internal static unsafe OdDbObjectId* ObjectIdArrayData(ObjectIdArray* c)
 	{
 		return (OdDbObjectId*)(*(int*)c);
 	}
 
-	internal static unsafe cx.Buffer* ObjectIdArrayBuffer(cx* c)
+	internal static unsafe ObjectIdArray.Buffer* ObjectIdArrayBuffer(ObjectIdArray* c)
 	{
-		return (cx.Buffer*)(*(int*)c - 16);
+		return (ObjectIdArray.Buffer*)(*(int*)c - 16);
 	}
 
-	internal static unsafe OdDbEntity* EntityPtrGet(fe* c)
+	internal static unsafe OdDbEntity* EntityPtrGet(EntityPtr* c)
 	{
 		return (OdDbEntity*)(*(int*)c);
 	}
 
-	internal static unsafe double* DoubleArrayData(ff* c)
+	internal static unsafe double* DoubleArrayData(DoubleArray* c)
 	{
 		return (double*)(*(int*)c);
 	}
 
-	internal static unsafe ff.Buffer* DoubleArrayBuffer(ff* c)
+	internal static unsafe DoubleArray.Buffer* DoubleArrayBuffer(DoubleArray* c)
 	{
-		return (ff.Buffer*)(*(int*)c - 16);
+		return (DoubleArray.Buffer*)(*(int*)c - 16);
 	}
 
 	internal static unsafe IcEdSelectionSet* SelectionSetPtrGet(bk* c)
@@ -679,7 +679,7 @@ internal partial class Module1
 		return (IcEdSelectionSet*)(*(nint*)c);
 	}
 
-	internal static unsafe std.cv* StringAssign(std.cv* c, sbyte* _Ptr)
+	internal static unsafe std.@string* StringAssign(std.@string* c, sbyte* _Ptr)
 	{
 		sbyte* ptr;
 		uint num;
@@ -703,7 +703,7 @@ internal partial class Module1
 	/// <summary>
 	/// Reads the size stored at offset 16. The terminator is not counted.
 	/// </summary>
-	internal static unsafe uint StringLength(std.cv* c)
+	internal static unsafe uint StringLength(std.@string* c)
 	{
 		return (uint)(*(int*)((IntPtr)c + 16));
 	}
@@ -729,151 +729,151 @@ internal partial class Module1
 		return d;
 	}
 
-	internal static unsafe IcActivityTypeReactor* ActivityTypeReactorPtrGet(ir* c)
+	internal static unsafe IcActivityTypeReactor* ActivityTypeReactorPtrGet(ActivityTypeReactorPtr* c)
 	{
 		return (IcActivityTypeReactor*)(*(int*)c);
 	}
 
-	internal static unsafe OdGiVariant* GiVariantPtrGet(dm* c)
+	internal static unsafe OdGiVariant* GiVariantPtrGet(GiVariantPtr* c)
 	{
 		return (OdGiVariant*)(*(int*)c);
 	}
 
-	internal static unsafe OdGiMaterialTexture* MaterialTexturePtrGet(jl* c)
+	internal static unsafe OdGiMaterialTexture* MaterialTexturePtrGet(MaterialTexturePtr* c)
 	{
 		return (OdGiMaterialTexture*)(*(int*)c);
 	}
 
-	internal static unsafe OdGiDgLinetypeDash* LinetypeDashArrayData(jx* c)
+	internal static unsafe OdGiDgLinetypeDash* LinetypeDashArrayData(LinetypeDashArray* c)
 	{
 		return (OdGiDgLinetypeDash*)(*(int*)c);
 	}
 
-	internal static unsafe jx.Buffer* LinetypeDashArrayBuffer(jx* c)
+	internal static unsafe LinetypeDashArray.Buffer* LinetypeDashArrayBuffer(LinetypeDashArray* c)
 	{
-		return (jx.Buffer*)(*(int*)c - 16);
+		return (LinetypeDashArray.Buffer*)(*(int*)c - 16);
 	}
 
 	internal static unsafe void DestroyLinetypeDashes(OdGiDgLinetypeDash* objects, uint numObjects)
 	{
 	}
 
-	internal static unsafe OdGePoint2d* Point2dArrayData(eb* c)
+	internal static unsafe OdGePoint2d* Point2dArrayData(Point2dArray* c)
 	{
 		return (OdGePoint2d*)(*(int*)c);
 	}
 
-	internal static unsafe eb.Buffer* Point2dArrayBuffer(eb* c)
+	internal static unsafe Point2dArray.Buffer* Point2dArrayBuffer(Point2dArray* c)
 	{
-		return (eb.Buffer*)(*(int*)c - 16);
+		return (Point2dArray.Buffer*)(*(int*)c - 16);
 	}
 
-	internal static unsafe int* IntArrayData(ec* c)
+	internal static unsafe int* IntArrayData(IntArray* c)
 	{
 		return (int*)(*(int*)c);
 	}
 
-	internal static unsafe ec.Buffer* IntArrayBuffer(ec* c)
+	internal static unsafe IntArray.Buffer* IntArrayBuffer(IntArray* c)
 	{
-		return (ec.Buffer*)(*(int*)c - 16);
+		return (IntArray.Buffer*)(*(int*)c - 16);
 	}
 
-	internal static unsafe IcGsUcsIcon* UcsIconPtrGet(nc* c)
+	internal static unsafe IcGsUcsIcon* UcsIconPtrGet(UcsIconPtr* c)
 	{
 		return (IcGsUcsIcon*)(*(int*)c);
 	}
 
-	internal static unsafe ViewProps* ViewPropsArrayData(nd* c)
+	internal static unsafe ViewProps* ViewPropsArrayData(ViewPropsArray* c)
 	{
 		return (ViewProps*)(*(int*)c);
 	}
 
-	internal static unsafe nd.Buffer* ViewPropsArrayBuffer(nd* c)
+	internal static unsafe ViewPropsArray.Buffer* ViewPropsArrayBuffer(ViewPropsArray* c)
 	{
-		return (nd.Buffer*)(*(int*)c - 16);
+		return (ViewPropsArray.Buffer*)(*(int*)c - 16);
 	}
 
-	internal static unsafe IcGsDevice* GsDevicePtrGet(nr* c)
+	internal static unsafe IcGsDevice* GsDevicePtrGet(GsDevicePtr* c)
 	{
 		return (IcGsDevice*)(*(int*)c);
 	}
 
-	internal static unsafe IcGiContextForDbDatabase* GiContextPtrGet(nu* c)
+	internal static unsafe IcGiContextForDbDatabase* GiContextPtrGet(GiContextPtr* c)
 	{
 		return (IcGiContextForDbDatabase*)(*(int*)c);
 	}
 
-	internal static unsafe IcGripPointManager* GripPointManagerPtrGet(nz* c)
+	internal static unsafe IcGripPointManager* GripPointManagerPtrGet(GripPointManagerPtr* c)
 	{
 		return (IcGripPointManager*)(*(int*)c);
 	}
 
-	internal static unsafe IcadInputEventReactor* InputEventReactorPtrGet(oa* c)
+	internal static unsafe IcadInputEventReactor* InputEventReactorPtrGet(InputEventReactorPtr* c)
 	{
 		return (IcadInputEventReactor*)(*(int*)c);
 	}
 
-	internal static unsafe IcHighlightManager* HighlightManagerPtrGet(pd* c)
+	internal static unsafe IcHighlightManager* HighlightManagerPtrGet(HighlightManagerPtr* c)
 	{
 		return (IcHighlightManager*)(*(int*)c);
 	}
 
-	internal static unsafe OdDbStub** ObjectStubBufferData(cb.Buffer* c)
+	internal static unsafe OdDbStub** ObjectStubBufferData(ObjectStubArray.Buffer* c)
 	{
 		return (OdDbStub**)((IntPtr)c + 16);
 	}
 
-	internal static unsafe void ObjectStubBufferAddRef(cb.Buffer* c)
+	internal static unsafe void ObjectStubBufferAddRef(ObjectStubArray.Buffer* c)
 	{
 		BufferAddRef((OdRefCounter*)c);
 	}
 
-	internal static unsafe void ObjectIdBufferAddRef(cx.Buffer* c)
+	internal static unsafe void ObjectIdBufferAddRef(ObjectIdArray.Buffer* c)
 	{
 		BufferAddRef((OdRefCounter*)c);
 	}
 
-	internal static unsafe void DoubleBufferAddRef(ff.Buffer* c)
+	internal static unsafe void DoubleBufferAddRef(DoubleArray.Buffer* c)
 	{
 		BufferAddRef((OdRefCounter*)c);
 	}
 
-	internal static unsafe OdGiDgLinetypeDash* LinetypeDashBufferData(jx.Buffer* c)
+	internal static unsafe OdGiDgLinetypeDash* LinetypeDashBufferData(LinetypeDashArray.Buffer* c)
 	{
 		return (OdGiDgLinetypeDash*)((IntPtr)c + 16);
 	}
 
-	internal static unsafe void LinetypeDashBufferAddRef(jx.Buffer* c)
+	internal static unsafe void LinetypeDashBufferAddRef(LinetypeDashArray.Buffer* c)
 	{
 		BufferAddRef((OdRefCounter*)c);
 	}
 
-	internal static unsafe OdGePoint2d* Point2dBufferData(eb.Buffer* c)
+	internal static unsafe OdGePoint2d* Point2dBufferData(Point2dArray.Buffer* c)
 	{
 		return (OdGePoint2d*)((IntPtr)c + 16);
 	}
 
-	internal static unsafe void Point2dBufferAddRef(eb.Buffer* c)
+	internal static unsafe void Point2dBufferAddRef(Point2dArray.Buffer* c)
 	{
 		BufferAddRef((OdRefCounter*)c);
 	}
 
-	internal static unsafe int* IntBufferData(ec.Buffer* c)
+	internal static unsafe int* IntBufferData(IntArray.Buffer* c)
 	{
 		return (int*)((IntPtr)c + 16);
 	}
 
-	internal static unsafe void IntBufferAddRef(ec.Buffer* c)
+	internal static unsafe void IntBufferAddRef(IntArray.Buffer* c)
 	{
 		BufferAddRef((OdRefCounter*)c);
 	}
 
-	internal static unsafe ViewProps* ViewPropsBufferData(nd.Buffer* c)
+	internal static unsafe ViewProps* ViewPropsBufferData(ViewPropsArray.Buffer* c)
 	{
 		return (ViewProps*)((IntPtr)c + 16);
 	}
 
-	internal static unsafe void ViewPropsBufferAddRef(nd.Buffer* c)
+	internal static unsafe void ViewPropsBufferAddRef(ViewPropsArray.Buffer* c)
 	{
 		BufferAddRef((OdRefCounter*)c);
 	}
@@ -945,7 +945,7 @@ internal partial class Module1
 	/// they sit in the 16-byte buffer inside the object.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool StringInside(std.cv* c, sbyte* _Ptr)
+	internal static unsafe bool StringInside(std.@string* c, sbyte* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -1020,13 +1020,13 @@ internal partial class Module1
 		return c;
 	}
 
-	internal static unsafe uint StringMaxSize(std.cv* c)
+	internal static unsafe uint StringMaxSize(std.@string* c)
 	{
 		return 4294967294u;
 	}
 
 	[SpecialName]
-	internal static unsafe jx* LinetypeDashArrayAssign(jx* c, jx* source)
+	internal static unsafe LinetypeDashArray* LinetypeDashArrayAssign(LinetypeDashArray* c, LinetypeDashArray* source)
 	{
 		int num = *(int*)source;
 		*(int*)c = num;
@@ -1089,7 +1089,7 @@ internal partial class Module1
 		return uint.MaxValue;
 	}
 
-	internal static unsafe OdDbObjectReactor* ObjectReactorPtrGet(es* c)
+	internal static unsafe OdDbObjectReactor* ObjectReactorPtrGet(ObjectReactorPtr* c)
 	{
 		return (OdDbObjectReactor*)(*(int*)c);
 	}
@@ -1292,7 +1292,7 @@ internal partial class Module1
 		_atexit_m((delegate*<void>)(&StaticCleanup));
 	}
 
-	internal static unsafe void MgdStringToWstring(std.kr* outStr, string str)
+	internal static unsafe void MgdStringToWstring(std.wstring* outStr, string str)
 	{
 		ushort* ptr = (ushort*)Marshal.StringToHGlobalUni(str).ToPointer();
 		ushort* ptr2;
@@ -1322,7 +1322,7 @@ internal partial class Module1
 	/// Uses the system ANSI code page, so the length is counted in bytes and not in managed
 	/// characters.
 	/// </summary>
-	internal static unsafe void MgdStringToString(std.cv* outStr, string str)
+	internal static unsafe void MgdStringToString(std.@string* outStr, string str)
 	{
 		sbyte* ptr = (sbyte*)Marshal.StringToHGlobalAnsi(str).ToPointer();
 		sbyte* ptr2;
@@ -1401,7 +1401,7 @@ internal partial class Module1
 		return (OdCmColor*)unmanagedObject.ToPointer();
 	}
 
-	internal static unsafe std.cv* StringSet(std.cv* c, sbyte* _Ptr)
+	internal static unsafe std.@string* StringSet(std.@string* c, sbyte* _Ptr)
 	{
 		sbyte* ptr;
 		uint num;
@@ -1422,7 +1422,7 @@ internal partial class Module1
 		return StringAssign(c, _Ptr, num);
 	}
 
-	internal static unsafe std.kr* WideStringAssign(std.kr* c, char* _Ptr)
+	internal static unsafe std.wstring* WideStringAssign(std.wstring* c, char* _Ptr)
 	{
 		char* ptr;
 		uint num;

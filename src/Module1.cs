@@ -556,7 +556,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ahi* icEditor(ahi* p0);
+	internal unsafe static extern EditorPtr* icEditor(EditorPtr* p0);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1633,27 +1633,27 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void StringTidy(std.cv* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
+	internal unsafe static extern void StringTidy(std.@string* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern std.cv* StringAssign(std.cv* p0, sbyte* p1, uint p2);
+	internal unsafe static extern std.@string* StringAssign(std.@string* p0, sbyte* p1, uint p2);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern std.kr* WideStringAssign(std.kr* p0, char* p1, uint p2);
+	internal unsafe static extern std.wstring* WideStringAssign(std.wstring* p0, char* p1, uint p2);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void LinetypeDashBufferRelease(jx.Buffer* p0);
+	internal unsafe static extern void LinetypeDashBufferRelease(LinetypeDashArray.Buffer* p0);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void ViewPropsBufferRelease(nd.Buffer* p0);
+	internal unsafe static extern void ViewPropsBufferRelease(ViewPropsArray.Buffer* p0);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1673,7 +1673,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern std.kr* cjq(std.kr* p0, char* p1, uint p2);
+	internal unsafe static extern std.wstring* cjq(std.wstring* p0, char* p1, uint p2);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1698,17 +1698,17 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void cpe(pl* p0, int p1);
+	internal unsafe static extern void cpe(PointRef* p0, int p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void cpd(pl* p0, int p1);
+	internal unsafe static extern void cpd(PointRef* p0, int p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void cpd(pl* p0, OdDbPoint* p1);
+	internal unsafe static extern void cpd(PointRef* p0, OdDbPoint* p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1728,27 +1728,27 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void cjs(std.kr* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
+	internal unsafe static extern void cjs(std.wstring* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void cve(ahg* p0, int p1);
+	internal unsafe static extern void cve(EditorReactorsPtr* p0, int p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void cve(ahg* p0, LanlaZa.ApplicationServices.EditorReactors* p1);
+	internal unsafe static extern void cve(EditorReactorsPtr* p0, LanlaZa.ApplicationServices.EditorReactors* p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void cvh(ahh* p0, int p1);
+	internal unsafe static extern void cvh(DocumentReactorsPtr* p0, int p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void cvh(ahh* p0, LanlaZa.ApplicationServices.DocumentReactors* p1);
+	internal unsafe static extern void cvh(DocumentReactorsPtr* p0, LanlaZa.ApplicationServices.DocumentReactors* p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

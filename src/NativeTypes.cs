@@ -196,13 +196,13 @@ namespace std
 	internal struct _Iterator_base12 { }
 	internal struct _Lockit { }
 	internal struct agn { }
-	internal struct cv { }
+	internal struct @string { }
 	internal struct error_category { }
 	internal struct error_code { }
 	internal struct error_condition { }
 	internal struct exception { }
 	internal struct exception_ptr { }
-	internal struct kr { }
+	internal struct wstring { }
 	internal struct pv { }
 	internal struct pw { }
 	internal struct px { }
@@ -254,14 +254,37 @@ internal struct CPoint
 }
 #endregion
 
+#region Smart pointers, arrays and GCHandle slots, named by the functions that use them
+internal struct ActivityTypeReactorPtr { }
+internal struct DocumentReactorsPtr { }
+internal struct EditorPtr { }
+internal struct EditorReactorsPtr { }
+internal struct EntityPtr { }
+internal struct GiContextPtr { }
+internal struct GiVariantPtr { }
+internal struct GripPointManagerPtr { }
+internal struct GsDevicePtr { }
+internal struct HighlightManagerPtr { }
+internal struct InputEventReactorPtr { }
+internal struct MaterialTexturePtr { }
+internal struct ObjectReactorPtr { }
+internal struct PointRef { }
+internal struct StreamBufPtr { }
+internal struct UcsIconPtr { }
+internal struct DrawJigHandle { }
+internal struct EntityJigHandle { }
+internal struct ObjectStubArray { internal struct Buffer { } }
+internal struct ObjectIdArray { internal struct Buffer { } }
+internal struct Point2dArray { internal struct Buffer { } }
+internal struct IntArray { internal struct Buffer { } }
+internal struct DoubleArray { internal struct Buffer { } }
+internal struct LinetypeDashArray { internal struct Buffer { } }
+internal struct ViewPropsArray { internal struct Buffer { } }
+#endregion
+
 #region Native types of the project's own code, under obfuscated names
 internal struct aey { }
 internal struct afc { }
-internal struct afd { }
-internal struct afw { }
-internal struct ahg { }
-internal struct ahh { }
-internal struct ahi { }
 internal struct ahl { }
 internal struct ahm { }
 internal struct alx { }
@@ -269,22 +292,9 @@ internal struct aqx { }
 internal struct bk { }
 internal struct bl { }
 internal struct dh { }
-internal struct dm { }
-internal struct eo { }
 internal struct eq { }
-internal struct es { }
 internal struct et { }
-internal struct fe { }
-internal struct ir { }
-internal struct jl { }
-internal struct nc { }
-internal struct nr { }
-internal struct nu { }
-internal struct nz { }
-internal struct oa { }
-internal struct pd { }
 internal struct pi { }
-internal struct pl { }
 internal struct pp { }
 
 internal struct a
@@ -299,14 +309,6 @@ internal struct b
 		internal enum State { }
 	}
 }
-
-internal struct cb { internal struct Buffer { } }
-internal struct cx { internal struct Buffer { } }
-internal struct eb { internal struct Buffer { } }
-internal struct ec { internal struct Buffer { } }
-internal struct ff { internal struct Buffer { } }
-internal struct jx { internal struct Buffer { } }
-internal struct nd { internal struct Buffer { } }
 #endregion
 
 namespace LanlaZa.ApplicationServices
