@@ -359,7 +359,7 @@ EXPORT SelSet *gbr(void **storage) { return ((Request *)*storage)->result; }
 /* A selection without prompting: mode "W" or "C" with two points, "WP", "CP" or "F" with a
  * result buffer chain of points, "X" for all and "P" for the previous selection. The set goes
  * into the smart pointer's storage. */
-EXPORT int IcadSSGet(const uint16_t *mode, const uint16_t *unused, void *p2, void *p3, sds_resbuf *filter, SelSet **result,
+EXPORT int IcadSSGet(const uint16_t *mode, const uint16_t *unused, void *pointOrChain, void *secondPoint, sds_resbuf *filter, SelSet **result,
                      uint8_t forceSubentities, uint8_t b7, uint8_t b8, uint8_t b9, uint8_t *b10, uint8_t b11, uint8_t b12, uint8_t b13)
 {
     (void)unused, (void)forceSubentities, (void)b7, (void)b8, (void)b9, (void)b10, (void)b11, (void)b12, (void)b13;
@@ -368,12 +368,12 @@ EXPORT int IcadSSGet(const uint16_t *mode, const uint16_t *unused, void *p2, voi
     int known = 1;
     if (strcmp(m, "W") == 0 || strcmp(m, "C") == 0) {
         q.method = m[0] == 'W' ? M_WINDOW : M_CROSSING;
-        memcpy(q.points[0], p2, sizeof q.points[0]);
-        memcpy(q.points[1], p3, sizeof q.points[1]);
+        memcpy(q.points[0], pointOrChain, sizeof q.points[0]);
+        memcpy(q.points[1], secondPoint, sizeof q.points[1]);
         q.pointCount = 2;
     } else if (strcmp(m, "WP") == 0 || strcmp(m, "CP") == 0 || strcmp(m, "F") == 0) {
         q.method = m[0] == 'W' ? M_WPOLYGON : m[0] == 'C' ? M_CPOLYGON : M_FENCE;
-        for (sds_resbuf *rb = p2; rb && q.pointCount < MAX_POINTS; rb = rb->rbnext)
+        for (sds_resbuf *rb = pointOrChain; rb && q.pointCount < MAX_POINTS; rb = rb->rbnext)
             memcpy(q.points[q.pointCount++], rb->resval.rpoint, sizeof q.points[0]);
     } else if (strcmp(m, "X") == 0)
         q.method = M_ALL;
