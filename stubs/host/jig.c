@@ -171,15 +171,15 @@ EXPORT int gbb(void *jig, IcString *result)
  * cancelled. */
 EXPORT int icEdJigDrag(void *jig, uint8_t drawJig)
 {
-    const EntityJigTable *entityJig = *(const EntityJigTable **)jig;
-    const DrawJigTable *draw = *(const DrawJigTable **)jig;
+    const EntityJigTable *entityTable = *(const EntityJigTable **)jig;
+    const DrawJigTable *drawTable = *(const DrawJigTable **)jig;
     memset(&g_drag.last, 0, sizeof g_drag.last);
     g_drag.haveLast = 0;
     g_drag.status = kNormal;
     for (;;) {
         g_drag.lineRead = 0;
         g_drag.final = 0;
-        int sampled = drawJig ? draw->sampler(jig) : entityJig->sampler(jig);
+        int sampled = drawJig ? drawTable->sampler(jig) : entityTable->sampler(jig);
         if (!g_drag.lineRead) {
             char line[4096];
             g_drag.final = !host_read_line(line, sizeof line) || line[0] != '~';
@@ -188,9 +188,9 @@ EXPORT int icEdJigDrag(void *jig, uint8_t drawJig)
             return kCancel;
         if (sampled == kNormal) {
             if (drawJig)
-                draw->worldDraw(jig, &g_worldDraw);
+                drawTable->worldDraw(jig, &g_worldDraw);
             else
-                entityJig->update(jig);
+                entityTable->update(jig);
         }
         if (g_drag.final)
             return g_drag.status;
