@@ -298,9 +298,9 @@ static int parse_number(const char *text, double *value)
     while (*end == ' ')
         end++;
     if (*end == '/') {
-        char *end2;
-        double denominator = strtod(end + 1, &end2);
-        if (end2 == end + 1 || denominator == 0 || *end2)
+        char *denominatorEnd;
+        double denominator = strtod(end + 1, &denominatorEnd);
+        if (denominatorEnd == end + 1 || denominator == 0 || *denominatorEnd)
             return 0;
         *value = whole / denominator;
         return 1;
