@@ -203,7 +203,7 @@ static int parse_int(const char *text, void *value, void *context)
     if (end == text || *end || v < -2147483647L - 1 || v > 2147483647L)
         return 0;
     *(int32_t *)value = (int32_t)v;
-    return check_number((double)v);
+    return check_number(v);
 }
 
 EXPORT int icedGetInt(const uint16_t *prompt, int32_t *result) { return host_input(prompt, parse_int, result, NULL); }
