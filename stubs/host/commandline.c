@@ -200,7 +200,7 @@ static int parse_int(const char *text, void *value, void *context)
     (void)context;
     char *end;
     long v = strtol(text, &end, 10);
-    if (end == text || *end || v < -2147483647L - 1 || v > 2147483647L)
+    if (end == text || *end || v < INT32_MIN || v > INT32_MAX)
         return 0;
     *(int32_t *)value = (int32_t)v;
     return check_number(v);
