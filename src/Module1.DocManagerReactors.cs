@@ -222,7 +222,7 @@ internal partial class Module1
 		DocManagerReactors* reactors = *(DocManagerReactors**)holder;
 		icDocManagerRemoveReactor(icDocManagerPtr(), (IcApDocManagerReactor*)reactors);
 		FreeDocumentsRoot((IntPtr*)((byte*)reactors + DocumentsRootOffset));
-		delete((void*)reactors);
+		delete(reactors);
 	}
 
 	#endregion //Reactor holder and callback table

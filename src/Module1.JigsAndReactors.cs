@@ -77,7 +77,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateChars(std.sd* allocator, char* _Ptr, uint _Count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -118,7 +118,7 @@ internal partial class Module1
 
     internal static unsafe void AllocatorDeallocate(std.ro* allocator, char* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     /// <summary>
@@ -216,7 +216,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)place, (void*)_Ptr);
+                delete(place, _Ptr);
             }
         }
     }
@@ -277,7 +277,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)place, (void*)_Ptr);
+                delete(place, _Ptr);
             }
         }
     }
@@ -305,7 +305,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)place, (void*)_Ptr);
+                delete(place, _Ptr);
             }
         }
     }
@@ -346,7 +346,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe char* wmemmove(char* _S1, char* _S2, uint _N)
     {
-        return (char*)memmove((void*)_S1, (void*)_S2, _N << 1);
+        return (char*)memmove(_S1, _S2, _N << 1);
     }
 
     internal static unsafe char* MoveChars(char* _First1, char* _First2, uint _Count)
@@ -394,17 +394,17 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Creates the module object only on the first call and caches it in bgv; later calls return
-    /// the cached object and ignore hModule.
+    /// Creates the module object only on the first call and caches it in ModuleObject; later calls
+    /// return the cached object and ignore hModule.
     /// </summary>
     internal static unsafe OdRxModule* odrxCreateModuleObject(HINSTANCE__** hModule)
     {
-        if (bgv == null)
+        if (ModuleObject == null)
         {
-            bgv = (OdRxModule*)clz(*(int*)hModule);
+            ModuleObject = (OdRxModule*)clz(*(int*)hModule);
             *(int*)hModule = 0;
         }
-        return bgv;
+        return ModuleObject;
     }
 
     internal static unsafe void odrxGetAPIVersion(int* nMajorVersion, int* nMinorVersion, int* nMajorBuildVersion, int* nMinorBuildVersion)
@@ -417,12 +417,12 @@ internal partial class Module1
 
     internal static unsafe OdRxClass* ModuleDesc()
     {
-        return bgu;
+        return ModuleClass;
     }
 
     internal static unsafe OdRxClass* FactoryDesc(IcCoreMgdObjectFactoryBase* factory)
     {
-        return bgu;
+        return ModuleClass;
     }
 
     internal static unsafe OdRxObject* FactoryQueryX(IcCoreMgdObjectFactoryBase* factory, OdRxClass* protocolClass)
@@ -527,7 +527,7 @@ internal partial class Module1
         Teigha.GraphicsInterface.ViewportDraw viewportDraw;
         System.IntPtr pointer;
 
-        pointer = new System.IntPtr((void*)pVd);
+        pointer = new System.IntPtr(pVd);
         viewportDraw = Teigha.Runtime.Marshaler.ViewportDraw(pointer, false);
         // The managed DrawJig is reached through the GCHandle slot at offset 20 of the native jig.
         DrawJigHandleGet((DrawJigHandle*)((nint)jig + 20)).ViewportDraw(viewportDraw);
@@ -539,7 +539,7 @@ internal partial class Module1
         Teigha.GraphicsInterface.WorldDraw worldDraw;
         System.IntPtr pointer;
 
-        pointer = new System.IntPtr((void*)pWd);
+        pointer = new System.IntPtr(pWd);
         worldDraw = Teigha.Runtime.Marshaler.WorldDraw(pointer, false);
         // The managed WorldDraw result is returned to the native caller as the drawable's own
         // world-draw result.
@@ -582,7 +582,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                OperatorDelete((void*)memory);
+                OperatorDelete(memory);
             }
         }
         return jig;
@@ -656,7 +656,7 @@ internal partial class Module1
     internal static unsafe void DeleteDrawJig(IcMgDrawJig* jig)
     {
         DrawJigHandleFree((DrawJigHandle*)((nint)jig + 20));
-        OperatorDelete((void*)jig);
+        OperatorDelete(jig);
     }
 
     internal static unsafe IcEdObjectsListDrawable* DrawJigObjectsList(IcMgDrawJig* jig)
@@ -801,7 +801,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                OperatorDelete((void*)memory);
+                OperatorDelete(memory);
             }
         }
         return jig;
@@ -843,7 +843,7 @@ internal partial class Module1
     internal static unsafe void DeleteEntityJig(IcMgEntityJig* jig)
     {
         EntityJigHandleFree((EntityJigHandle*)((nint)jig + 56));
-        OperatorDelete((void*)jig);
+        OperatorDelete(jig);
     }
 
     /// <summary>
@@ -959,7 +959,7 @@ internal partial class Module1
 
     internal static unsafe std.exception_ptr* AssignExceptionPtr(std.exception_ptr* target, std.exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*)target, (void*)_Rhs);
+        __ExceptionPtrCopy(target, _Rhs);
         return target;
     }
 
@@ -1171,9 +1171,9 @@ internal partial class Module1
         DocumentReactorsHolderDtor(holder);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)holder);
+            delete(holder);
         }
-        return (void*)holder;
+        return holder;
     }
 
     /// <summary>
@@ -1185,9 +1185,9 @@ internal partial class Module1
         EditorReactorsHolderDtor(holder);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)holder);
+            delete(holder);
         }
-        return (void*)holder;
+        return holder;
     }
 
     /// <summary>
@@ -1201,7 +1201,7 @@ internal partial class Module1
         reactors = *(LanlaZa.ApplicationServices.DocumentReactors**)holder;
         icApDocRemoveReactor(DocumentHandleGet((pp*)((nint)reactors + 8)).GetImpObj(), reactors);
         DocumentHandleFree((pp*)((nint)reactors + 8));
-        delete((void*)reactors);
+        delete(reactors);
     }
 
     /// <summary>
@@ -1215,7 +1215,7 @@ internal partial class Module1
         reactors = *(LanlaZa.ApplicationServices.EditorReactors**)holder;
         icEditorRemoveReactor((IcEditorReactor*)reactors);
         DocumentHandleFree((pp*)((nint)reactors + 8));
-        delete((void*)reactors);
+        delete(reactors);
     }
 
     [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]

@@ -1342,7 +1342,7 @@ internal partial class Module1
 			num = (uint)(int)((long)ptr2 - (long)ptr);
 		}
 		StringAssign(outStr, ptr, num);
-		Marshal.FreeHGlobal((IntPtr)(void*)ptr);
+		Marshal.FreeHGlobal((IntPtr)ptr);
 	}
 
 	internal static unsafe OdGePoint3d* Point3dToOdGePoint3d(OdGePoint3d* c, Point3d pnt)
@@ -1354,12 +1354,9 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				double item = pnt.X;
-				double item2 = pnt.Y;
-				double item3 = pnt.Z;
-				*(double*)ptr = item;
-				*(double*)((IntPtr)ptr + 8) = item2;
-				*(double*)((IntPtr)ptr + 16) = item3;
+				*(double*)ptr = pnt.X;
+				*(double*)((IntPtr)ptr + 8) = pnt.Y;
+				*(double*)((IntPtr)ptr + 16) = pnt.Z;
 				ptr2 = ptr;
 			}
 			else
@@ -1397,8 +1394,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe OdCmColor* ColorToOdCmColor(Color color)
 	{
-		IntPtr unmanagedObject = ((DisposableWrapper)color).UnmanagedObject;
-		return (OdCmColor*)unmanagedObject.ToPointer();
+		return (OdCmColor*)color.UnmanagedObject.ToPointer();
 	}
 
 	internal static unsafe std.@string* StringSet(std.@string* c, sbyte* _Ptr)

@@ -58,10 +58,10 @@ internal partial class Module1
 	internal static int bvn;
 
 	[FixedAddressValueType]
-	internal unsafe static OdRxModule* bgv;
+	internal unsafe static OdRxModule* ModuleObject;
 
 	[FixedAddressValueType]
-	internal unsafe static OdRxClass* bgu;
+	internal unsafe static OdRxClass* ModuleClass;
 
 	/// <summary>
 	/// Win32 EnableWindow and IsWindowEnabled return BOOL, a four-byte integer, which is what the

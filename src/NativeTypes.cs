@@ -329,7 +329,7 @@ namespace LanlaZa.ApplicationServices
 				Module1.DestroyDocManagerReactorsHolder(self);
 				if ((flags & 1) != 0)
 				{
-					Module1.delete((void*)self);
+					Module1.delete(self);
 				}
 				return self;
 			}
