@@ -55,30 +55,30 @@ namespace LanlaZa.EditorInput {
         }
 
         public PromptAngleOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
-            bool flag = false;
+            bool constructed = false;
             try {
-                // If an exception is thrown before flag is set, the finally block disposes the
+                // If an exception is thrown before constructed is set, the finally block disposes the
                 // base part.
                 Monitor.Enter(this);
                 this.m_useBasePoint = false;
                 Monitor.Exit(this);
-                flag = true;
+                constructed = true;
             } finally {
-                if (!flag) {
+                if (!constructed) {
                     base.Dispose(true);
                 }
             }
         }
 
         public PromptAngleOptions(string message) : base(message) {
-            bool flag = false;
+            bool constructed = false;
             try {
                 Monitor.Enter(this);
                 this.m_useBasePoint = false;
                 Monitor.Exit(this);
-                flag = true;
+                constructed = true;
             } finally {
-                if (!flag) {
+                if (!constructed) {
                     base.Dispose(true);
                 }
             }

@@ -15,29 +15,29 @@ namespace LanlaZa.EditorInput {
         /// If storing the value fails, the base part is disposed before the exception propagates.
         /// </summary>
         internal PromptDoubleResult(int retcode, string result, double value) : base(retcode, result) {
-            bool dispose = false;
+            bool constructed = false;
             try {
                 Monitor.Enter(this);
                 m_value = value;
                 Monitor.Exit(this);
-                dispose = true;
+                constructed = true;
             }
             finally {
-                if (!dispose) {
+                if (!constructed) {
                     base.Dispose(true);
                 }
             }
         }
         internal PromptDoubleResult(PromptStatus status, string result, double value) : base(status, result) {
-            bool dispose = false;
+            bool constructed = false;
             try {
                 Monitor.Enter(this);
                 m_value = value;
                 Monitor.Exit(this);
-                dispose = true;
+                constructed = true;
             }
             finally {
-                if (!dispose) {
+                if (!constructed) {
                     base.Dispose(true);
                 }
             }

@@ -56,24 +56,24 @@ namespace LanlaZa.EditorInput {
         /// constructor.
         /// </summary>
         protected internal PromptEditorOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
-            bool flag = false;
+            bool constructed = false;
             try {
                 this.CommonInit();
-                flag = true;
+                constructed = true;
             } finally {
-                if (!flag) {
+                if (!constructed) {
                     base.Dispose(true);
                 }
             }
         }
 
         protected internal PromptEditorOptions(string message) : base(message) {
-            bool flag = false;
+            bool constructed = false;
             try {
                 this.CommonInit();
-                flag = true;
+                constructed = true;
             } finally {
-                if (!flag) {
+                if (!constructed) {
                     base.Dispose(true);
                 }
             }
