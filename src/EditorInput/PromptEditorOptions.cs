@@ -23,28 +23,28 @@ namespace LanlaZa.EditorInput {
         }
 
         private bool GetBitValue(int intPosition) {
-            bool flag;
+            bool isSet;
             try {
                 Monitor.Enter(this);
-                flag = ((this.m_initGetFlags >> intPosition) & 1) == 1;
+                isSet = ((this.m_initGetFlags >> intPosition) & 1) == 1;
             } finally {
                 Monitor.Exit(this);
             }
-            return flag;
+            return isSet;
         }
 
         private void SetBitValue(bool blnValue, int intPosition) {
             try {
                 Monitor.Enter(this);
                 this.throwIfReadOnly();
-                int num = 1 << intPosition;
+                int mask = 1 << intPosition;
                 // A bit is subtracted only when it is already set. Clearing a clear bit would
                 // otherwise borrow from the higher bits and corrupt them.
-                bool flag = 0 < (this.m_initGetFlags & num);
+                bool isSet = 0 < (this.m_initGetFlags & mask);
                 if (blnValue) {
-                    this.m_initGetFlags |= num;
-                } else if (flag) {
-                    this.m_initGetFlags -= num;
+                    this.m_initGetFlags |= mask;
+                } else if (isSet) {
+                    this.m_initGetFlags -= mask;
                 }
             } finally {
                 Monitor.Exit(this);
