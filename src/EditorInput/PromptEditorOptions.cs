@@ -178,8 +178,7 @@ namespace LanlaZa.EditorInput {
                 return !this.GetBitValue(2);
             }
             set {
-                bool blnValue = !value;
-                this.SetBitValue(blnValue, 2);
+                this.SetBitValue(!value, 2);
             }
         }
 
@@ -191,8 +190,7 @@ namespace LanlaZa.EditorInput {
                 return !this.GetBitValue(0);
             }
             set {
-                bool blnValue = !value;
-                this.SetBitValue(blnValue, 0);
+                this.SetBitValue(!value, 0);
             }
         }
 
@@ -204,8 +202,7 @@ namespace LanlaZa.EditorInput {
                 return !this.GetBitValue(1);
             }
             set {
-                bool blnValue = !value;
-                this.SetBitValue(blnValue, 1);
+                this.SetBitValue(!value, 1);
             }
         }
 
@@ -217,8 +214,7 @@ namespace LanlaZa.EditorInput {
                 return !this.GetBitValue(3);
             }
             set {
-                bool blnValue = !value;
-                this.SetBitValue(blnValue, 3);
+                this.SetBitValue(!value, 3);
             }
         }
 
