@@ -21,7 +21,7 @@ namespace LanlaZa.EditorInput {
         /// appears in the current angular unit format instead of its raw number.
         /// </summary>
         protected internal override string GetDefaultValueString() {
-            string str;
+            string defaultValueString;
             try {
                 Monitor.Enter(this);
                 object defaultValueWorker = this.DefaultValueWorker;
@@ -31,11 +31,11 @@ namespace LanlaZa.EditorInput {
                 // Unboxing requires the stored object to be a boxed double. The typed DefaultValue
                 // setter ensures this.
                 double angle = (double)defaultValueWorker;
-                str = Converter.AngleToString(angle, AngularUnitFormat.Current, -1);
+                defaultValueString = Converter.AngleToString(angle, AngularUnitFormat.Current, -1);
             } finally {
                 Monitor.Exit(this);
             }
-            return str;
+            return defaultValueString;
         }
 
         /// <summary>

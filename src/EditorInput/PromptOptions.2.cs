@@ -40,7 +40,7 @@ namespace LanlaZa.EditorInput
 		protected internal override string GetDefaultValueString()
 		{
 			// Stays null only if the try block throws, in which case nothing is returned.
-			string tmpStr = null;
+			string defaultValueString = null;
 
 			try
 			{
@@ -57,18 +57,18 @@ namespace LanlaZa.EditorInput
 
 				// Unboxing requires the stored object to be a double; any other boxed type throws
 				// InvalidCastException.
-				double _value = (double)value;
+				double distance = (double)value;
 
 				// Formats with the current distance unit format; -1 is passed as the precision
 				// argument.
-				tmpStr = Converter.DistanceToString(_value, DistanceUnitFormat.Current, -1);
+				defaultValueString = Converter.DistanceToString(distance, DistanceUnitFormat.Current, -1);
 			}
 			finally
 			{
 				Monitor.Exit(this);
 			}
 
-			return tmpStr;
+			return defaultValueString;
 		}
 
 		/// <summary>
@@ -102,20 +102,20 @@ namespace LanlaZa.EditorInput
 		{
 			get
 			{
-				Point3d tmpValue;
+				Point3d basePoint;
 
 				try
 				{
 					Monitor.Enter(this);
 
-					tmpValue = m_basePoint;
+					basePoint = m_basePoint;
 				}
 				finally
 				{
 					Monitor.Exit(this);
 				}
 
-				return tmpValue;
+				return basePoint;
 			}
 			set
 			{
@@ -155,20 +155,20 @@ namespace LanlaZa.EditorInput
 		{
 			get
 			{
-				bool getValue;
+				bool useBasePoint;
 
 				try
 				{
 					Monitor.Enter(this);
 
-					getValue = m_useBasePoint;
+					useBasePoint = m_useBasePoint;
 				}
 				finally
 				{
 					Monitor.Exit(this);
 				}
 
-				return getValue;
+				return useBasePoint;
 			}
 			set
 			{

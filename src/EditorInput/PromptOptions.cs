@@ -101,18 +101,18 @@ namespace LanlaZa.EditorInput {
         /// UseDefaultValue first.
         /// </summary>
         protected internal virtual string GetDefaultValueString() {
-            string str;
+            string defaultValueString;
             try {
                 Monitor.Enter(this);
                 object defaultValue = this.m_defaultValue;
                 if (defaultValue == null) {
                     throw new NullReferenceException("DefaultValue is not set.");
                 }
-                str = defaultValue.ToString();
+                defaultValueString = defaultValue.ToString();
             } finally {
                 Monitor.Exit(this);
             }
-            return str;
+            return defaultValueString;
         }
 
         /// <summary>
@@ -184,14 +184,14 @@ namespace LanlaZa.EditorInput {
 
         private protected bool HasDefaultKeyword {
             get {
-                bool flag;
+                bool hasDefaultKeyword;
                 try {
                     Monitor.Enter(this);
-                    flag = (this.m_keywords != null) && (this.m_keywords.Default != null);
+                    hasDefaultKeyword = (this.m_keywords != null) && (this.m_keywords.Default != null);
                 } finally {
                     Monitor.Exit(this);
                 }
-                return flag;
+                return hasDefaultKeyword;
             }
         }
 
@@ -201,14 +201,14 @@ namespace LanlaZa.EditorInput {
         /// </summary>
         private protected bool UseDefaultValue {
             get {
-                bool flag;
+                bool useDefaultValue;
                 try {
                     Monitor.Enter(this);
-                    flag = this.m_defaultValue != null;
+                    useDefaultValue = this.m_defaultValue != null;
                 } finally {
                     Monitor.Exit(this);
                 }
-                return flag;
+                return useDefaultValue;
             }
             set {
                 try {
@@ -225,14 +225,14 @@ namespace LanlaZa.EditorInput {
 
         public bool AppendKeywordsToMessage {
             get {
-                bool flag;
+                bool appendKeywordsToMessage;
                 try {
                     Monitor.Enter(this);
-                    flag = this.m_appendKeywords;
+                    appendKeywordsToMessage = this.m_appendKeywords;
                 } finally {
                     Monitor.Exit(this);
                 }
-                return flag;
+                return appendKeywordsToMessage;
             }
             set {
                 try {
@@ -247,14 +247,14 @@ namespace LanlaZa.EditorInput {
 
         public bool IsReadOnly {
             get {
-                bool flag;
+                bool isReadOnly;
                 try {
                     Monitor.Enter(this);
-                    flag = this.m_readOnly;
+                    isReadOnly = this.m_readOnly;
                 } finally {
                     Monitor.Exit(this);
                 }
-                return flag;
+                return isReadOnly;
             }
         }
 
