@@ -126,20 +126,20 @@ namespace LanlaZa.EditorInput
 	{
 	    get
 	    {
-		bool tmpValue;
+		bool allowDuplicates;
 
 		try
 		{
 		    System.Threading.Monitor.Enter(this);
 
-		    tmpValue = this.m_allowDuplicates;
+		    allowDuplicates = this.m_allowDuplicates;
 		}
 		finally
 		{
 		    System.Threading.Monitor.Exit(this);
 		}
 
-		return tmpValue;
+		return allowDuplicates;
 	    }
 	    set
 	    {
@@ -160,20 +160,20 @@ namespace LanlaZa.EditorInput
 	{
 	    get
 	    {
-		bool tmpValue;
+		bool allowSubSelections;
 
 		try
 		{
 		    System.Threading.Monitor.Enter(this);
 
-		    tmpValue = this.m_allowSubSelections;
+		    allowSubSelections = this.m_allowSubSelections;
 		}
 		finally
 		{
 		    System.Threading.Monitor.Exit(this);
 		}
 
-		return tmpValue;
+		return allowSubSelections;
 	    }
 	    set
 	    {
@@ -194,20 +194,20 @@ namespace LanlaZa.EditorInput
 	{
 	    get
 	    {
-		bool tmpValue;
+		bool forceSubSelections;
 
 		try
 		{
 		    System.Threading.Monitor.Enter(this);
 
-		    tmpValue = m_forceSubSelections;
+		    forceSubSelections = m_forceSubSelections;
 		}
 		finally
 		{
 		    System.Threading.Monitor.Exit(this);
 		}
 
-		return tmpValue;
+		return forceSubSelections;
 	    }
 	    set
 	    {
@@ -227,7 +227,7 @@ namespace LanlaZa.EditorInput
 	{
 	    get
 	    {
-		KeywordCollection tmpValue;
+		KeywordCollection keywords;
 
 		try
 		{
@@ -239,14 +239,14 @@ namespace LanlaZa.EditorInput
 			this.m_keywords = new KeywordCollection();
 		    }
 
-		    tmpValue = this.m_keywords;
+		    keywords = this.m_keywords;
 		}
 		finally
 		{
 		    System.Threading.Monitor.Exit(this);
 		}
 
-		return tmpValue;
+		return keywords;
 	    }
 	}
 
@@ -254,20 +254,20 @@ namespace LanlaZa.EditorInput
 	{
 	    get
 	    {
-		string tmpValue;
+		string messageForAdding;
 
 		try
 		{
 		    System.Threading.Monitor.Enter(this);
 
-		    tmpValue = m_msgAdding;
+		    messageForAdding = m_msgAdding;
 		}
 		finally
 		{
 		    System.Threading.Monitor.Exit(this);
 		}
 
-		return tmpValue;
+		return messageForAdding;
 	    }
 	    set
 	    {
@@ -287,20 +287,20 @@ namespace LanlaZa.EditorInput
 	{
 	    get
 	    {
-		string tmpValue;
+		string messageForRemoval;
 
 		try
 		{
 		    System.Threading.Monitor.Enter(this);
 
-		    tmpValue = m_msgRemoval;
+		    messageForRemoval = m_msgRemoval;
 		}
 		finally
 		{
 		    System.Threading.Monitor.Exit(this);
 		}
 
-		return tmpValue;
+		return messageForRemoval;
 	    }
 	    set
 	    {
@@ -321,20 +321,20 @@ namespace LanlaZa.EditorInput
 	{
 	    get
 	    {
-		bool tmpValue;
+		bool prepareOptionalDetails;
 
 		try
 		{
 		    System.Threading.Monitor.Enter(this);
 
-		    tmpValue = m_prepareOptionalDetails;
+		    prepareOptionalDetails = m_prepareOptionalDetails;
 		}
 		finally
 		{
 		    System.Threading.Monitor.Exit(this);
 		}
 
-		return tmpValue;
+		return prepareOptionalDetails;
 	    }
 	    set
 	    {
@@ -357,9 +357,9 @@ namespace LanlaZa.EditorInput
 	    {
 		// Enter and Exit are not wrapped in try/finally here; the body only copies a field.
 		System.Threading.Monitor.Enter(this);
-		bool tmpValue = m_rejectObjectInNonCurrentSpace;
+		bool rejectObjectsFromNonCurrentSpace = m_rejectObjectInNonCurrentSpace;
 		System.Threading.Monitor.Exit(this);
-		return tmpValue;
+		return rejectObjectsFromNonCurrentSpace;
 	    }
 	    set
 	    {
@@ -374,9 +374,9 @@ namespace LanlaZa.EditorInput
 	    get
 	    {
 		System.Threading.Monitor.Enter(this);
-		bool tmpValue = m_rejectObjectsOnLockedLayers;
+		bool rejectObjectsOnLockedLayers = m_rejectObjectsOnLockedLayers;
 		System.Threading.Monitor.Exit(this);
-		return tmpValue;
+		return rejectObjectsOnLockedLayers;
 	    }
 	    set
 	    {
@@ -391,9 +391,9 @@ namespace LanlaZa.EditorInput
 	    get
 	    {
 		System.Threading.Monitor.Enter(this);
-		bool tmpValue = m_rejectPaperspaceViewport;
+		bool rejectPaperspaceViewport = m_rejectPaperspaceViewport;
 		System.Threading.Monitor.Exit(this);
-		return tmpValue;
+		return rejectPaperspaceViewport;
 	    }
 	    set
 	    {
@@ -407,20 +407,20 @@ namespace LanlaZa.EditorInput
 	{
 	    get
 	    {
-		bool tmpValue;
+		bool selectEverythingInAperture;
 
 		try
 		{
 		    System.Threading.Monitor.Enter(this);
 
-		    tmpValue = m_everythingInAperture;
+		    selectEverythingInAperture = m_everythingInAperture;
 		}
 		finally
 		{
 		    System.Threading.Monitor.Exit(this);
 		}
 
-		return tmpValue;
+		return selectEverythingInAperture;
 	    }
 	    set
 	    {
