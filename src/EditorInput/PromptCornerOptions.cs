@@ -103,9 +103,7 @@ namespace LanlaZa.EditorInput {
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
             try {
                System.Threading.Monitor.Enter(this);
-               // The byte step changes nothing; the result equals the base value.
-               byte val = (byte) (base.AllowArbitraryInput ? 1: 0); //bool to byte
-               return val !=0;
+               return base.AllowArbitraryInput;
             }
             finally {System.Threading.Monitor.Exit(this);}
             }
@@ -132,9 +130,7 @@ namespace LanlaZa.EditorInput {
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
             try {
                System.Threading.Monitor.Enter(this);
-               // The byte step changes nothing; the result equals base.AllowNone.
-               byte val = (byte) (base.AllowNone ? 1: 0); //bool to byte
-               return val !=0;
+               return base.AllowNone;
             }
             finally {System.Threading.Monitor.Exit(this);}
             }
@@ -185,9 +181,7 @@ namespace LanlaZa.EditorInput {
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
             try {
                System.Threading.Monitor.Enter(this);
-               // The byte step changes nothing; the result equals base.LimitsChecked.
-               byte val = (byte) (base.LimitsChecked ? 1: 0); //bool to byte
-               return val !=0;
+               return base.LimitsChecked;
             }
             finally {System.Threading.Monitor.Exit(this);}
             }
@@ -211,9 +205,7 @@ namespace LanlaZa.EditorInput {
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
             try {
                System.Threading.Monitor.Enter(this);
-               // The byte step changes nothing; the result equals base.UseDashedLine.
-               byte val = (byte) (base.UseDashedLine ? 1: 0); //bool to byte
-               return val !=0;
+               return base.UseDashedLine;
             }
             finally {System.Threading.Monitor.Exit(this);}
             }

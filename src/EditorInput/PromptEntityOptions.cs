@@ -237,9 +237,7 @@ namespace LanlaZa.EditorInput {
             get {
             try {
                System.Threading.Monitor.Enter(this);
-               // The byte step changes nothing; the result equals base.AllowNone.
-               byte val = (byte) (base.AllowNone ? 1: 0); //bool to byte
-               return val !=0;
+               return base.AllowNone;
             }
             finally {System.Threading.Monitor.Exit(this);}
             }
@@ -266,9 +264,7 @@ namespace LanlaZa.EditorInput {
           [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
               try {
                   System.Threading.Monitor.Enter(this);
-                  Boolean allow = m_allowObjectOnLockedLayer;
-                  byte val = (byte) (allow ? 1: 0);  //bool to byte
-                  return val != 0;
+                  return m_allowObjectOnLockedLayer;
                }
             finally {System.Threading.Monitor.Exit(this);}
             }

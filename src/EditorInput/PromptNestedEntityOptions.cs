@@ -103,12 +103,10 @@ namespace LanlaZa.EditorInput {
         /// </summary>
         public Boolean AllowNone
         {
-            // The byte step changes nothing; the result equals base.AllowNone.
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
             try {
                System.Threading.Monitor.Enter(this);
-               byte val = (byte) (base.AllowNone ? 1: 0); //bool to byte
-               return val !=0;
+               return base.AllowNone;
             }
             finally {System.Threading.Monitor.Exit(this);}
             }
@@ -167,10 +165,7 @@ namespace LanlaZa.EditorInput {
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
                try {
                   System.Threading.Monitor.Enter(this);
-                   bool val = m_useNonInteractivePickPoint;
-                   // The byte step changes nothing; the result equals the field.
-                   byte val1 = (byte) (val? 1: 0); //bool to byte
-                   return val1 !=0;
+                   return m_useNonInteractivePickPoint;
                }
                finally {
                   System.Threading.Monitor.Exit(this);

@@ -47,10 +47,7 @@ namespace LanlaZa.EditorInput {
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
                 try {
                    System.Threading.Monitor.Enter(this);
-                    Boolean val = m_useBasePoint;
-                    // The byte step changes nothing; the result equals the field.
-                    byte val1 = (byte) (val? 1: 0); //bool to byte
-                    return val1 !=0;
+                    return m_useBasePoint;
                 }
                 finally {
                    System.Threading.Monitor.Exit(this);
