@@ -1,9 +1,5 @@
 using Runtime=LanlaZa.Runtime;
 using System;
-using Ex=Teigha.Runtime.Exception;
-using RXCLASS=Teigha.Runtime.RXClass;
-using Integer32=System.Int32;
-using CompBoolean=System.Boolean;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Reperesents a PromptDoubleOptions object used to query user for a non-integer number.

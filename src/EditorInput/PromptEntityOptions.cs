@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 
-using Ex=Teigha.Runtime.Exception;
 using RXCLASS=Teigha.Runtime.RXClass;
-using Integer16=System.Int16;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Reperesents a PromptEntityOptions object used to query user for an entity.

@@ -1,7 +1,4 @@
 using System;
-using Ex=Teigha.Runtime.Exception;
-using RXCLASS=Teigha.Runtime.RXClass;
-using Integer16=System.Int16;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Represents the results from input obtained after calling GetEntity or GetNestedEntity method.

@@ -1,8 +1,4 @@
 using System;
-using Ex=Teigha.Runtime.Exception;
-using RXCLASS=Teigha.Runtime.RXClass;
-using Integer32=System.Int32;
-using CompBoolean=System.Boolean;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Reperesents a PromptIntegerOptions object used to query user for an integer number.

@@ -1,9 +1,5 @@
 using System;
-using Ex=Teigha.Runtime.Exception;
-using RXCLASS=Teigha.Runtime.RXClass;
 using Integer32=System.Int32;
-using Integer16=System.Int16;
-using CompBoolean=System.Boolean;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Represents the results from input obtained after calling getinteger method.
