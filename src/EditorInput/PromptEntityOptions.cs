@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using RXCLASS=Teigha.Runtime.RXClass;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Reperesents a PromptEntityOptions object used to query user for an entity.
@@ -104,7 +103,7 @@ namespace LanlaZa.EditorInput {
             AllowedClass ac;
             // Classes are matched by the native RXClass pointer, not by the managed Type, so two
             // Types that map to one RXClass count as the same class.
-            RXCLASS rxtype = Teigha.Runtime.RXObject.GetClass(type);
+            Teigha.Runtime.RXClass rxtype = Teigha.Runtime.RXObject.GetClass(type);
             if (m_allowedClasses == null)
                m_allowedClasses = new ArrayList();
 
@@ -136,7 +135,7 @@ namespace LanlaZa.EditorInput {
             throwIfReadOnly();
             // When no class was ever added the list is null, and this call does nothing.
             if (m_allowedClasses != null) {     //do nothing if allowedclasses null
-                  RXCLASS rxtype = Teigha.Runtime.RXObject.GetClass(type);
+                  Teigha.Runtime.RXClass rxtype = Teigha.Runtime.RXObject.GetClass(type);
                   for (int n = 0; n < m_allowedClasses.Count; n++)
                      if (((AllowedClass) m_allowedClasses[n]).ClassToMatch.UnmanagedObject == rxtype.UnmanagedObject)
                         m_allowedClasses.RemoveAt(n);     //remove the matching type, stored at most once
@@ -210,7 +209,7 @@ namespace LanlaZa.EditorInput {
                 }
                 if (m_allowedClasses == null || m_allowedClasses.Count == 0)
                     return true;
-                RXCLASS entityClass = Teigha.Runtime.RXObject.GetClass(typeof(Teigha.DatabaseServices.Entity));
+                Teigha.Runtime.RXClass entityClass = Teigha.Runtime.RXObject.GetClass(typeof(Teigha.DatabaseServices.Entity));
                 foreach (AllowedClass allowed in m_allowedClasses) {
                     if (String.Equals(allowed.ClassToMatch.Name, type, StringComparison.OrdinalIgnoreCase) ||
                         (!allowed.ExactMatch && entityClass.IsDerivedFrom(allowed.ClassToMatch)))

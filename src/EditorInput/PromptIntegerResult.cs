@@ -1,5 +1,4 @@
 using System;
-using Integer32=System.Int32;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Represents the results from input obtained after calling getinteger method.
@@ -45,7 +44,7 @@ namespace LanlaZa.EditorInput {
 
         #region Fields (1) 
 
-        private Integer32 m_value;
+        private int m_value;
 
         #endregion Fields 
 
@@ -59,7 +58,7 @@ namespace LanlaZa.EditorInput {
                System.Threading.Monitor.Enter(this);
                // The caller must pass a boxed Int32; a boxed long, short or null throws here and
                // leaves m_value unchanged.
-               m_value=(Integer32) value;
+               m_value=(int) value;
             }
             finally {
                System.Threading.Monitor.Exit(this);
