@@ -117,8 +117,7 @@ namespace LanlaZa.EditorInput {
                   return;
                   }
                }     //existing types updated, otherwise new type added
-            AllowedClass xac=new AllowedClass(rxtype, exactMatch);
-            m_allowedClasses.Add(xac);
+            m_allowedClasses.Add(new AllowedClass(rxtype, exactMatch));
          }
          finally {System.Threading.Monitor.Exit(this);}
         }

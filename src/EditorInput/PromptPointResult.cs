@@ -81,8 +81,7 @@ namespace LanlaZa.EditorInput {
         {
             try {
             System.Threading.Monitor.Enter(this);
-            Teigha.Geometry.Point3d t=m_value;
-            Object[] objs={ base.ToString(provider), t};
+            Object[] objs={ base.ToString(provider), m_value};
             // Output reads "(base,point)"; a null provider means the current culture.
             return String.Format(provider,"({0},{1})", objs);
             }
