@@ -71,7 +71,7 @@ namespace LanlaZa.EditorInput {
         /// Not sealed, so PromptNestedEntityResult can override it.
         /// </summary>
         public override string ToString() {
-            return ToString((IFormatProvider) null);
+            return ToString(null);
         }
 
         #endregion Methods 

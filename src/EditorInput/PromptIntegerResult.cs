@@ -84,7 +84,7 @@ namespace LanlaZa.EditorInput {
 
         public sealed override string ToString() {
             // A null provider makes String.Format use the current culture.
-            return ToString((IFormatProvider) null);
+            return ToString(null);
         }
 
         #endregion Methods 
