@@ -21,7 +21,7 @@ namespace LanlaZa.EditorInput {
         /// appears in the current angular unit format instead of its raw number.
         /// </summary>
         protected internal override string GetDefaultValueString() {
-            string str;
+            string defaultValueString;
             try {
                 Monitor.Enter(this);
                 object defaultValueWorker = this.DefaultValueWorker;
@@ -31,11 +31,11 @@ namespace LanlaZa.EditorInput {
                 // Unboxing requires the stored object to be a boxed double. The typed DefaultValue
                 // setter ensures this.
                 double angle = (double)defaultValueWorker;
-                str = Converter.AngleToString(angle, AngularUnitFormat.Current, -1);
+                defaultValueString = Converter.AngleToString(angle, AngularUnitFormat.Current, -1);
             } finally {
                 Monitor.Exit(this);
             }
-            return str;
+            return defaultValueString;
         }
 
         /// <summary>
@@ -55,30 +55,30 @@ namespace LanlaZa.EditorInput {
         }
 
         public PromptAngleOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
-            bool flag = false;
+            bool constructed = false;
             try {
-                // If an exception is thrown before flag is set, the finally block disposes the
+                // If an exception is thrown before constructed is set, the finally block disposes the
                 // base part.
                 Monitor.Enter(this);
                 this.m_useBasePoint = false;
                 Monitor.Exit(this);
-                flag = true;
+                constructed = true;
             } finally {
-                if (!flag) {
+                if (!constructed) {
                     base.Dispose(true);
                 }
             }
         }
 
         public PromptAngleOptions(string message) : base(message) {
-            bool flag = false;
+            bool constructed = false;
             try {
                 Monitor.Enter(this);
                 this.m_useBasePoint = false;
                 Monitor.Exit(this);
-                flag = true;
+                constructed = true;
             } finally {
-                if (!flag) {
+                if (!constructed) {
                     base.Dispose(true);
                 }
             }

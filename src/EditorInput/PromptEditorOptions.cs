@@ -23,28 +23,28 @@ namespace LanlaZa.EditorInput {
         }
 
         private bool GetBitValue(int intPosition) {
-            bool flag;
+            bool isSet;
             try {
                 Monitor.Enter(this);
-                flag = ((this.m_initGetFlags >> intPosition) & 1) == 1;
+                isSet = ((this.m_initGetFlags >> intPosition) & 1) == 1;
             } finally {
                 Monitor.Exit(this);
             }
-            return flag;
+            return isSet;
         }
 
         private void SetBitValue(bool blnValue, int intPosition) {
             try {
                 Monitor.Enter(this);
                 this.throwIfReadOnly();
-                int num = 1 << intPosition;
+                int mask = 1 << intPosition;
                 // A bit is subtracted only when it is already set. Clearing a clear bit would
                 // otherwise borrow from the higher bits and corrupt them.
-                bool flag = 0 < (this.m_initGetFlags & num);
+                bool isSet = 0 < (this.m_initGetFlags & mask);
                 if (blnValue) {
-                    this.m_initGetFlags |= num;
-                } else if (flag) {
-                    this.m_initGetFlags -= num;
+                    this.m_initGetFlags |= mask;
+                } else if (isSet) {
+                    this.m_initGetFlags -= mask;
                 }
             } finally {
                 Monitor.Exit(this);
@@ -56,24 +56,24 @@ namespace LanlaZa.EditorInput {
         /// constructor.
         /// </summary>
         protected internal PromptEditorOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
-            bool flag = false;
+            bool constructed = false;
             try {
                 this.CommonInit();
-                flag = true;
+                constructed = true;
             } finally {
-                if (!flag) {
+                if (!constructed) {
                     base.Dispose(true);
                 }
             }
         }
 
         protected internal PromptEditorOptions(string message) : base(message) {
-            bool flag = false;
+            bool constructed = false;
             try {
                 this.CommonInit();
-                flag = true;
+                constructed = true;
             } finally {
-                if (!flag) {
+                if (!constructed) {
                     base.Dispose(true);
                 }
             }
@@ -178,8 +178,7 @@ namespace LanlaZa.EditorInput {
                 return !this.GetBitValue(2);
             }
             set {
-                bool blnValue = !value;
-                this.SetBitValue(blnValue, 2);
+                this.SetBitValue(!value, 2);
             }
         }
 
@@ -191,8 +190,7 @@ namespace LanlaZa.EditorInput {
                 return !this.GetBitValue(0);
             }
             set {
-                bool blnValue = !value;
-                this.SetBitValue(blnValue, 0);
+                this.SetBitValue(!value, 0);
             }
         }
 
@@ -204,8 +202,7 @@ namespace LanlaZa.EditorInput {
                 return !this.GetBitValue(1);
             }
             set {
-                bool blnValue = !value;
-                this.SetBitValue(blnValue, 1);
+                this.SetBitValue(!value, 1);
             }
         }
 
@@ -217,8 +214,7 @@ namespace LanlaZa.EditorInput {
                 return !this.GetBitValue(3);
             }
             set {
-                bool blnValue = !value;
-                this.SetBitValue(blnValue, 3);
+                this.SetBitValue(!value, 3);
             }
         }
 

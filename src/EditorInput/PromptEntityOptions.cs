@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 
-using Ex=Teigha.Runtime.Exception;
-using RXCLASS=Teigha.Runtime.RXClass;
-using Integer16=System.Int16;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Reperesents a PromptEntityOptions object used to query user for an entity.
@@ -106,7 +103,7 @@ namespace LanlaZa.EditorInput {
             AllowedClass ac;
             // Classes are matched by the native RXClass pointer, not by the managed Type, so two
             // Types that map to one RXClass count as the same class.
-            RXCLASS rxtype = Teigha.Runtime.RXObject.GetClass(type);
+            Teigha.Runtime.RXClass rxtype = Teigha.Runtime.RXObject.GetClass(type);
             if (m_allowedClasses == null)
                m_allowedClasses = new ArrayList();
 
@@ -120,8 +117,7 @@ namespace LanlaZa.EditorInput {
                   return;
                   }
                }     //existing types updated, otherwise new type added
-            AllowedClass xac=new AllowedClass(rxtype, exactMatch);
-            m_allowedClasses.Add(xac);
+            m_allowedClasses.Add(new AllowedClass(rxtype, exactMatch));
          }
          finally {System.Threading.Monitor.Exit(this);}
         }
@@ -138,7 +134,7 @@ namespace LanlaZa.EditorInput {
             throwIfReadOnly();
             // When no class was ever added the list is null, and this call does nothing.
             if (m_allowedClasses != null) {     //do nothing if allowedclasses null
-                  RXCLASS rxtype = Teigha.Runtime.RXObject.GetClass(type);
+                  Teigha.Runtime.RXClass rxtype = Teigha.Runtime.RXObject.GetClass(type);
                   for (int n = 0; n < m_allowedClasses.Count; n++)
                      if (((AllowedClass) m_allowedClasses[n]).ClassToMatch.UnmanagedObject == rxtype.UnmanagedObject)
                         m_allowedClasses.RemoveAt(n);     //remove the matching type, stored at most once
@@ -212,7 +208,7 @@ namespace LanlaZa.EditorInput {
                 }
                 if (m_allowedClasses == null || m_allowedClasses.Count == 0)
                     return true;
-                RXCLASS entityClass = Teigha.Runtime.RXObject.GetClass(typeof(Teigha.DatabaseServices.Entity));
+                Teigha.Runtime.RXClass entityClass = Teigha.Runtime.RXObject.GetClass(typeof(Teigha.DatabaseServices.Entity));
                 foreach (AllowedClass allowed in m_allowedClasses) {
                     if (String.Equals(allowed.ClassToMatch.Name, type, StringComparison.OrdinalIgnoreCase) ||
                         (!allowed.ExactMatch && entityClass.IsDerivedFrom(allowed.ClassToMatch)))
@@ -237,9 +233,7 @@ namespace LanlaZa.EditorInput {
             get {
             try {
                System.Threading.Monitor.Enter(this);
-               // The byte step changes nothing; the result equals base.AllowNone.
-               byte val = (byte) (base.AllowNone ? 1: 0); //bool to byte
-               return val !=0;
+               return base.AllowNone;
             }
             finally {System.Threading.Monitor.Exit(this);}
             }
@@ -266,9 +260,7 @@ namespace LanlaZa.EditorInput {
           [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
               try {
                   System.Threading.Monitor.Enter(this);
-                  Boolean allow = m_allowObjectOnLockedLayer;
-                  byte val = (byte) (allow ? 1: 0);  //bool to byte
-                  return val != 0;
+                  return m_allowObjectOnLockedLayer;
                }
             finally {System.Threading.Monitor.Exit(this);}
             }

@@ -1,7 +1,4 @@
 using System;
-using Ex=Teigha.Runtime.Exception;
-using RXCLASS=Teigha.Runtime.RXClass;
-using Integer16=System.Int16;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Represents the results from input obtained after calling GetEntity or GetNestedEntity method.
@@ -74,7 +71,7 @@ namespace LanlaZa.EditorInput {
         /// Not sealed, so PromptNestedEntityResult can override it.
         /// </summary>
         public override string ToString() {
-            return ToString((IFormatProvider) null);
+            return ToString(null);
         }
 
         #endregion Methods 

@@ -1,9 +1,4 @@
 using System;
-using Ex=Teigha.Runtime.Exception;
-using RXCLASS=Teigha.Runtime.RXClass;
-using Integer32=System.Int32;
-using Integer16=System.Int16;
-using CompBoolean=System.Boolean;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Represents the results from input obtained after calling getinteger method.
@@ -49,7 +44,7 @@ namespace LanlaZa.EditorInput {
 
         #region Fields (1) 
 
-        private Integer32 m_value;
+        private int m_value;
 
         #endregion Fields 
 
@@ -63,7 +58,7 @@ namespace LanlaZa.EditorInput {
                System.Threading.Monitor.Enter(this);
                // The caller must pass a boxed Int32; a boxed long, short or null throws here and
                // leaves m_value unchanged.
-               m_value=(Integer32) value;
+               m_value=(int) value;
             }
             finally {
                System.Threading.Monitor.Exit(this);
@@ -89,7 +84,7 @@ namespace LanlaZa.EditorInput {
 
         public sealed override string ToString() {
             // A null provider makes String.Format use the current culture.
-            return ToString((IFormatProvider) null);
+            return ToString(null);
         }
 
         #endregion Methods 

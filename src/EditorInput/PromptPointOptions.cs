@@ -1,7 +1,4 @@
 using System;
-using Ex=Teigha.Runtime.Exception;
-using RXCLASS=Teigha.Runtime.RXClass;
-using CompBoolean=System.Boolean;
 namespace LanlaZa.EditorInput {
     /// <summary>
     /// Reperesents a PromptPointOptions object used to query user for a point.
@@ -47,10 +44,7 @@ namespace LanlaZa.EditorInput {
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]get {
                 try {
                    System.Threading.Monitor.Enter(this);
-                    Boolean val = m_useBasePoint;
-                    // The byte step changes nothing; the result equals the field.
-                    byte val1 = (byte) (val? 1: 0); //bool to byte
-                    return val1 !=0;
+                    return m_useBasePoint;
                 }
                 finally {
                    System.Threading.Monitor.Exit(this);
