@@ -406,10 +406,10 @@ namespace LanlaZa.EditorInput {
       void CommonInit(int intCode) {
          m_status = PromptStatus.Error;
          switch (intCode) {
-            case -5002: m_status = PromptStatus.Cancel; break;
-            case 5000: m_status = PromptStatus.None; break;
-            case 5027: m_status = PromptStatus.Modeless; break;
-            case 5100: m_status = PromptStatus.OK; break;
+            case (int)Icad.PromptStatus.RTCAN: m_status = PromptStatus.Cancel; break;
+            case (int)Icad.PromptStatus.RTNONE: m_status = PromptStatus.None; break;
+            case (int)Icad.PromptStatus.RTMODELESS: m_status = PromptStatus.Modeless; break;
+            case (int)Icad.PromptStatus.RTNORM: m_status = PromptStatus.OK; break;
          }
       }
       #endregion
@@ -454,12 +454,12 @@ namespace LanlaZa.EditorInput {
             m_status = PromptStatus.Error;
             m_stringResult = stringResult;
             switch (retcode) {
-               case -5002: m_status = PromptStatus.Cancel; break;
-               case 5000: m_status = PromptStatus.None; break;
-               case 5027: m_status = PromptStatus.Modeless; break;
+               case (int)Icad.PromptStatus.RTCAN: m_status = PromptStatus.Cancel; break;
+               case (int)Icad.PromptStatus.RTNONE: m_status = PromptStatus.None; break;
+               case (int)Icad.PromptStatus.RTMODELESS: m_status = PromptStatus.Modeless; break;
                // Keyword results always carry a non-null StringResult. A null string is replaced
                // by a zero-length one.
-               case -5005:
+               case (int)Icad.PromptStatus.RTKWORD:
                   if (stringResult != null) {
                      m_stringResult = stringResult;
                   }
@@ -471,7 +471,7 @@ namespace LanlaZa.EditorInput {
                   }
                   m_status = PromptStatus.Keyword;
                   break;
-               case 5100: m_status = PromptStatus.OK; break;
+               case (int)Icad.PromptStatus.RTNORM: m_status = PromptStatus.OK; break;
             }
          }
       }
