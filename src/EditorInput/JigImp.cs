@@ -441,14 +441,14 @@ namespace LanlaZa.EditorInput
 	{
 		private Teigha.Geometry.Point3d m_basePoint;
 		private bool m_useBasePoint;
-		private bool m_useRobberBand;
+		private bool m_useRubberBand;
 		private int m_RubberBandColorIndex;
 		private void Dispose()
 		{
 		}
 		private void Initialize()
 		{
-			this.m_useRobberBand = true;
+			this.m_useRubberBand = true;
 			// The rubber band is on by default with color index 255.
 			this.m_RubberBandColorIndex = 255;
 		}
@@ -459,7 +459,7 @@ namespace LanlaZa.EditorInput
 			try
 			{
 				// Same defaults as Initialize, set inline in every constructor.
-				this.m_useRobberBand = true;
+				this.m_useRubberBand = true;
 				this.m_RubberBandColorIndex = 255;
 				flag = true;
 			}
@@ -478,7 +478,7 @@ namespace LanlaZa.EditorInput
 			bool flag = false;
 			try
 			{
-				this.m_useRobberBand = true;
+				this.m_useRubberBand = true;
 				this.m_RubberBandColorIndex = 255;
 				flag = true;
 			}
@@ -500,7 +500,7 @@ namespace LanlaZa.EditorInput
 			bool flag = false;
 			try
 			{
-				this.m_useRobberBand = true;
+				this.m_useRubberBand = true;
 				this.m_RubberBandColorIndex = 255;
 				flag = true;
 			}
@@ -592,7 +592,7 @@ namespace LanlaZa.EditorInput
 				try
 				{
 					Monitor.Enter(this);
-					result = this.m_useRobberBand;
+					result = this.m_useRubberBand;
 				}
 				finally
 				{
@@ -607,7 +607,7 @@ namespace LanlaZa.EditorInput
 				try
 				{
 					Monitor.Enter(this);
-					this.m_useRobberBand = value;
+					this.m_useRubberBand = value;
 				}
 				finally
 				{
