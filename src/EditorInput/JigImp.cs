@@ -232,15 +232,15 @@ namespace LanlaZa.EditorInput
 		protected internal JigPromptOptions(string messageAndKeywords, string globalKeywords)
 			: base(messageAndKeywords, globalKeywords)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -249,15 +249,15 @@ namespace LanlaZa.EditorInput
 
 		protected internal JigPromptOptions(string message) : base(message)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -269,15 +269,15 @@ namespace LanlaZa.EditorInput
 		/// </summary>
 		protected internal JigPromptOptions() : base("")
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -455,17 +455,17 @@ namespace LanlaZa.EditorInput
 		protected internal JigPromptGeometryOptions(string messageAndKeywords, string globalKeywords)
 			: base(messageAndKeywords, globalKeywords)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				// Same defaults as Initialize, set inline in every constructor.
 				this.m_useRubberBand = true;
 				this.m_RubberBandColorIndex = 255;
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -475,16 +475,16 @@ namespace LanlaZa.EditorInput
 		protected internal JigPromptGeometryOptions(string message)
 			: base(message)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				this.m_useRubberBand = true;
 				this.m_RubberBandColorIndex = 255;
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -497,16 +497,16 @@ namespace LanlaZa.EditorInput
 		/// </summary>
 		protected internal JigPromptGeometryOptions()
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				this.m_useRubberBand = true;
 				this.m_RubberBandColorIndex = 255;
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -674,17 +674,17 @@ namespace LanlaZa.EditorInput
 	{
 		public JigPromptAngleOptions() : base("")
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				// CommonInit already ran in the base constructor; calling it again resets the
 				// cursor and input controls to the same defaults.
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -693,15 +693,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptAngleOptions(string message) : base(message)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -710,15 +710,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptAngleOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -843,15 +843,15 @@ namespace LanlaZa.EditorInput
 	{
 		public JigPromptDistanceOptions() : base("")
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -860,15 +860,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptDistanceOptions(string message) : base(message)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -877,15 +877,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptDistanceOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -948,15 +948,15 @@ namespace LanlaZa.EditorInput
 	{
 		public JigPromptStringOptions() : base("")
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -965,15 +965,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptStringOptions(string message) : base(message)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -982,15 +982,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptStringOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
