@@ -353,8 +353,7 @@ namespace LanlaZa.EditorInput
 				try
 				{
 					Monitor.Enter(this);
-					CursorType cursorType = this.m_cursorType;
-					result = cursorType;
+					result = this.m_cursorType;
 				}
 				finally
 				{
@@ -386,8 +385,7 @@ namespace LanlaZa.EditorInput
 				try
 				{
 					Monitor.Enter(this);
-					UserInputControls controls = this.m_uic;
-					result = controls;
+					result = this.m_uic;
 				}
 				finally
 				{
@@ -524,8 +522,7 @@ namespace LanlaZa.EditorInput
 				try
 				{
 					Monitor.Enter(this);
-					Teigha.Geometry.Point3d basePoint = this.m_basePoint;
-					result = basePoint;
+					result = this.m_basePoint;
 				}
 				finally
 				{

@@ -420,8 +420,7 @@ namespace LanlaZa.EditorInput {
       public PromptStatus Status {
          get {
             lock (this) {
-               PromptStatus status = m_status;
-               return status;
+               return m_status;
             }
          }
       }
