@@ -158,9 +158,7 @@ namespace LanlaZa.EditorInput
 		public unsafe void SetCurrentView(ViewTableRecord value)
 		{
 			// Throws NullReferenceException for a null view record before reaching the host.
-			IntPtr tmpPtr = value.UnmanagedObject;
-
-			Module1.icedSetCurrentView((OdDbViewTableRecord*)tmpPtr.ToPointer(),  null);
+			Module1.icedSetCurrentView((OdDbViewTableRecord*)value.UnmanagedObject.ToPointer(),  null);
 		}
 
 

@@ -42,8 +42,7 @@ namespace LanlaZa.EditorInput
 					throw new ArgumentException("Window is not active");
 				}
 
-				IntPtr ptrOwner = objWindowInteropHelper.Owner;
-				this.mptrOwner = ptrOwner;
+				this.mptrOwner = objWindowInteropHelper.Owner;
 
 				this.mblnDisposed = false;
 				this.mobjWindow = window;

@@ -37,10 +37,7 @@ namespace LanlaZa.EditorInput
         {
             if (m_entity != null)
             {
-                IntPtr ptrManOb = m_entity.UnmanagedObject;
-                OdDbEntity* pNative = (OdDbEntity*)ptrManOb.ToPointer();
-
-                return JigExchange.CreateJig(pNative, this);
+                return JigExchange.CreateJig((OdDbEntity*)m_entity.UnmanagedObject.ToPointer(), this);
             }
 
             return JigExchange.CreateJig(null, this);

@@ -74,8 +74,7 @@ namespace LanlaZa.EditorInput
             lock (this)
             {
                 // Combines the base text and the descriptor into "(base,descriptor)".
-                object[] args = new object[2] { base.ToString(provider), m_descriptor };
-                return string.Format(provider, "({0},{1})", args);
+                return string.Format(provider, "({0},{1})", new object[2] { base.ToString(provider), m_descriptor });
             }
         }
 

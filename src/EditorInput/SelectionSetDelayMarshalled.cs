@@ -106,11 +106,10 @@ namespace LanlaZa.EditorInput
 
                     for (int i = 0; i < m_count; ++i)
                     {
-                        IntPtr gsMarker = new IntPtr(0);
                         m_imp.Add(new SelectedObject(
                             ids[i],
                             SelectionMethod.Unavailable,
-                            gsMarker
+                            new IntPtr(0)
                             ));
                     }
                 }
