@@ -371,12 +371,12 @@ namespace LanlaZa.EditorInput
 
 		public PromptSelectionResult SelectAll()
 		{
-			return this.SelectAll((SelectionFilter)null);
+			return this.SelectAll(null);
 		}
 
 		public PromptSelectionResult SelectCrossingPolygon(Point3dCollection polygon)
 		{
-			return this.SelectCrossingPolygon(polygon, (SelectionFilter)null);
+			return this.SelectCrossingPolygon(polygon, null);
 		}
 
 		public PromptSelectionResult SelectCrossingWindow(Point3d pt1, Point3d pt2, SelectionFilter filter)
@@ -386,23 +386,23 @@ namespace LanlaZa.EditorInput
 
 		public PromptSelectionResult SelectCrossingWindow(Point3d pt1, Point3d pt2)
 		{
-			return this.SelectCrossingWindow(pt1, pt2, (SelectionFilter)null, false);
+			return this.SelectCrossingWindow(pt1, pt2, null, false);
 		}
 
 
 		public PromptSelectionResult SelectFence(Point3dCollection fence)
 		{
-			return this.SelectFence(fence, (SelectionFilter)null);
+			return this.SelectFence(fence, null);
 		}
 
 		public PromptSelectionResult SelectWindow(Point3d pt1, Point3d pt2)
 		{
-			return this.SelectWindow(pt1, pt2, (SelectionFilter)null);
+			return this.SelectWindow(pt1, pt2, null);
 		}
 
 		public PromptSelectionResult SelectWindowPolygon(Point3dCollection polygon)
 		{
-			return SelectWindowPolygon(polygon, (SelectionFilter)null);
+			return SelectWindowPolygon(polygon, null);
 		}
 
 		public EditorUserInteraction StartUserInteraction(Window window)
