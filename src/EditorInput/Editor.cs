@@ -92,7 +92,6 @@ namespace LanlaZa.EditorInput
 					current = next;
 				}
 
-				// the point value follows the link pointer and the type code
 				double* coordinates = (double*)((byte*)current + 2 * sizeof(IntPtr));
 				// Coordinates start two pointers into the node, after the link and the type code,
 				// each aligned for a pointer; X, Y and Z take 8 bytes each.
