@@ -16,7 +16,7 @@ namespace LanlaZa.EditorInput
 		private bool mblnDisposed = false;
 		private Window mobjWindow;
 		private IntPtr mptrOwner;
-		private bool mblnEnable;
+		private bool mblnOwnerWasEnabled;
 
 		internal unsafe EditorUserInteraction(Editor editor, Window window)
 		{
@@ -48,7 +48,7 @@ namespace LanlaZa.EditorInput
 				this.mobjWindow = window;
 				// The owner's enabled state must be saved before it is forced on, so End can put
 				// it back.
-				this.mblnEnable = Module1.IsWindowEnabled(mptrOwner);
+				this.mblnOwnerWasEnabled = Module1.IsWindowEnabled(mptrOwner);
 				this.mobjWindow.Visibility = System.Windows.Visibility.Hidden;
 				Module1.EnableWindow(this.mptrOwner, true);
 			}
@@ -88,7 +88,7 @@ namespace LanlaZa.EditorInput
 				{
 					if (this.mobjWindow != null)
 					{
-						Module1.EnableWindow(this.mptrOwner, mblnEnable);
+						Module1.EnableWindow(this.mptrOwner, mblnOwnerWasEnabled);
 						this.mobjWindow.Visibility = System.Windows.Visibility.Visible;
 					}
 
