@@ -92,7 +92,6 @@ namespace LanlaZa.EditorInput
 					current = next;
 				}
 
-				// the point value follows the link pointer and the type code
 				double* coordinates = (double*)((byte*)current + 2 * sizeof(IntPtr));
 				// Coordinates start two pointers into the node, after the link and the type code,
 				// each aligned for a pointer; X, Y and Z take 8 bytes each.
@@ -158,9 +157,7 @@ namespace LanlaZa.EditorInput
 		public unsafe void SetCurrentView(ViewTableRecord value)
 		{
 			// Throws NullReferenceException for a null view record before reaching the host.
-			IntPtr tmpPtr = value.UnmanagedObject;
-
-			Module1.icedSetCurrentView((OdDbViewTableRecord*)tmpPtr.ToPointer(),  null);
+			Module1.icedSetCurrentView((OdDbViewTableRecord*)value.UnmanagedObject.ToPointer(),  null);
 		}
 
 
@@ -373,12 +370,12 @@ namespace LanlaZa.EditorInput
 
 		public PromptSelectionResult SelectAll()
 		{
-			return this.SelectAll((SelectionFilter)null);
+			return this.SelectAll(null);
 		}
 
 		public PromptSelectionResult SelectCrossingPolygon(Point3dCollection polygon)
 		{
-			return this.SelectCrossingPolygon(polygon, (SelectionFilter)null);
+			return this.SelectCrossingPolygon(polygon, null);
 		}
 
 		public PromptSelectionResult SelectCrossingWindow(Point3d pt1, Point3d pt2, SelectionFilter filter)
@@ -388,23 +385,23 @@ namespace LanlaZa.EditorInput
 
 		public PromptSelectionResult SelectCrossingWindow(Point3d pt1, Point3d pt2)
 		{
-			return this.SelectCrossingWindow(pt1, pt2, (SelectionFilter)null, false);
+			return this.SelectCrossingWindow(pt1, pt2, null, false);
 		}
 
 
 		public PromptSelectionResult SelectFence(Point3dCollection fence)
 		{
-			return this.SelectFence(fence, (SelectionFilter)null);
+			return this.SelectFence(fence, null);
 		}
 
 		public PromptSelectionResult SelectWindow(Point3d pt1, Point3d pt2)
 		{
-			return this.SelectWindow(pt1, pt2, (SelectionFilter)null);
+			return this.SelectWindow(pt1, pt2, null);
 		}
 
 		public PromptSelectionResult SelectWindowPolygon(Point3dCollection polygon)
 		{
-			return SelectWindowPolygon(polygon, (SelectionFilter)null);
+			return SelectWindowPolygon(polygon, null);
 		}
 
 		public EditorUserInteraction StartUserInteraction(Window window)

@@ -232,15 +232,15 @@ namespace LanlaZa.EditorInput
 		protected internal JigPromptOptions(string messageAndKeywords, string globalKeywords)
 			: base(messageAndKeywords, globalKeywords)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -249,15 +249,15 @@ namespace LanlaZa.EditorInput
 
 		protected internal JigPromptOptions(string message) : base(message)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -269,15 +269,15 @@ namespace LanlaZa.EditorInput
 		/// </summary>
 		protected internal JigPromptOptions() : base("")
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -353,8 +353,7 @@ namespace LanlaZa.EditorInput
 				try
 				{
 					Monitor.Enter(this);
-					CursorType cursorType = this.m_cursorType;
-					result = cursorType;
+					result = this.m_cursorType;
 				}
 				finally
 				{
@@ -386,8 +385,7 @@ namespace LanlaZa.EditorInput
 				try
 				{
 					Monitor.Enter(this);
-					UserInputControls controls = this.m_uic;
-					result = controls;
+					result = this.m_uic;
 				}
 				finally
 				{
@@ -441,31 +439,31 @@ namespace LanlaZa.EditorInput
 	{
 		private Teigha.Geometry.Point3d m_basePoint;
 		private bool m_useBasePoint;
-		private bool m_useRobberBand;
+		private bool m_useRubberBand;
 		private int m_RubberBandColorIndex;
 		private void Dispose()
 		{
 		}
 		private void Initialize()
 		{
-			this.m_useRobberBand = true;
+			this.m_useRubberBand = true;
 			// The rubber band is on by default with color index 255.
 			this.m_RubberBandColorIndex = 255;
 		}
 		protected internal JigPromptGeometryOptions(string messageAndKeywords, string globalKeywords)
 			: base(messageAndKeywords, globalKeywords)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				// Same defaults as Initialize, set inline in every constructor.
-				this.m_useRobberBand = true;
+				this.m_useRubberBand = true;
 				this.m_RubberBandColorIndex = 255;
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -475,16 +473,16 @@ namespace LanlaZa.EditorInput
 		protected internal JigPromptGeometryOptions(string message)
 			: base(message)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
-				this.m_useRobberBand = true;
+				this.m_useRubberBand = true;
 				this.m_RubberBandColorIndex = 255;
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -497,16 +495,16 @@ namespace LanlaZa.EditorInput
 		/// </summary>
 		protected internal JigPromptGeometryOptions()
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
-				this.m_useRobberBand = true;
+				this.m_useRubberBand = true;
 				this.m_RubberBandColorIndex = 255;
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -524,8 +522,7 @@ namespace LanlaZa.EditorInput
 				try
 				{
 					Monitor.Enter(this);
-					Teigha.Geometry.Point3d basePoint = this.m_basePoint;
-					result = basePoint;
+					result = this.m_basePoint;
 				}
 				finally
 				{
@@ -592,7 +589,7 @@ namespace LanlaZa.EditorInput
 				try
 				{
 					Monitor.Enter(this);
-					result = this.m_useRobberBand;
+					result = this.m_useRubberBand;
 				}
 				finally
 				{
@@ -607,7 +604,7 @@ namespace LanlaZa.EditorInput
 				try
 				{
 					Monitor.Enter(this);
-					this.m_useRobberBand = value;
+					this.m_useRubberBand = value;
 				}
 				finally
 				{
@@ -674,17 +671,17 @@ namespace LanlaZa.EditorInput
 	{
 		public JigPromptAngleOptions() : base("")
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				// CommonInit already ran in the base constructor; calling it again resets the
 				// cursor and input controls to the same defaults.
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -693,15 +690,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptAngleOptions(string message) : base(message)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -710,15 +707,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptAngleOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -843,15 +840,15 @@ namespace LanlaZa.EditorInput
 	{
 		public JigPromptDistanceOptions() : base("")
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -860,15 +857,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptDistanceOptions(string message) : base(message)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -877,15 +874,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptDistanceOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -948,15 +945,15 @@ namespace LanlaZa.EditorInput
 	{
 		public JigPromptStringOptions() : base("")
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -965,15 +962,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptStringOptions(string message) : base(message)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
@@ -982,15 +979,15 @@ namespace LanlaZa.EditorInput
 
 		public JigPromptStringOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords)
 		{
-			bool flag = false;
+			bool bNoException = false;
 			try
 			{
 				CommonInit();
-				flag = true;
+				bNoException = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (bNoException == false)
 				{
 					base.Dispose(true);
 				}
