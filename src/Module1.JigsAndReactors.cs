@@ -198,10 +198,10 @@ internal partial class Module1
     internal static unsafe void ConstructPointer(std.sd* allocator, char** _Ptr, char** _V0)
     {
         char** place;
-        bool constructed;
+        bool bNoException;
 
         place = _Ptr;
-        constructed = false;
+        bNoException = false;
         // The flag is set only after the copy, so the finally block frees the slot only when the
         // copy throws.
         try
@@ -210,11 +210,11 @@ internal partial class Module1
             {
                 *(int*)_Ptr = *(int*)_V0;
             }
-            constructed = true;
+            bNoException = true;
         }
         finally
         {
-            if (!constructed)
+            if (!bNoException)
             {
                 delete(place, _Ptr);
             }
@@ -261,21 +261,21 @@ internal partial class Module1
     internal static unsafe void AllocatorConstructPointer(std.ro* _Al, char** _Ptr, char** _V0)
     {
         char** place;
-        bool constructed;
+        bool bNoException;
 
         place = _Ptr;
-        constructed = false;
+        bNoException = false;
         try
         {
             if (_Ptr != null)
             {
                 *(int*)_Ptr = *(int*)_V0;
             }
-            constructed = true;
+            bNoException = true;
         }
         finally
         {
-            if (!constructed)
+            if (!bNoException)
             {
                 delete(place, _Ptr);
             }
@@ -289,21 +289,21 @@ internal partial class Module1
     internal static unsafe void AllocatorConstruct(std.ro* allocator, char** _Ptr, char** _V0)
     {
         char** place;
-        bool constructed;
+        bool bNoException;
 
         place = _Ptr;
-        constructed = false;
+        bNoException = false;
         try
         {
             if (_Ptr != null)
             {
                 *(int*)_Ptr = *(int*)_V0;
             }
-            constructed = true;
+            bNoException = true;
         }
         finally
         {
-            if (!constructed)
+            if (!bNoException)
             {
                 delete(place, _Ptr);
             }
@@ -560,10 +560,10 @@ internal partial class Module1
     {
         IcMgDrawJig* memory;
         IcMgDrawJig* jig;
-        bool constructed;
+        bool bNoException;
 
         memory = (IcMgDrawJig*)cmp(28u);
-        constructed = false;
+        bNoException = false;
         try
         {
             if (memory != null)
@@ -576,11 +576,11 @@ internal partial class Module1
             }
             // Set only after construction returns; if IcMgDrawJigCtor throws, the finally block frees
             // the raw memory so it is not leaked.
-            constructed = true;
+            bNoException = true;
         }
         finally
         {
-            if (!constructed)
+            if (!bNoException)
             {
                 OperatorDelete(memory);
             }
@@ -781,10 +781,10 @@ internal partial class Module1
     {
         IcMgEntityJig* memory;
         IcMgEntityJig* jig;
-        bool constructed;
+        bool bNoException;
 
         memory = (IcMgEntityJig*)cmp(72u);
-        constructed = false;
+        bNoException = false;
         try
         {
             if (memory != null)
@@ -795,11 +795,11 @@ internal partial class Module1
             {
                 jig = null;
             }
-            constructed = true;
+            bNoException = true;
         }
         finally
         {
-            if (!constructed)
+            if (!bNoException)
             {
                 OperatorDelete(memory);
             }

@@ -1100,18 +1100,18 @@ internal partial class Module1
 	internal static unsafe void CharAllocatorConstruct(std.px* c, sbyte** _Ptr, sbyte** _V0)
 	{
 		sbyte** ptr = _Ptr;
-		bool result = false;
+		bool bNoException = false;
 		try
 		{
 			if (_Ptr != null)
 			{
 				*(int*)_Ptr = *(int*)_V0;
 			}
-			result = true;
+			bNoException = true;
 		}
 		finally
 		{
-			if (!result)
+			if (!bNoException)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1153,18 +1153,18 @@ internal partial class Module1
 	internal static unsafe void AllocatorTraitsConstruct(std.pv* _Al, sbyte** _Ptr, sbyte** _V0)
 	{
 		sbyte** ptr = _Ptr;
-		bool result = false;
+		bool bNoException = false;
 		try
 		{
 			if (_Ptr != null)
 			{
 				*(int*)_Ptr = *(int*)_V0;
 			}
-			result = true;
+			bNoException = true;
 		}
 		finally
 		{
-			if (!result)
+			if (!bNoException)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1178,18 +1178,18 @@ internal partial class Module1
 	internal static unsafe void AllocatorConstruct(std.pv* c, sbyte** _Ptr, sbyte** _V0)
 	{
 		sbyte** ptr = _Ptr;
-		bool result = false;
+		bool bNoException = false;
 		try
 		{
 			if (_Ptr != null)
 			{
 				*(int*)_Ptr = *(int*)_V0;
 			}
-			result = true;
+			bNoException = true;
 		}
 		finally
 		{
-			if (!result)
+			if (!bNoException)
 			{
 				delete(ptr, _Ptr);
 			}
@@ -1348,7 +1348,7 @@ internal partial class Module1
 	internal static unsafe OdGePoint3d* Point3dToOdGePoint3d(OdGePoint3d* c, Point3d pnt)
 	{
 		OdGePoint3d* ptr = (OdGePoint3d*)@new(24u);
-		bool result = false;
+		bool bNoException = false;
 		OdGePoint3d* ptr2;
 		try
 		{
@@ -1363,11 +1363,11 @@ internal partial class Module1
 			{
 				ptr2 = null;
 			}
-			result = true;
+			bNoException = true;
 		}
 		finally
 		{
-			if (!result)
+			if (!bNoException)
 			{
 				delete(ptr);
 			}

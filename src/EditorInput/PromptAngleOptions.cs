@@ -55,30 +55,30 @@ namespace LanlaZa.EditorInput {
         }
 
         public PromptAngleOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
-            bool constructed = false;
+            bool bNoException = false;
             try {
-                // If an exception is thrown before constructed is set, the finally block disposes the
-                // base part.
+                // If an exception is thrown before bNoException is set, the finally block disposes
+                // the base part.
                 Monitor.Enter(this);
                 this.m_useBasePoint = false;
                 Monitor.Exit(this);
-                constructed = true;
+                bNoException = true;
             } finally {
-                if (!constructed) {
+                if (!bNoException) {
                     base.Dispose(true);
                 }
             }
         }
 
         public PromptAngleOptions(string message) : base(message) {
-            bool constructed = false;
+            bool bNoException = false;
             try {
                 Monitor.Enter(this);
                 this.m_useBasePoint = false;
                 Monitor.Exit(this);
-                constructed = true;
+                bNoException = true;
             } finally {
-                if (!constructed) {
+                if (!bNoException) {
                     base.Dispose(true);
                 }
             }

@@ -15,29 +15,29 @@ namespace LanlaZa.EditorInput {
         /// If storing the value fails, the base part is disposed before the exception propagates.
         /// </summary>
         internal PromptDoubleResult(int retcode, string result, double value) : base(retcode, result) {
-            bool constructed = false;
+            bool bNoException = false;
             try {
                 Monitor.Enter(this);
                 m_value = value;
                 Monitor.Exit(this);
-                constructed = true;
+                bNoException = true;
             }
             finally {
-                if (!constructed) {
+                if (!bNoException) {
                     base.Dispose(true);
                 }
             }
         }
         internal PromptDoubleResult(PromptStatus status, string result, double value) : base(status, result) {
-            bool constructed = false;
+            bool bNoException = false;
             try {
                 Monitor.Enter(this);
                 m_value = value;
                 Monitor.Exit(this);
-                constructed = true;
+                bNoException = true;
             }
             finally {
-                if (!constructed) {
+                if (!bNoException) {
                     base.Dispose(true);
                 }
             }

@@ -56,24 +56,24 @@ namespace LanlaZa.EditorInput {
         /// constructor.
         /// </summary>
         protected internal PromptEditorOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) {
-            bool constructed = false;
+            bool bNoException = false;
             try {
                 this.CommonInit();
-                constructed = true;
+                bNoException = true;
             } finally {
-                if (!constructed) {
+                if (!bNoException) {
                     base.Dispose(true);
                 }
             }
         }
 
         protected internal PromptEditorOptions(string message) : base(message) {
-            bool constructed = false;
+            bool bNoException = false;
             try {
                 this.CommonInit();
-                constructed = true;
+                bNoException = true;
             } finally {
-                if (!constructed) {
+                if (!bNoException) {
                     base.Dispose(true);
                 }
             }
