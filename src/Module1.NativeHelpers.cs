@@ -634,7 +634,7 @@ internal partial class Module1
 		return (OdGiDrawable*)(*(int*)c);
 	}
 
-	internal static unsafe OdResBuf* ResBufPtrGet(bl* c)
+	internal static unsafe OdResBuf* ResBufPtrGet(ResBufPtr* c)
 	{
 		return (OdResBuf*)(*(int*)c);
 	}
@@ -674,7 +674,7 @@ internal partial class Module1
 		return (DoubleArray.Buffer*)(*(int*)c - 16);
 	}
 
-	internal static unsafe IcEdSelectionSet* SelectionSetPtrGet(bk* c)
+	internal static unsafe IcEdSelectionSet* SelectionSetPtrGet(SelectionSetPtr* c)
 	{
 		return (IcEdSelectionSet*)(*(nint*)c);
 	}

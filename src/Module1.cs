@@ -692,7 +692,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern bl* fyq(OdDbDatabase* p0, bl* p1, OdString* p2);
+	internal unsafe static extern ResBufPtr* fyq(OdDbDatabase* p0, ResBufPtr* p1, OdString* p2);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -993,7 +993,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern bl* dnu(bl* p0, int p1);
+	internal unsafe static extern ResBufPtr* dnu(ResBufPtr* p0, int p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1074,7 +1074,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern Icad.ErrorStatus icedGrDrawVectors(sds_resbuf* p0, a.yw* p1);
+	internal unsafe static extern Icad.ErrorStatus icedGrDrawVectors(sds_resbuf* p0, sds_matrix* p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1110,7 +1110,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern bk* gav(bk* p0, OdDbDatabase* p1);
+	internal unsafe static extern SelectionSetPtr* gav(SelectionSetPtr* p0, OdDbDatabase* p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1135,7 +1135,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int IcadSSGet(char* p0, char* p1, void* p2, void* p3, OdResBuf* p4, bk* p5, [MarshalAs(UnmanagedType.U1)] bool p6, [MarshalAs(UnmanagedType.U1)] bool p7, [MarshalAs(UnmanagedType.U1)] bool p8, [MarshalAs(UnmanagedType.U1)] bool p9, bool* p10, [MarshalAs(UnmanagedType.U1)] bool p11, [MarshalAs(UnmanagedType.U1)] bool p12, [MarshalAs(UnmanagedType.U1)] bool p13);
+	internal unsafe static extern int IcadSSGet(char* p0, char* p1, void* p2, void* p3, OdResBuf* p4, SelectionSetPtr* p5, [MarshalAs(UnmanagedType.U1)] bool p6, [MarshalAs(UnmanagedType.U1)] bool p7, [MarshalAs(UnmanagedType.U1)] bool p8, [MarshalAs(UnmanagedType.U1)] bool p9, bool* p10, [MarshalAs(UnmanagedType.U1)] bool p11, [MarshalAs(UnmanagedType.U1)] bool p12, [MarshalAs(UnmanagedType.U1)] bool p13);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1145,7 +1145,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern bl* gaw(OdResBuf* p0, bl* p1, OdResBuf* p2);
+	internal unsafe static extern ResBufPtr* gaw(OdResBuf* p0, ResBufPtr* p1, OdResBuf* p2);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1270,7 +1270,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern Icad.PromptStatus icedEntSel(char* p0, OdDbObjectId* p1, OdGePoint3d* p2, bl* p3);
+	internal unsafe static extern Icad.PromptStatus icedEntSel(char* p0, OdDbObjectId* p1, OdGePoint3d* p2, ResBufPtr* p3);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1305,7 +1305,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int icedNEntSelP(char* p0, int* p1, double* p2, int p3, a.yw* p4, sds_resbuf** p5);
+	internal unsafe static extern int icedNEntSelP(char* p0, int* p1, double* p2, int p3, sds_matrix* p4, sds_resbuf** p5);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1315,7 +1315,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void gbo(IcEdSelectionSetRequest* p0, bl* p1);
+	internal unsafe static extern void gbo(IcEdSelectionSetRequest* p0, ResBufPtr* p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1415,7 +1415,7 @@ internal partial class Module1
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern bl* gcf(OdResBuf* p0, bl* p1);
+	internal unsafe static extern ResBufPtr* gcf(OdResBuf* p0, ResBufPtr* p1);
 
 	[DllImport("LanlaZaHost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

@@ -126,6 +126,7 @@ internal struct FilePath { }
 internal struct SearchList { }
 internal struct SubentityData { }
 internal struct ViewProps { }
+internal struct sds_matrix { }
 internal struct sds_resbuf { }
 
 internal struct ViewRefs
@@ -269,6 +270,8 @@ internal struct InputEventReactorPtr { }
 internal struct MaterialTexturePtr { }
 internal struct ObjectReactorPtr { }
 internal struct PointRef { }
+internal struct ResBufPtr { }
+internal struct SelectionSetPtr { }
 internal struct StreamBufPtr { }
 internal struct UcsIconPtr { }
 internal struct DrawJigHandle { }
@@ -289,18 +292,11 @@ internal struct ahl { }
 internal struct ahm { }
 internal struct alx { }
 internal struct aqx { }
-internal struct bk { }
-internal struct bl { }
 internal struct dh { }
 internal struct eq { }
 internal struct et { }
 internal struct pi { }
 internal struct pp { }
-
-internal struct a
-{
-	internal struct yw { }
-}
 
 internal struct b
 {

@@ -126,11 +126,11 @@ namespace LanlaZa.EditorInput
 				int status;
 				fixed (char* text = mode)
 				{
-					status = Module1.IcadSSGet(text, null, twoPoints ? corners : (void*)chain, corners + 3, (OdResBuf*)filterChain, (bk*)&selectionSet,
+					status = Module1.IcadSSGet(text, null, twoPoints ? corners : (void*)chain, corners + 3, (OdResBuf*)filterChain, (SelectionSetPtr*)&selectionSet,
 						forceSubEntitySelection, false, false, false, null, false, false, false);
 				}
 				return new PromptSelectionResult(status, false, forceSubEntitySelection, forceSubEntitySelection, false,
-					(IcEdSelectionSetResultInterface*)Module1.SelectionSetPtrGet((bk*)&selectionSet));
+					(IcEdSelectionSetResultInterface*)Module1.SelectionSetPtrGet((SelectionSetPtr*)&selectionSet));
 			}
 			finally
 			{

@@ -70,7 +70,7 @@ namespace LanlaZa.EditorInput {
             sds_resbuf* containers = null;
             int status;
             fixed (char* prompt = BeginInput()) {
-                status = Module1.icedNEntSelP(prompt, name, point, UseNonInteractivePickPoint ? 1 : 0, (a.yw*)transform, &containers);
+                status = Module1.icedNEntSelP(prompt, name, point, UseNonInteractivePickPoint ? 1 : 0, (sds_matrix*)transform, &containers);
             }
             var ids = new System.Collections.Generic.List<Teigha.DatabaseServices.ObjectId>();
             for (sds_resbuf* rb = containers; rb != null; rb = Module1.ResbufNext(rb))

@@ -66,7 +66,7 @@ namespace LanlaZa.EditorInput
 		    Module1.gbq(request, message);
 		    Module1.IcStringRelease(message);
 		    IntPtr filterPtr = (IntPtr)chain;
-		    Module1.gbo(request, (bl*)&filterPtr);
+		    Module1.gbo(request, (ResBufPtr*)&filterPtr);
 		    IcEdSelectionSetRequest.RequestMode mode = 0;
 		    if (m_singleOnly)
 			mode |= IcEdSelectionSetRequest.RequestMode.kSingleOnly;
