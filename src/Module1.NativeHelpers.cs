@@ -141,14 +141,14 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe ATL.CComBSTR* CComBSTRAssign(ATL.CComBSTR* c, ATL.CComBSTR* src)
 	{
-		char* ptr = CComBSTRCopy(src);
+		char* copy = CComBSTRCopy(src);
 		// The string the target held is freed after the copy is made, so assigning an object to
 		// itself keeps its string.
 		SysFreeString((char*)(*(int*)c));
-		*(int*)c = (int)ptr;
+		*(int*)c = (int)copy;
 		// Throws only when the source held a string and the copy came back null. Copying a null
 		// BSTR stores null and does not throw.
-		if (*(int*)src != 0 && ptr == null)
+		if (*(int*)src != 0 && copy == null)
 		{
 			AtlThrow(-2147024882);
 		}
@@ -161,12 +161,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe char* CComBSTRCopy(ATL.CComBSTR* c)
 	{
-		uint num = (uint)(*(int*)c);
-		if (num == 0)
+		uint bstr = (uint)(*(int*)c);
+		if (bstr == 0)
 		{
 			return null;
 		}
-		return SysAllocStringByteLen((sbyte*)(*(int*)c), SysStringByteLen((char*)num));
+		return SysAllocStringByteLen((sbyte*)(*(int*)c), SysStringByteLen((char*)bstr));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -183,14 +183,14 @@ internal partial class Module1
 	internal static unsafe ATL.CComVariant* CComVariantAssign(ATL.CComVariant* c, ATL.CComVariant* varSrc)
 	{
 		*(short*)c = 0;
-		int num = VariantCopy((tagVARIANT*)c, (tagVARIANT*)varSrc);
+		int hr = VariantCopy((tagVARIANT*)c, (tagVARIANT*)varSrc);
 		// On failure the target is left as a VT_ERROR variant whose error code, at offset 8, is
 		// the failing HRESULT, and then the HRESULT is thrown.
-		if (num < 0)
+		if (hr < 0)
 		{
 			*(short*)c = 10;
-			*(int*)((IntPtr)c + 8) = num;
-			AtlThrow(num);
+			*(int*)((IntPtr)c + 8) = hr;
+			AtlThrow(hr);
 		}
 		return c;
 	}
@@ -209,12 +209,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void CComVariantInternalCopy(ATL.CComVariant* c, tagVARIANT* pSrc)
 	{
-		int num = VariantCopy((tagVARIANT*)c, pSrc);
-		if (num < 0)
+		int hr = VariantCopy((tagVARIANT*)c, pSrc);
+		if (hr < 0)
 		{
 			*(short*)c = 10;
-			*(int*)((IntPtr)c + 8) = num;
-			AtlThrow(num);
+			*(int*)((IntPtr)c + 8) = hr;
+			AtlThrow(hr);
 		}
 	}
 
@@ -246,9 +246,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* CHandleDetach(ATL.CHandle* c)
 	{
-		void* num = (void*)(*(int*)c);
+		void* handle = (void*)(*(int*)c);
 		*(int*)c = 0;
-		return num;
+		return handle;
 	}
 
 	internal static unsafe ATL.CAtlReleaseManagedClassFactories* CAtlReleaseManagedClassFactoriesCtor(ATL.CAtlReleaseManagedClassFactories* c)
@@ -296,15 +296,15 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe ATL.CRegKey* CRegKeyAssign(ATL.CRegKey* c, ATL.CRegKey* key)
 	{
-		HKEY__* result = (HKEY__*)(*(int*)key);
+		HKEY__* hKey = (HKEY__*)(*(int*)key);
 		int num = *(int*)((IntPtr)key + 4);
-		ATL.CAtlTransactionManager* ptr = (ATL.CAtlTransactionManager*)(*(int*)((IntPtr)key + 8));
+		ATL.CAtlTransactionManager* transactionManager = (ATL.CAtlTransactionManager*)(*(int*)((IntPtr)key + 8));
 		*(int*)key = 0;
 		*(int*)((IntPtr)key + 4) = 0;
 		*(int*)((IntPtr)key + 8) = 0;
-		*(int*)c = (int)result;
+		*(int*)c = (int)hKey;
 		*(int*)((IntPtr)c + 4) = num;
-		*(int*)((IntPtr)c + 8) = (int)ptr;
+		*(int*)((IntPtr)c + 8) = (int)transactionManager;
 		return c;
 	}
 
@@ -313,11 +313,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe HKEY__* CRegKeyDetach(ATL.CRegKey* c)
 	{
-		int num = *(int*)c;
+		int hKey = *(int*)c;
 		*(int*)c = 0;
 		*(int*)((IntPtr)c + 4) = 0;
 		*(int*)((IntPtr)c + 8) = 0;
-		return (HKEY__*)num;
+		return (HKEY__*)hKey;
 	}
 
 	/// <summary>
@@ -332,8 +332,7 @@ internal partial class Module1
 
 	internal static unsafe void RuntimeErrorDtor(std.runtime_error* c)
 	{
-		std.exception* ptr = (std.exception*)c;
-		ExceptionDtor(ptr);
+		ExceptionDtor((std.exception*)c);
 	}
 
 	[SpecialName]
@@ -428,14 +427,12 @@ internal partial class Module1
 
 	internal static unsafe void SystemErrorDtor(std.system_error* c)
 	{
-		std.exception* ptr = (std.exception*)c;
-		ExceptionDtor(ptr);
+		ExceptionDtor((std.exception*)c);
 	}
 
 	internal static unsafe void IosFailureDtor(std.ios_base.failure* c)
 	{
-		std.exception* ptr = (std.exception*)c;
-		ExceptionDtor(ptr);
+		ExceptionDtor((std.exception*)c);
 	}
 
 	internal static unsafe OdGsCullingPrimitive.PrimitiveType CullingBBoxType(OdGsCullingBBox* c)
@@ -450,14 +447,12 @@ internal partial class Module1
 
 	internal static unsafe void OdGeSphereDtor(OdGeSphere* c)
 	{
-		OdGeEntity3d* ptr = (OdGeEntity3d*)c;
-		OdGeEntity3dDtor(ptr);
+		OdGeEntity3dDtor((OdGeEntity3d*)c);
 	}
 
 	internal static unsafe void OdGeSurfaceDtor(OdGeSurface* c)
 	{
-		OdGeEntity3d* ptr = (OdGeEntity3d*)c;
-		OdGeEntity3dDtor(ptr);
+		OdGeEntity3dDtor((OdGeEntity3d*)c);
 	}
 
 	internal static unsafe OdGsCullingPrimitive.PrimitiveType CullingOBBoxType(OdGsCullingOBBox* c)
@@ -467,8 +462,7 @@ internal partial class Module1
 
 	internal static unsafe void OdGeBoundBlock3dDtor(OdGeBoundBlock3d* c)
 	{
-		OdGeEntity3d* ptr = (OdGeEntity3d*)c;
-		OdGeEntity3dDtor(ptr);
+		OdGeEntity3dDtor((OdGeEntity3d*)c);
 	}
 
 	[SpecialName]
@@ -514,8 +508,7 @@ internal partial class Module1
 
 	internal static unsafe void OdDbAuditInfoDtor(OdDbAuditInfo* c)
 	{
-		OdAuditInfo* ptr = (OdAuditInfo*)c;
-		OdAuditInfoDtor(ptr);
+		OdAuditInfoDtor((OdAuditInfo*)c);
 	}
 
 	/// <summary>
@@ -526,27 +519,27 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe ObjectStubArray* ObjectStubArrayAssign(ObjectStubArray* c, ObjectStubArray* source)
 	{
-		int num = *(int*)source;
-		*(int*)c = num;
-		BufferAddRef((OdRefCounter*)(num - 16));
+		int data = *(int*)source;
+		*(int*)c = data;
+		BufferAddRef((OdRefCounter*)(data - 16));
 		return c;
 	}
 
 	[SpecialName]
 	internal static unsafe ObjectIdArray* ObjectIdArrayAssign(ObjectIdArray* c, ObjectIdArray* source)
 	{
-		int num = *(int*)source;
-		*(int*)c = num;
-		BufferAddRef((OdRefCounter*)(num - 16));
+		int data = *(int*)source;
+		*(int*)c = data;
+		BufferAddRef((OdRefCounter*)(data - 16));
 		return c;
 	}
 
 	[SpecialName]
 	internal static unsafe DoubleArray* DoubleArrayAssign(DoubleArray* c, DoubleArray* source)
 	{
-		int num = *(int*)source;
-		*(int*)c = num;
-		BufferAddRef((OdRefCounter*)(num - 16));
+		int data = *(int*)source;
+		*(int*)c = data;
+		BufferAddRef((OdRefCounter*)(data - 16));
 		return c;
 	}
 
@@ -559,23 +552,23 @@ internal partial class Module1
 		*(int*)((IntPtr)c + 16) = 0;
 		*(int*)((IntPtr)c + 20) = 0;
 		StringTidy(c, false, 0u);
-		sbyte* ptr;
-		uint num;
+		sbyte* end;
+		uint length;
 		if (*_Ptr == 0)
 		{
-			num = 0u;
+			length = 0u;
 		}
 		else
 		{
-			ptr = _Ptr;
+			end = _Ptr;
 			do
 			{
-				ptr = (sbyte*)((IntPtr)ptr + 1);
+				end = (sbyte*)((IntPtr)end + 1);
 			}
-			while (*ptr != 0);
-			num = (uint)(int)((long)ptr - (long)_Ptr);
+			while (*end != 0);
+			length = (uint)(int)((long)end - (long)_Ptr);
 		}
-		StringAssign(c, _Ptr, num);
+		StringAssign(c, _Ptr, length);
 		return c;
 	}
 
@@ -595,27 +588,27 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe Point2dArray* Point2dArrayAssign(Point2dArray* c, Point2dArray* source)
 	{
-		int num = *(int*)source;
-		*(int*)c = num;
-		BufferAddRef((OdRefCounter*)(num - 16));
+		int data = *(int*)source;
+		*(int*)c = data;
+		BufferAddRef((OdRefCounter*)(data - 16));
 		return c;
 	}
 
 	[SpecialName]
 	internal static unsafe IntArray* IntArrayAssign(IntArray* c, IntArray* source)
 	{
-		int num = *(int*)source;
-		*(int*)c = num;
-		BufferAddRef((OdRefCounter*)(num - 16));
+		int data = *(int*)source;
+		*(int*)c = data;
+		BufferAddRef((OdRefCounter*)(data - 16));
 		return c;
 	}
 
 	[SpecialName]
 	internal static unsafe ViewPropsArray* ViewPropsArrayAssign(ViewPropsArray* c, ViewPropsArray* source)
 	{
-		int num = *(int*)source;
-		*(int*)c = num;
-		BufferAddRef((OdRefCounter*)(num - 16));
+		int data = *(int*)source;
+		*(int*)c = data;
+		BufferAddRef((OdRefCounter*)(data - 16));
 		return c;
 	}
 
@@ -681,23 +674,23 @@ internal partial class Module1
 
 	internal static unsafe std.@string* StringAssign(std.@string* c, sbyte* _Ptr)
 	{
-		sbyte* ptr;
-		uint num;
+		sbyte* end;
+		uint length;
 		if (*_Ptr == 0)
 		{
-			num = 0u;
+			length = 0u;
 		}
 		else
 		{
-			ptr = _Ptr;
+			end = _Ptr;
 			do
 			{
-				ptr = (sbyte*)((IntPtr)ptr + 1);
+				end = (sbyte*)((IntPtr)end + 1);
 			}
-			while (*ptr != 0);
-			num = (uint)(int)((long)ptr - (long)_Ptr);
+			while (*end != 0);
+			length = (uint)(int)((long)end - (long)_Ptr);
 		}
-		return StringAssign(c, _Ptr, num);
+		return StringAssign(c, _Ptr, length);
 	}
 
 	/// <summary>
@@ -949,28 +942,28 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			uint num = (uint)(*(int*)((IntPtr)c + 20));
-			sbyte* ptr;
-			if (num >= 16)
+			uint capacity = (uint)(*(int*)((IntPtr)c + 20));
+			sbyte* start;
+			if (capacity >= 16)
 			{
-				ptr = (sbyte*)(*(int*)c);
+				start = (sbyte*)(*(int*)c);
 			}
 			else
 			{
-				ptr = (sbyte*)c;
+				start = (sbyte*)c;
 			}
-			if ((ulong)(uint)_Ptr >= (ulong)(uint)ptr)
+			if ((ulong)(uint)_Ptr >= (ulong)(uint)start)
 			{
-				sbyte* ptr2;
-				if (num >= 16)
+				sbyte* buffer;
+				if (capacity >= 16)
 				{
-					ptr2 = (sbyte*)(*(int*)c);
+					buffer = (sbyte*)(*(int*)c);
 				}
 				else
 				{
-					ptr2 = (sbyte*)c;
+					buffer = (sbyte*)c;
 				}
-				if ((ulong)(checked(unchecked((ulong)(*(int*)((IntPtr)c + 16)) + (ulong)(uint)ptr2))) > (ulong)(uint)_Ptr)
+				if ((ulong)(checked(unchecked((ulong)(*(int*)((IntPtr)c + 16)) + (ulong)(uint)buffer))) > (ulong)(uint)_Ptr)
 				{
 					return true;
 				}
@@ -1028,28 +1021,28 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe LinetypeDashArray* LinetypeDashArrayAssign(LinetypeDashArray* c, LinetypeDashArray* source)
 	{
-		int num = *(int*)source;
-		*(int*)c = num;
-		BufferAddRef((OdRefCounter*)(num - 16));
+		int data = *(int*)source;
+		*(int*)c = data;
+		BufferAddRef((OdRefCounter*)(data - 16));
 		return c;
 	}
 
 	internal static unsafe sbyte* CharAllocatorAllocate(std.px* c, uint _Count)
 	{
-		void* ptr = null;
+		void* memory = null;
 		if (_Count != 0)
 		{
 			if (uint.MaxValue >= _Count)
 			{
-				ptr = @new(_Count);
+				memory = @new(_Count);
 			}
-			if (ptr == null)
+			if (memory == null)
 			{
 				ThrowBadAlloc();
 				return null;
 			}
 		}
-		return (sbyte*)ptr;
+		return (sbyte*)memory;
 	}
 
 	internal static unsafe uint CharAllocatorMaxSize(std.px* c)
@@ -1063,20 +1056,20 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe sbyte* AllocatorAllocate(std.pv* c, uint _Count)
 	{
-		void* ptr = null;
+		void* memory = null;
 		if (_Count != 0)
 		{
 			if (uint.MaxValue >= _Count)
 			{
-				ptr = @new(_Count);
+				memory = @new(_Count);
 			}
-			if (ptr == null)
+			if (memory == null)
 			{
 				ThrowBadAlloc();
 				return null;
 			}
 		}
-		return (sbyte*)ptr;
+		return (sbyte*)memory;
 	}
 
 	internal static unsafe uint AllocatorTraitsMaxSize(std.pv* _Al)
@@ -1099,7 +1092,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void CharAllocatorConstruct(std.px* c, sbyte** _Ptr, sbyte** _V0)
 	{
-		sbyte** ptr = _Ptr;
+		sbyte** place = _Ptr;
 		bool bNoException = false;
 		try
 		{
@@ -1113,7 +1106,7 @@ internal partial class Module1
 		{
 			if (!bNoException)
 			{
-				delete(ptr, _Ptr);
+				delete(place, _Ptr);
 			}
 		}
 	}
@@ -1129,20 +1122,20 @@ internal partial class Module1
 
 	internal static unsafe sbyte* Allocate(uint _Count, sbyte* __unnamed001)
 	{
-		void* ptr = null;
+		void* memory = null;
 		if (_Count != 0)
 		{
 			if (uint.MaxValue >= _Count)
 			{
-				ptr = @new(_Count);
+				memory = @new(_Count);
 			}
-			if (ptr == null)
+			if (memory == null)
 			{
 				ThrowBadAlloc();
 				return null;
 			}
 		}
-		return (sbyte*)ptr;
+		return (sbyte*)memory;
 	}
 
 	internal static unsafe sbyte** ForwardPointer(sbyte** _Arg)
@@ -1152,7 +1145,7 @@ internal partial class Module1
 
 	internal static unsafe void AllocatorTraitsConstruct(std.pv* _Al, sbyte** _Ptr, sbyte** _V0)
 	{
-		sbyte** ptr = _Ptr;
+		sbyte** place = _Ptr;
 		bool bNoException = false;
 		try
 		{
@@ -1166,7 +1159,7 @@ internal partial class Module1
 		{
 			if (!bNoException)
 			{
-				delete(ptr, _Ptr);
+				delete(place, _Ptr);
 			}
 		}
 	}
@@ -1177,7 +1170,7 @@ internal partial class Module1
 
 	internal static unsafe void AllocatorConstruct(std.pv* c, sbyte** _Ptr, sbyte** _V0)
 	{
-		sbyte** ptr = _Ptr;
+		sbyte** place = _Ptr;
 		bool bNoException = false;
 		try
 		{
@@ -1191,7 +1184,7 @@ internal partial class Module1
 		{
 			if (!bNoException)
 			{
-				delete(ptr, _Ptr);
+				delete(place, _Ptr);
 			}
 		}
 	}
@@ -1294,28 +1287,28 @@ internal partial class Module1
 
 	internal static unsafe void MgdStringToWstring(std.wstring* outStr, string str)
 	{
-		ushort* ptr = (ushort*)Marshal.StringToHGlobalUni(str).ToPointer();
-		ushort* ptr2;
-		uint num;
-		if (*ptr == 0)
+		ushort* chars = (ushort*)Marshal.StringToHGlobalUni(str).ToPointer();
+		ushort* end;
+		uint length;
+		if (*chars == 0)
 		{
-			num = 0u;
+			length = 0u;
 		}
 		else
 		{
-			ptr2 = ptr;
+			end = chars;
 			do
 			{
-				ptr2 = (ushort*)((IntPtr)ptr2 + 2);
+				end = (ushort*)((IntPtr)end + 2);
 			}
-			while (*ptr2 != 0);
+			while (*end != 0);
 			// The byte distance is halved to count UTF-16 units. "abc" spans 6 bytes, which gives
 			// 3. An embedded null character ends the copy at that point.
-			num = (uint)(int)((long)ptr2 - (long)ptr) >> 1;
+			length = (uint)(int)((long)end - (long)chars) >> 1;
 		}
-		WideStringAssign(outStr, (char*)ptr, num);
+		WideStringAssign(outStr, (char*)chars, length);
 		// The buffer from the marshaller is freed only after WideStringAssign has copied from it.
-		Marshal.FreeHGlobal((IntPtr)ptr);
+		Marshal.FreeHGlobal((IntPtr)chars);
 	}
 
 	/// <summary>
@@ -1324,25 +1317,25 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void MgdStringToString(std.@string* outStr, string str)
 	{
-		sbyte* ptr = (sbyte*)Marshal.StringToHGlobalAnsi(str).ToPointer();
-		sbyte* ptr2;
-		uint num;
-		if (*ptr == 0)
+		sbyte* chars = (sbyte*)Marshal.StringToHGlobalAnsi(str).ToPointer();
+		sbyte* end;
+		uint length;
+		if (*chars == 0)
 		{
-			num = 0u;
+			length = 0u;
 		}
 		else
 		{
-			ptr2 = ptr;
+			end = chars;
 			do
 			{
-				ptr2 = (sbyte*)((IntPtr)ptr2 + 1);
+				end = (sbyte*)((IntPtr)end + 1);
 			}
-			while (*ptr2 != 0);
-			num = (uint)(int)((long)ptr2 - (long)ptr);
+			while (*end != 0);
+			length = (uint)(int)((long)end - (long)chars);
 		}
-		StringAssign(outStr, ptr, num);
-		Marshal.FreeHGlobal((IntPtr)ptr);
+		StringAssign(outStr, chars, length);
+		Marshal.FreeHGlobal((IntPtr)chars);
 	}
 
 	internal static unsafe OdGePoint3d* Point3dToOdGePoint3d(OdGePoint3d* c, Point3d pnt)
@@ -1399,43 +1392,43 @@ internal partial class Module1
 
 	internal static unsafe std.@string* StringSet(std.@string* c, sbyte* _Ptr)
 	{
-		sbyte* ptr;
-		uint num;
+		sbyte* end;
+		uint length;
 		if (*_Ptr == 0)
 		{
-			num = 0u;
+			length = 0u;
 		}
 		else
 		{
-			ptr = _Ptr;
+			end = _Ptr;
 			do
 			{
-				ptr = (sbyte*)((IntPtr)ptr + 1);
+				end = (sbyte*)((IntPtr)end + 1);
 			}
-			while (*ptr != 0);
-			num = (uint)(int)((long)ptr - (long)_Ptr);
+			while (*end != 0);
+			length = (uint)(int)((long)end - (long)_Ptr);
 		}
-		return StringAssign(c, _Ptr, num);
+		return StringAssign(c, _Ptr, length);
 	}
 
 	internal static unsafe std.wstring* WideStringAssign(std.wstring* c, char* _Ptr)
 	{
-		char* ptr;
-		uint num;
+		char* end;
+		uint length;
 		if (*(ushort*)_Ptr == 0)
 		{
-			num = 0u;
+			length = 0u;
 		}
 		else
 		{
-			ptr = _Ptr;
+			end = _Ptr;
 			do
 			{
-				ptr = (char*)((IntPtr)ptr + 2);
+				end = (char*)((IntPtr)end + 2);
 			}
-			while (*(ushort*)ptr != 0);
-			num = (uint)(int)((long)ptr - (long)_Ptr) >> 1;
+			while (*(ushort*)end != 0);
+			length = (uint)(int)((long)end - (long)_Ptr) >> 1;
 		}
-		return WideStringAssign(c, _Ptr, num);
+		return WideStringAssign(c, _Ptr, length);
 	}
 }
