@@ -91,11 +91,11 @@ namespace LanlaZa.ApplicationServices
 				// never added leaves the delegate and count unchanged.
 				if (!isNullDelegate && this.m_LayoutSwitchedEventHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
 					// The check is "<= 0" rather than "== 0", so a count that has somehow gone
 					// below zero still triggers teardown.
-					if (num <= 0)
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -136,9 +136,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_LayoutSwitchingEventHandler = (LayoutSwitchingEventHandler)Delegate.Remove(layoutSwitchingEventHandler, value);
 				if (!isNullDelegate && this.m_LayoutSwitchingEventHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -177,9 +177,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_CommandWillStartHandler = (CommandEventHandler)Delegate.Remove(commandEventHandler, value);
 				if (!isNullDelegate && this.m_CommandWillStartHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -218,9 +218,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_CommandCancelledHandler = (CommandEventHandler)Delegate.Remove(commandEventHandler, value);
 				if (!isNullDelegate && this.m_CommandCancelledHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -259,9 +259,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_CommandEndedHandler = (CommandEventHandler)Delegate.Remove(commandEventHandler, value);
 				if (!isNullDelegate && this.m_CommandEndedHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -300,9 +300,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_CommandFailedHandler = (CommandEventHandler)Delegate.Remove(commandEventHandler, value);
 				if (!isNullDelegate && this.m_CommandFailedHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -341,9 +341,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_UnknownCommandHandler = (UnknownCommandEventHandler)Delegate.Remove(unknownCommandEventHandler, value);
 				if (!isNullDelegate && this.m_UnknownCommandHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -382,9 +382,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_LispWillStartHandler = (LispWillStartEventHandler)Delegate.Remove(lispWillStartEventHandler, value);
 				if (!isNullDelegate && this.m_LispWillStartHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -423,9 +423,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_LispEndedHandler = (EventHandler)Delegate.Remove(eventHandler, value);
 				if (!isNullDelegate && this.m_LispEndedHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -464,9 +464,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_LispCancelledHandler = (EventHandler)Delegate.Remove(eventHandler, value);
 				if (!isNullDelegate && this.m_LispCancelledHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -505,9 +505,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_ViewChangedHandler = (EventHandler)Delegate.Remove(eventHandler, value);
 				if (!isNullDelegate && this.m_ViewChangedHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
@@ -546,9 +546,9 @@ namespace LanlaZa.ApplicationServices
 				this.m_ImpliedSelectionChangedHandler = (EventHandler)Delegate.Remove(eventHandler, value);
 				if (!isNullDelegate && this.m_ImpliedSelectionChangedHandler == null)
 				{
-					int num = this.intRefCount - 1;
-					this.intRefCount = num;
-					if (num <= 0)
+					int refCount = this.intRefCount - 1;
+					this.intRefCount = refCount;
+					if (refCount <= 0)
 					{
 						this.RemoveReactors();
 					}
