@@ -745,18 +745,18 @@ namespace LanlaZa.ApplicationServices
 		/// </summary>
 		internal unsafe void RemoveReactors()
 		{
-			DocumentReactorsHolder* ptr = this.mobjDocumentReactorsHolder;
-			if (ptr != null)
+			DocumentReactorsHolder* documentHolder = this.mobjDocumentReactorsHolder;
+			if (documentHolder != null)
 			{
-				NativeModule.DestroyDocumentReactorsHolder(ptr);
-				Module1.delete(ptr);
+				NativeModule.DestroyDocumentReactorsHolder(documentHolder);
+				Module1.delete(documentHolder);
 				this.mobjDocumentReactorsHolder = null;
 			}
-			EditorReactorsHolder* ptr2 = this.mobjEditorReactorsHolder;
-			if (ptr2 != null)
+			EditorReactorsHolder* editorHolder = this.mobjEditorReactorsHolder;
+			if (editorHolder != null)
 			{
-				NativeModule.DestroyEditorReactorsHolder(ptr2);
-				Module1.delete(ptr2);
+				NativeModule.DestroyEditorReactorsHolder(editorHolder);
+				Module1.delete(editorHolder);
 				this.mobjEditorReactorsHolder = null;
 			}
 		}
