@@ -826,7 +826,7 @@ namespace LanlaZa.ApplicationServices
 				Editor editor = this.mobjEditor;
 				if (editor != null)
 				{
-					((IDisposable)editor).Dispose();
+					editor.Dispose();
 					this.mobjEditor = null;
 				}
 			}
@@ -877,8 +877,7 @@ namespace LanlaZa.ApplicationServices
 
 		internal unsafe IcApDocument* GetImpObj()
 		{
-			IntPtr unmanagedObject = base.UnmanagedObject;
-			return (IcApDocument*)((void*)unmanagedObject);
+			return (IcApDocument*)(void*)base.UnmanagedObject;
 		}
 
 		public DocumentLockMode LockMode()
