@@ -269,8 +269,8 @@ namespace LanlaZa.ApplicationServices
         {
         // The native file name is copied into a managed string before raising, because the native
         // string need not outlive this call.
-        String CLISName = new String((fileName)->c_str());
-        raise_DocumentDestroyed(this, new DocumentDestroyedEventArgs(CLISName));
+        String managedFileName = new String((fileName)->c_str());
+        raise_DocumentDestroyed(this, new DocumentDestroyedEventArgs(managedFileName));
         }
         }
 
@@ -285,12 +285,12 @@ namespace LanlaZa.ApplicationServices
         {
         // The command name is copied to a managed string here; a null native pointer would fault
         // before any handler runs.
-        String CLIGlobalCmdName = new String((globalCmdName)->c_str());
+        String managedCmdName = new String((globalCmdName)->c_str());
         // The native order is myPrevious, myCurrent, current but the args constructor takes
         // myCurrent, myPrevious, current, so the first two are swapped on purpose. Each native
         // mode is cast straight to DocumentLockMode, so both enums must keep the same numeric
         // values.
-        raise_DocumentLockModeChanged(this, new DocumentLockModeChangedEventArgs(Document.Create(pDocument), (DocumentLockMode)myCurrentMode, (DocumentLockMode)myPreviousMode, (DocumentLockMode)(currentMode), CLIGlobalCmdName));
+        raise_DocumentLockModeChanged(this, new DocumentLockModeChangedEventArgs(Document.Create(pDocument), (DocumentLockMode)myCurrentMode, (DocumentLockMode)myPreviousMode, (DocumentLockMode)(currentMode), managedCmdName));
         }
         }
 
@@ -303,8 +303,8 @@ namespace LanlaZa.ApplicationServices
         {
         lock(this)
         {
-        String CLIGlobalCmdName = new String((globalCmdName)->c_str());
-        raise_DocumentLockModeChangeVetoed(this, new DocumentLockModeChangeVetoedEventArgs(Document.Create(pDocument), CLIGlobalCmdName));
+        String managedCmdName = new String((globalCmdName)->c_str());
+        raise_DocumentLockModeChangeVetoed(this, new DocumentLockModeChangeVetoedEventArgs(Document.Create(pDocument), managedCmdName));
         }
         }
 
@@ -317,10 +317,10 @@ namespace LanlaZa.ApplicationServices
         {
         lock(this)
         {
-        String CLIGlobalCmdName = new String((globalCmdName)->c_str());
+        String managedCmdName = new String((globalCmdName)->c_str());
         // Arguments keep the native order here; the casts again rely on matching numeric values
         // between the two enums.
-        raise_DocumentLockModeWillChange(this, new DocumentLockModeWillChangeEventArgs(Document.Create(pDocument), (DocumentLockMode)myCurrentMode, (DocumentLockMode)(myNewMode), (DocumentLockMode)(currentMode), CLIGlobalCmdName));
+        raise_DocumentLockModeWillChange(this, new DocumentLockModeWillChangeEventArgs(Document.Create(pDocument), (DocumentLockMode)myCurrentMode, (DocumentLockMode)(myNewMode), (DocumentLockMode)(currentMode), managedCmdName));
         }
         }
 
