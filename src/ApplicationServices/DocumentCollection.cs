@@ -382,9 +382,7 @@ namespace LanlaZa.ApplicationServices
                 if (wrapper != null)
                 {
                 
-                    DocManagerReactorsHolder* tempHolder = Module1.ConstructDocManagerReactorsHolder(wrapper, this);
-                
-                mobjDocManagerReactors = tempHolder;
+                    mobjDocManagerReactors = Module1.ConstructDocManagerReactorsHolder(wrapper, this);
                 }
                 else
                 {
@@ -396,7 +394,7 @@ namespace LanlaZa.ApplicationServices
             {
                 // When construction throws, the raw memory is released and the exception rethrown,
                 // so no partly built holder is kept.
-                Module1.delete((void*)wrapper);
+                Module1.delete(wrapper);
                 throw;
             }
 
@@ -449,7 +447,7 @@ namespace LanlaZa.ApplicationServices
             {
             // Deleting the holder stops native notifications reaching this object; the field is
             // cleared so a second Dispose does nothing.
-            void* memToFree = mobjDocManagerReactors->delete(1);
+            mobjDocManagerReactors->delete(1);
             mobjDocManagerReactors = null;
             }
             
