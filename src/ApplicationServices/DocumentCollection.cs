@@ -373,16 +373,16 @@ namespace LanlaZa.ApplicationServices
         {
         // Allocates one pointer of native memory for the holder; this size must match the native
         // holder type.
-        DocManagerReactorsHolder* wrapper = (DocManagerReactorsHolder*)Module1.@new((uint)sizeof(IntPtr));
+        DocManagerReactorsHolder* holderMemory = (DocManagerReactorsHolder*)Module1.@new((uint)sizeof(IntPtr));
             
         try
             {
                 // If allocation returned null the collection still works but no native events will
                 // ever reach it.
-                if (wrapper != null)
+                if (holderMemory != null)
                 {
                 
-                    mobjDocManagerReactors = Module1.ConstructDocManagerReactorsHolder(wrapper, this);
+                    mobjDocManagerReactors = Module1.ConstructDocManagerReactorsHolder(holderMemory, this);
                 }
                 else
                 {
@@ -394,7 +394,7 @@ namespace LanlaZa.ApplicationServices
             {
                 // When construction throws, the raw memory is released and the exception rethrown,
                 // so no partly built holder is kept.
-                Module1.delete(wrapper);
+                Module1.delete(holderMemory);
                 throw;
             }
 
