@@ -155,8 +155,7 @@ namespace LanlaZa.ApplicationServices.Core
 				return owner;
 			}
 
-			IntPtr hWnd = (IntPtr)Application.icedGetMainWindow();
-			return hWnd;
+			return (IntPtr)Application.icedGetMainWindow();
 		}
 
 
@@ -243,7 +242,7 @@ namespace LanlaZa.ApplicationServices.Core
 				dlgResult = sessionObj.ShowModalWindow();
 				if (sessionObj != null)
 				{
-					((IDisposable)sessionObj).Dispose();
+					sessionObj.Dispose();
 				}
 			}
 			finally
