@@ -31,14 +31,11 @@ namespace LanlaZa.ApplicationServices
 
 		public IConfigurationSection OpenCurrentProfile()
 		{
-			string path;
 			// Get registry location of current profile from CPROFILE system variable
-			string profileLoc = "\\Profiles\\";
-			path = new string(Module1.getRegistryICADRootL()) + profileLoc;
+			string path = new string(Module1.getRegistryICADRootL()) + "\\Profiles\\";
 			// The profile key is named after the CPROFILE system variable, so switching profiles
 			// changes where settings are read and written.
-			profileLoc = path + Application.GetSystemVariable("CPROFILE");
-			path = profileLoc;
+			path = path + Application.GetSystemVariable("CPROFILE");
 			// Return profile folder as section object
 			return new ConfigurationSectionOnRegistry(HKEY_CURRENT_USER, path, false);
 		}
@@ -50,14 +47,9 @@ namespace LanlaZa.ApplicationServices
 			// same dialog class share one section.
 			dialogClass = dialog.GetType().FullName;
 			// Get registry location of current profile from CPROFILE system variable
-			string profileLoc = "\\Profiles\\";
-			string path2 = new string(Module1.getRegistryICADRootL()) + profileLoc;
-			profileLoc = path2 + Application.GetSystemVariable("CPROFILE");
-			string dialogLoc = "\\Dialogs\\";
-			path2 = profileLoc + dialogLoc;
-			dialogLoc = path2 + dialogClass;
-			path2 = dialogLoc;
-			path = path2;
+			path = new string(Module1.getRegistryICADRootL()) + "\\Profiles\\";
+			path = path + Application.GetSystemVariable("CPROFILE");
+			path = path + "\\Dialogs\\" + dialogClass;
 			// Return dialog folder as section object
 			return new ConfigurationSectionOnRegistry(HKEY_CURRENT_USER, path, false);
 		}
@@ -68,8 +60,7 @@ namespace LanlaZa.ApplicationServices
 		public IConfigurationSection OpenGlobalSection()
 		{
 			// Get registry root location of the application
-			string path2 = new string(Module1.getRegistryICADRootL());
-			string path = path2;
+			string path = new string(Module1.getRegistryICADRootL());
 			// Return root folder as section object
 			return new ConfigurationSectionOnRegistry(HKEY_CURRENT_USER, path, false);
 		}
