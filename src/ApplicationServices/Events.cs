@@ -29,20 +29,20 @@ namespace LanlaZa.ApplicationServices
 			[SuppressMessage("Microsoft.Concurrency", "CA8001:AvoidCodeWithAffinityToAmbientContext")]
 			get
 			{
-				string tmpValue;
+				string result;
 
 				try
 				{
 					Monitor.Enter(this);
 
-					tmpValue = m_newLayout;
+					result = m_newLayout;
 				}
 				finally
 				{
 					Monitor.Exit(this);
 				}
 
-				return tmpValue;
+				return result;
 			}
 		}
 	}
@@ -68,20 +68,20 @@ namespace LanlaZa.ApplicationServices
 			[SuppressMessage("Microsoft.Concurrency", "CA8001:AvoidCodeWithAffinityToAmbientContext")]
 			get
 			{
-				string tmpValue;
+				string result;
 
 				try
 				{
 					Monitor.Enter(this);
 
-					tmpValue = this.m_newLayout;
+					result = this.m_newLayout;
 				}
 				finally
 				{
 					Monitor.Exit(this);
 				}
 
-				return tmpValue;
+				return result;
 			}
 		}
 
@@ -90,20 +90,20 @@ namespace LanlaZa.ApplicationServices
 			[SuppressMessage("Microsoft.Concurrency", "CA8001:AvoidCodeWithAffinityToAmbientContext")]
 			get
 			{
-				string tmpValue;
+				string result;
 
 				try
 				{
 					Monitor.Enter(this);
 
-					tmpValue = this.m_oldLayout;
+					result = this.m_oldLayout;
 				}
 				finally
 				{
 					Monitor.Exit(this);
 				}
 
-				return tmpValue;
+				return result;
 			}
 		}
 	}
@@ -131,20 +131,20 @@ namespace LanlaZa.ApplicationServices
 			[SuppressMessage("Microsoft.Concurrency", "CA8001:AvoidCodeWithAffinityToAmbientContext")]
 			get
 			{
-				string tmpValue;
+				string result;
 
 				try
 				{
 					Monitor.Enter(this);
 
-					tmpValue = m_globalcommandname;
+					result = m_globalcommandname;
 				}
 				finally
 				{
 					Monitor.Exit(this);
 				}
 
-				return tmpValue;
+				return result;
 			}
 		}
 	}
@@ -167,20 +167,20 @@ namespace LanlaZa.ApplicationServices
 			[SuppressMessage("Microsoft.Concurrency", "CA8001:AvoidCodeWithAffinityToAmbientContext")]
 			get
 			{
-				string tmpValue;
+				string result;
 
 				try
 				{
 					Monitor.Enter(this);
 
-					tmpValue = m_globalcommandname;
+					result = m_globalcommandname;
 				}
 				finally
 				{
 					Monitor.Exit(this);
 				}
 
-				return tmpValue;
+				return result;
 			}
 		}
 	}
