@@ -11,7 +11,7 @@ namespace LanlaZa.Runtime
 	public enum AngularUnitFormat
 	{
 		/// <summary>
-		/// Use the current format as controlled by the ANGLES system variable.
+		/// Use the current format as controlled by the AUNITS system variable.
 		/// </summary>
 		Current = -1,
 
