@@ -45,12 +45,12 @@ namespace LanlaZa.ApplicationServices
         /// Parameter order is myCurrent, myNew, current, matching the order
         /// FireDocumentLockModeWillChange passes them.
         /// </summary>
-        internal DocumentLockModeWillChangeEventArgs(Document objDocument, DocumentLockMode myCurrentMode, DocumentLockMode mynewmode, DocumentLockMode currentMode, String globalCmdName)
+        internal DocumentLockModeWillChangeEventArgs(Document objDocument, DocumentLockMode myCurrentMode, DocumentLockMode myNewMode, DocumentLockMode currentMode, String globalCmdName)
         {
             mobjDocument = objDocument;
             mintCurrentMode = currentMode;
             mintMyCurrentMode = myCurrentMode;
-            mintMyNewMode = mynewmode;
+            mintMyNewMode = myNewMode;
             mstrGlobalCommandName = globalCmdName;
         }
 
