@@ -269,8 +269,8 @@ namespace LanlaZa.ApplicationServices
         {
         // The native file name is copied into a managed string before raising, because the native
         // string need not outlive this call.
-        String CLISName = new String((fileName)->c_str());
-        raise_DocumentDestroyed(this, new DocumentDestroyedEventArgs(CLISName));
+        String managedFileName = new String((fileName)->c_str());
+        raise_DocumentDestroyed(this, new DocumentDestroyedEventArgs(managedFileName));
         }
         }
 
@@ -285,12 +285,12 @@ namespace LanlaZa.ApplicationServices
         {
         // The command name is copied to a managed string here; a null native pointer would fault
         // before any handler runs.
-        String CLIGlobalCmdName = new String((globalCmdName)->c_str());
+        String managedCmdName = new String((globalCmdName)->c_str());
         // The native order is myPrevious, myCurrent, current but the args constructor takes
         // myCurrent, myPrevious, current, so the first two are swapped on purpose. Each native
         // mode is cast straight to DocumentLockMode, so both enums must keep the same numeric
         // values.
-        raise_DocumentLockModeChanged(this, new DocumentLockModeChangedEventArgs(Document.Create(pDocument), (DocumentLockMode)myCurrentMode, (DocumentLockMode)myPreviousMode, (DocumentLockMode)(currentMode), CLIGlobalCmdName));
+        raise_DocumentLockModeChanged(this, new DocumentLockModeChangedEventArgs(Document.Create(pDocument), (DocumentLockMode)myCurrentMode, (DocumentLockMode)myPreviousMode, (DocumentLockMode)(currentMode), managedCmdName));
         }
         }
 
@@ -303,8 +303,8 @@ namespace LanlaZa.ApplicationServices
         {
         lock(this)
         {
-        String CLIGlobalCmdName = new String((globalCmdName)->c_str());
-        raise_DocumentLockModeChangeVetoed(this, new DocumentLockModeChangeVetoedEventArgs(Document.Create(pDocument), CLIGlobalCmdName));
+        String managedCmdName = new String((globalCmdName)->c_str());
+        raise_DocumentLockModeChangeVetoed(this, new DocumentLockModeChangeVetoedEventArgs(Document.Create(pDocument), managedCmdName));
         }
         }
 
@@ -317,10 +317,10 @@ namespace LanlaZa.ApplicationServices
         {
         lock(this)
         {
-        String CLIGlobalCmdName = new String((globalCmdName)->c_str());
+        String managedCmdName = new String((globalCmdName)->c_str());
         // Arguments keep the native order here; the casts again rely on matching numeric values
         // between the two enums.
-        raise_DocumentLockModeWillChange(this, new DocumentLockModeWillChangeEventArgs(Document.Create(pDocument), (DocumentLockMode)myCurrentMode, (DocumentLockMode)(myNewMode), (DocumentLockMode)(currentMode), CLIGlobalCmdName));
+        raise_DocumentLockModeWillChange(this, new DocumentLockModeWillChangeEventArgs(Document.Create(pDocument), (DocumentLockMode)myCurrentMode, (DocumentLockMode)(myNewMode), (DocumentLockMode)(currentMode), managedCmdName));
         }
         }
 
@@ -373,18 +373,16 @@ namespace LanlaZa.ApplicationServices
         {
         // Allocates one pointer of native memory for the holder; this size must match the native
         // holder type.
-        DocManagerReactorsHolder* wrapper = (DocManagerReactorsHolder*)Module1.@new((uint)sizeof(IntPtr));
+        DocManagerReactorsHolder* holderMemory = (DocManagerReactorsHolder*)Module1.@new((uint)sizeof(IntPtr));
             
         try
             {
                 // If allocation returned null the collection still works but no native events will
                 // ever reach it.
-                if (wrapper != null)
+                if (holderMemory != null)
                 {
                 
-                    DocManagerReactorsHolder* tempHolder = Module1.ConstructDocManagerReactorsHolder(wrapper, this);
-                
-                mobjDocManagerReactors = tempHolder;
+                    mobjDocManagerReactors = Module1.ConstructDocManagerReactorsHolder(holderMemory, this);
                 }
                 else
                 {
@@ -396,7 +394,7 @@ namespace LanlaZa.ApplicationServices
             {
                 // When construction throws, the raw memory is released and the exception rethrown,
                 // so no partly built holder is kept.
-                Module1.delete((void*)wrapper);
+                Module1.delete(holderMemory);
                 throw;
             }
 
@@ -449,7 +447,7 @@ namespace LanlaZa.ApplicationServices
             {
             // Deleting the holder stops native notifications reaching this object; the field is
             // cleared so a second Dispose does nothing.
-            void* memToFree = mobjDocManagerReactors->delete(1);
+            mobjDocManagerReactors->delete(1);
             mobjDocManagerReactors = null;
             }
             
