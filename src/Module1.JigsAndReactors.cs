@@ -989,7 +989,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void EditorDocumentActivated(LanlaZa.ApplicationServices.EditorReactors* notifier, LanlaZa.ApplicationServices.Document objDocument)
     {
-        DocumentHandleSet((pp*)((nint)notifier + 8), objDocument);
+        DocumentHandleSet((DocumentHandle*)((nint)notifier + 8), objDocument);
     }
 
     /// <summary>
@@ -998,11 +998,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void EditorLayoutSwitching(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* oldLayoutName, OdString* newLayoutName)
     {
-        pp* handle;
+        DocumentHandle* handle;
         string newName;
         string oldName;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             // Both names are copied into managed strings before the event is raised, so handlers
@@ -1015,10 +1015,10 @@ internal partial class Module1
 
     internal static unsafe void EditorLayoutSwitched(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* newLayoutName)
     {
-        pp* handle;
+        DocumentHandle* handle;
         string newName;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             newName = new string(cwk(newLayoutName));
@@ -1028,10 +1028,10 @@ internal partial class Module1
 
     internal static unsafe void EditorCommandWillStart(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* cmdStr)
     {
-        pp* handle;
+        DocumentHandle* handle;
         string command;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             command = new string(cwk(cmdStr));
@@ -1041,10 +1041,10 @@ internal partial class Module1
 
     internal static unsafe void EditorCommandEnded(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* cmdStr)
     {
-        pp* handle;
+        DocumentHandle* handle;
         string command;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             command = new string(cwk(cmdStr));
@@ -1054,10 +1054,10 @@ internal partial class Module1
 
     internal static unsafe void EditorCommandCancelled(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* cmdStr)
     {
-        pp* handle;
+        DocumentHandle* handle;
         string command;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             command = new string(cwk(cmdStr));
@@ -1067,10 +1067,10 @@ internal partial class Module1
 
     internal static unsafe void EditorCommandFailed(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* cmdStr)
     {
-        pp* handle;
+        DocumentHandle* handle;
         string command;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             command = new string(cwk(cmdStr));
@@ -1080,10 +1080,10 @@ internal partial class Module1
 
     internal static unsafe void EditorUnknownCommand(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* strCommand)
     {
-        pp* handle;
+        DocumentHandle* handle;
         string command;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             command = new string(cwk(strCommand));
@@ -1093,9 +1093,9 @@ internal partial class Module1
 
     internal static unsafe void EditorViewChanged(LanlaZa.ApplicationServices.EditorReactors* notifier)
     {
-        pp* handle;
+        DocumentHandle* handle;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             DocumentHandleGet(handle).FireViewChanged(new System.EventArgs());
@@ -1113,10 +1113,10 @@ internal partial class Module1
 
     internal static unsafe void EditorLispWillStart(LanlaZa.ApplicationServices.EditorReactors* notifier, OdString* firstLine)
     {
-        pp* handle;
+        DocumentHandle* handle;
         string line;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             line = new string(cwk(firstLine));
@@ -1126,9 +1126,9 @@ internal partial class Module1
 
     internal static unsafe void EditorLispEnded(LanlaZa.ApplicationServices.EditorReactors* notifier)
     {
-        pp* handle;
+        DocumentHandle* handle;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             DocumentHandleGet(handle).FireLispEnded(new System.EventArgs());
@@ -1137,9 +1137,9 @@ internal partial class Module1
 
     internal static unsafe void EditorLispCancelled(LanlaZa.ApplicationServices.EditorReactors* notifier)
     {
-        pp* handle;
+        DocumentHandle* handle;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             DocumentHandleGet(handle).FireLispCancelled(new System.EventArgs());
@@ -1148,9 +1148,9 @@ internal partial class Module1
 
     internal static unsafe void EditorImpliedSelectionChanged(LanlaZa.ApplicationServices.EditorReactors* notifier)
     {
-        pp* handle;
+        DocumentHandle* handle;
 
-        handle = (pp*)((nint)notifier + 8);
+        handle = (DocumentHandle*)((nint)notifier + 8);
         if (DocumentHandleGet(handle).IsActive)
         {
             DocumentHandleGet(handle).FireImpliedSelectionChanged(new System.EventArgs());
@@ -1159,7 +1159,7 @@ internal partial class Module1
 
     internal static unsafe void DocumentReactorDocumentActivated(LanlaZa.ApplicationServices.DocumentReactors* notifier, LanlaZa.ApplicationServices.Document objDocument)
     {
-        DocumentHandleSet((pp*)((nint)notifier + 8), objDocument);
+        DocumentHandleSet((DocumentHandle*)((nint)notifier + 8), objDocument);
     }
 
     /// <summary>
@@ -1199,8 +1199,8 @@ internal partial class Module1
         LanlaZa.ApplicationServices.DocumentReactors* reactors;
 
         reactors = *(LanlaZa.ApplicationServices.DocumentReactors**)holder;
-        icApDocRemoveReactor(DocumentHandleGet((pp*)((nint)reactors + 8)).GetImpObj(), reactors);
-        DocumentHandleFree((pp*)((nint)reactors + 8));
+        icApDocRemoveReactor(DocumentHandleGet((DocumentHandle*)((nint)reactors + 8)).GetImpObj(), reactors);
+        DocumentHandleFree((DocumentHandle*)((nint)reactors + 8));
         delete(reactors);
     }
 
@@ -1214,7 +1214,7 @@ internal partial class Module1
 
         reactors = *(LanlaZa.ApplicationServices.EditorReactors**)holder;
         icEditorRemoveReactor((IcEditorReactor*)reactors);
-        DocumentHandleFree((pp*)((nint)reactors + 8));
+        DocumentHandleFree((DocumentHandle*)((nint)reactors + 8));
         delete(reactors);
     }
 
@@ -1325,7 +1325,7 @@ internal partial class Module1
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe pp* DocumentHandleCreate(pp* handle)
+    internal static unsafe DocumentHandle* DocumentHandleCreate(DocumentHandle* handle)
     {
         System.IntPtr pointer;
 
@@ -1336,7 +1336,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void DocumentHandleFree(pp* handle)
+    internal static unsafe void DocumentHandleFree(DocumentHandle* handle)
     {
         System.IntPtr pointer;
         System.Runtime.InteropServices.GCHandle gcHandle;
@@ -1349,7 +1349,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe pp* DocumentHandleSet(pp* handle, LanlaZa.ApplicationServices.Document t)
+    internal static unsafe DocumentHandle* DocumentHandleSet(DocumentHandle* handle, LanlaZa.ApplicationServices.Document t)
     {
         System.IntPtr pointer;
         System.Runtime.InteropServices.GCHandle gcHandle;
@@ -1365,7 +1365,7 @@ internal partial class Module1
     /// IsActive.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe LanlaZa.ApplicationServices.Document DocumentHandleGet(pp* handle)
+    internal static unsafe LanlaZa.ApplicationServices.Document DocumentHandleGet(DocumentHandle* handle)
     {
         System.IntPtr pointer;
         System.Runtime.InteropServices.GCHandle gcHandle;

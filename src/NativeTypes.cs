@@ -274,6 +274,7 @@ internal struct ResBufPtr { }
 internal struct SelectionSetPtr { }
 internal struct StreamBufPtr { }
 internal struct UcsIconPtr { }
+internal struct DocumentHandle { }
 internal struct DrawJigHandle { }
 internal struct EntityJigHandle { }
 internal struct ObjectStubArray { internal struct Buffer { } }
@@ -296,7 +297,6 @@ internal struct dh { }
 internal struct eq { }
 internal struct et { }
 internal struct pi { }
-internal struct pp { }
 
 internal struct b
 {

@@ -19,7 +19,7 @@ namespace LanlaZa.ApplicationServices
 		{
 			DocumentReactors* reactors = (DocumentReactors*)Module1.@new(ReactorsSize);
 			*(void**)reactors = null;
-			Module1.DocumentHandleCreate((pp*)((byte*)reactors + DocumentHandleOffset));
+			Module1.DocumentHandleCreate((DocumentHandle*)((byte*)reactors + DocumentHandleOffset));
 			Module1.DocumentReactorDocumentActivated(reactors, document);
 			*(DocumentReactors**)holder = reactors;
 			Module1.icApDocAddReactor(document.GetImpObj(), reactors);
@@ -30,7 +30,7 @@ namespace LanlaZa.ApplicationServices
 		{
 			EditorReactors* reactors = (EditorReactors*)Module1.@new(ReactorsSize);
 			*(void**)reactors = Module1.EditorReactorsTable;
-			Module1.DocumentHandleCreate((pp*)((byte*)reactors + DocumentHandleOffset));
+			Module1.DocumentHandleCreate((DocumentHandle*)((byte*)reactors + DocumentHandleOffset));
 			Module1.EditorDocumentActivated(reactors, document);
 			*(EditorReactors**)holder = reactors;
 			Module1.icEditorAddReactor((IcEditorReactor*)reactors);
