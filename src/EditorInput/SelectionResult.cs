@@ -150,10 +150,7 @@ namespace LanlaZa.EditorInput {
       public SelectionMethod SelectionMethod {
          get {
             lock (this) {
-               // The status is copied while the lock is held, so a concurrent SetStatus cannot
-               // change it between the read and the return.
-               SelectionMethod method = m_method;
-               return method;
+               return m_method;
             }
          }
       }
